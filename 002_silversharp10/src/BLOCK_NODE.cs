@@ -1,0 +1,97 @@
+using System;
+
+namespace SilverSharp
+{
+    public sealed class BLOCK_NODE : BOS_NODE
+    {
+        //==========================================================================================================================
+        // BOS TYPE BITS
+        private const uint BOS_BLOCK_BIT      = 0x1;
+        private const uint BOS_NOT_BLOCK_BITS = 0x506;
+
+        //==========================================================================================================================
+        // CONSTRUCTOR
+        public unsafe BLOCK_NODE(string block_path) : base(block_path)
+        { 
+            bool valid = false;
+            try
+            {
+                if (bos != null && ((bos->type_bits & BOS_BLOCK_BIT) != 0))
+                { 
+                    valid = true; return; 
+                }
+                bos = null;
+                valid = true;
+            }
+            finally { if (!valid) { base.Dispose(true); } }
+        }
+
+        //==========================================================================================================================
+        // TAGS PROPERTIES
+        public TagList Tags       {get{return TagList.FromBos(this);}}
+
+        //==========================================================================================================================
+        // CHILDREN PROPERTIES
+        public unsafe BosList Children   { get { return (bos != null) && (bos->type_bits & BOS_BLOCK_BIT) != 0 ? BosList.FromChildren(this) : BosList.FromChildren((BLOCK_NODE)null); }}
+        public unsafe BosList Parents    { get { return (bos != null) && (bos->type_bits & BOS_BLOCK_BIT) != 0 ? BosList.FromAncestors(this) : BosList.FromAncestors((BOS_NODE)null); }}
+
+        public unsafe BOS_NODE first_bos { get { return ((bos != null) && (bos->type_bits & BOS_BLOCK_BIT) != 0) ? (BOS_NODE.FromBos(bos->bos_first)):null;}}
+
+        //==========================================================================================================================
+        // TAGS PROPERTIES
+        public unsafe TAG_NODE       first_tag {get { return ((bos != null) && ((bos->type_bits & BOS_BLOCK_BIT) != 0))? new TAG_NODE(bos->tag_first):null;}}
+
+        //==========================================================================================================================
+        // SCHEMA PROPERTIES
+        public SchemaList Schemas  {get{return SchemaList.FromBos(this);}}
+
+
+        //==========================================================================================================================
+        // SCHEMA PROPERTIES
+        public unsafe SCHEMA_NODE first_schema { get { var p = PointerOrBust(this); var has_schem = p->schem_first; return (has_schem !=0) ? new SCHEMA_NODE(has_schem) : null;}}
+
+        //==========================================================================================================================
+        // TYPE PROPERTIES
+        public override string Type {get { return "block";}}
+
+        //==========================================================================================================================
+        // CHILDREN METHODS
+        unsafe public BOS_NODE FindChild(string name)
+        {
+            var p = (BLOCK_NODE.PointerOrBust(this));
+            daltedor.daltedor_BOS_NODE* q;
+            for(q = p->bos_first; q!=null; q=q->bos_next)
+            {
+                if (String.Compare(name, new String((sbyte*)&q->name),true)==0)
+                { break;}
+            }
+            return (q!=null) ? BOS_NODE.FromBos(q) : null;
+        }
+
+        //==========================================================================================================================
+        // CONVERSIONS
+        static unsafe public implicit operator daltedor.daltedor_BLOCK_NODE* ( BLOCK_NODE pBlk) 
+        {
+            var p = (pBlk.bos);
+            if ((p!=null) && (p->type_bits & BOS_BLOCK_BIT) != 0)
+            { return (daltedor.daltedor_BLOCK_NODE*)p;}
+            return (daltedor.daltedor_BLOCK_NODE*)0;
+        }
+
+        //==========================================================================================================================
+        // INTERNAL validity checking
+        internal unsafe static daltedor.daltedor_BLOCK_NODE *PointerOrBust(BLOCK_NODE pBlk) 
+        {  
+            daltedor.daltedor_BLOCK_NODE *pResult = null;
+            if (pBlk == null || pBlk.bos == null) 
+            { throw new NullReferenceException (); } 
+
+            var pBos = pBlk.bos;
+            var bits = pBos->type_bits;
+            if ((bits & BOS_BLOCK_BIT)!=0) { pResult = (daltedor.daltedor_BLOCK_NODE *)pBos;}
+            if ((bits & BOS_NOT_BLOCK_BITS)!=0 || pResult == null) 
+            { throw new System.ApplicationException (string.Format("BLOCK_NODE {0} is invalid", ((BOS_NODE)pBlk).ToString())); }
+            return pResult;
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace SilverSharp
+{
+    public unsafe class EveryBosEnumerator : IEnumerator
+    {
+        sdc.sdc_BOS_NODE* bos_now;
+        sdc.sdc_BLOCK_NODE* root;
+
+        public virtual bool MoveNext()
+        {
+            sdc.sdc_BOS_NODE* node;
+            sdc.sdc_BOS_NODE* next;
+            sdc.sdc_BLOCK_NODE* block;
+            if ((node = bos_now) == null)
+            {
+                bos_now = (sdc.sdc_BOS_NODE*)root;
+            }
+            else
+            {
+                block = root;
+                next = null;
+                if ((*(int*)node & 1) != 0)
+                {
+                    next = *(sdc.sdc_BOS_NODE**)((byte*)node + 256);
+                }
+                if (next == null)
+                {
+                    next = Module1.oe(block, node);
+                }
+                bos_now = next;
+            }
+            return bos_now == null ? false : true;
+        }
+
+        public virtual void Reset()
+        {
+            bos_now = null;
+        }
+
+        public virtual object Current
+        {
+            get
+            {
+                sdc.sdc_BOS_NODE* node;
+                if ((node = bos_now) != null)
+                {
+                    return BOS_NODE.FromBos(node);
+                }
+                throw new InvalidOperationException();
+            }
+        }
+    }
+}

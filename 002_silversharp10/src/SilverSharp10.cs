@@ -1,0 +1,400 @@
+using System;
+using System.ComponentModel;
+using System.Data.OleDb;
+using System.Reflection;
+using System.Runtime.ConstrainedExecution;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Forms;
+using System.Windows.Input;
+using System.Windows.Media.Media3D;
+using System.Windows.Shapes;
+using System.Windows.Controls.Primitives;
+using System.Windows.Threading;
+namespace SilverSharp
+{
+    public static class EngineApp{
+        static unsafe sdc.EngineInitStruct* s_EIS = null;
+        static bool s_AllowDemoMode = false;
+        static MyQMessageDelegate s_QMessageDelegate = null;
+        static MyErrorDelegate s_ErrorDelegate = null;
+        static MyLocationChangeDelegate s_LocationChangeDelegate = null;
+        static MyStatusChangeDelegate s_StatusChangeDelegate = null;
+        static MyMessageAreaConfigureDelegate
+                                s_MessageAreaConfigureDelegate = null;
+        static MyMessageAreaWriteDelegate s_MessageAreaWriteDelegate =
+                                                               null;
+        static MyTempfileCreateDelegate s_TempfileCreateDelegate = null;
+        static MyTempfileCloseDelegate s_TempfileCloseDelegate = null;
+        internal static string s_LastError = null;
+            public static unsafe bool IsInitialized
+            {
+    [return: MarshalAs( UnmanagedType.U1)] get
+                {
+                    bool initialized = ((IntPtr)s_EIS != IntPtr.Zero);
+                    return initialized;
+                    }
+                }
+    public static unsafe bool AllowDemoMode
+    {
+        [return: MarshalAs( UnmanagedType.U1)] get
+        {
+            return s_AllowDemoMode;
+            }
+        [param: MarshalAs( UnmanagedType.U1)] set
+        {
+            if (s_EIS != null)
+            {
+                throw new Exception("EngineApp.AllowDemoMode must be " +
+                                                "set before calling EngineApp.Startup");
+            }
+            s_AllowDemoMode = value;
+        }
+    }
+    public static string ErrorMessage
+    {
+        get
+        {
+            return s_LastError;
+        }
+    }
+    public static string ModuleFolder
+    {
+        get
+        {
+            Assembly ea = Assembly.GetExecutingAssembly();
+            if (ea != null && !string.IsNullOrEmpty(ea.Location))
+            {
+                   return System.IO.Path.GetDirectoryName(ea.Location);
+                }
+            return ".\\";
+        }
+    }
+    public static unsafe void Exit()
+    {
+        NativeMethods.set_qmessage_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        NativeMethods.set_location_change_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        NativeMethods.set_message_area_configure_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        NativeMethods.set_message_area_write_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        NativeMethods.set_show_error_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        NativeMethods.set_status_change_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        NativeMethods.set_tempfile_create_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        NativeMethods.set_tempfile_close_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        s_QMessageDelegate = null;
+        s_ErrorDelegate = null;
+        s_LocationChangeDelegate = null;
+        s_StatusChangeDelegate = null;
+        s_MessageAreaConfigureDelegate = null;
+        s_MessageAreaWriteDelegate = null;
+        s_TempfileCreateDelegate = null;
+        s_TempfileCloseDelegate = null;
+        NativeMethods.engine_set_frame_window(null);
+        if ((IntPtr)s_EIS != IntPtr.Zero)
+        {
+            NativeMethods.engine_quit();
+            NativeMethods.PostQuitMessage(0);
+            NativeMethods.delete(s_EIS);
+        }
+        s_EIS = null;
+    }
+    internal static unsafe void SetTheError(sbyte* error_msg)
+    {
+        s_LastError = new string(error_msg);
+    }
+}
+public partial class EngineControl : UserControl
+{
+    unsafe HWND__* m_hWnd = null;
+    int m_SDCHandle = 0; //0 = closed
+    string m_AutoZoomCommand = null;
+    System.ComponentModel.Container components = null;
+    public unsafe EngineControl()
+    {
+        bool should_dispose = true; //assume failure
+        try
+        {
+            if (!EngineApp.IsInitialized)
+            {
+                throw new ApplicationException("You must call EngineApp.Startup() before creating EngineControl objects");
+            }
+            this.InitializeComponent();
+            this.m_SDCHandle = 0;
+            this.m_hWnd = null;
+            this.m_AutoZoomCommand = null;
+                this.Width = 0;
+                this.Height = 0;
+            this.Load += this.LoadEngine;
+            should_dispose = false;
+        }
+        finally
+        {
+            if (should_dispose)
+            {
+                base.Dispose(true);
+            }
+        }
+    }
+    void ReleaseEngine()
+    {
+        Load -= this.LoadEngine;
+        this.m_AutoZoomCommand = null;
+        IContainer cmp = this.components;
+        cmp?.Dispose();
+        this.components = null;
+        if (m_SDCHandle != 0)
+        {
+            NativeMethods.cv_set(12, 0); //hide site links
+            NativeMethods.sdc_close(m_SDCHandle);
+            m_SDCHandle = 0;
+        }
+    }
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+        }
+        protected override void OnPaint(PaintEventArgs e)
+        {
+        }
+    protected override void OnResize(EventArgs e)
+    {
+        base.OnResize(e);
+        if (this.Width != 0 && this.Height != 0)
+        {
+            CourtesyZoom();
+        }
+    }
+    protected override CreateParams CreateParams
+    {
+        get
+        {
+            CreateParams cp = base.CreateParams;
+            cp.Style |= 0x56000000; //WS_CHILD | WS_VISIBLE | WS_CLIPSIBLINGS | WS_CLIPCHILDREN
+            return cp;
+        }
+    }
+    protected override unsafe void WndProc(ref Message m)
+    {
+        if (m.Msg == /*WM_ERASEBKGND*/ 0x0014)
+        {
+            if (m.HWnd == new IntPtr(m_hWnd))
+            {
+                return;
+            }
+        }
+        base.WndProc(ref m);
+    }
+    protected unsafe void CourtesyZoom()
+    {
+        NativeString nszcommand = null;
+        if (NativeMethods.sys_window() > 0 && this.IsHandleCreated 
+                    && !string.IsNullOrEmpty(m_AutoZoomCommand))
+        {
+            nszcommand = new NativeString(m_AutoZoomCommand);
+            try
+            {
+                int focus_save = NativeMethods.cv_get(12);
+                NativeMethods.cv_set(12, 0); //no site links
+                NativeMethods.ss_command(nszcommand);
+                NativeMethods.cv_set(12, focus_save);
+                if (focus_save == 0)
+                {
+                    this.Invalidate();
+                }
+            }
+            finally
+            {
+                ((IDisposable)nszcommand).Dispose();
+            }
+        }
+    }
+    private void InitializeComponent()
+    {
+        this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+        this.SuspendLayout();
+        this.ResumeLayout(false);
+    }
+    /// <exclude/>
+    [return: MarshalAs( UnmanagedType.U1)]
+    public unsafe bool Activate()
+    {
+        int sdc_hndl;
+        bool activated = false;
+        if (m_hWnd != null)
+        {
+            sdc_hndl = m_SDCHandle;
+            if (sdc_hndl != 0 && NativeMethods.sdc_goto(sdc_hndl) != 0)
+            {
+                this.CourtesyZoom();
+                activated = true;
+            }
+        }
+        return activated;
+    }
+    public void EnableAutoZoom(string zoom_command)
+    {
+        if (m_AutoZoomCommand != null)
+        {
+            m_AutoZoomCommand = null;
+            this.Invalidate();
+        }
+        if (!string.IsNullOrEmpty(zoom_command))
+        {
+            m_AutoZoomCommand = zoom_command;
+            this.Invalidate();
+        }
+    }
+    [HandleProcessCorruptedStateExceptions]
+    protected override void Dispose([MarshalAs( UnmanagedType.U1)] bool disposing)
+    {
+        if (!disposing) 
+        {
+            base.Dispose(false);
+        }
+        else
+        {
+            try
+            {
+                ReleaseEngine();
+            }
+            finally
+            {
+                base.Dispose(true);
+            }
+        }
+    }
+}//EngineControl
+public class EngineMouseEventArgs : RoutedEventArgs
+{
+    internal long m_TimeStamp;
+    internal int m_wParam;
+    internal int m_lParam;
+    internal double m_X;
+    internal double m_Y;
+    public EngineMouseEventArgs(RoutedEvent routedEvent, object Source,
+                                                int wParam, int lParam)
+            : base(routedEvent, Source)
+    {
+        m_wParam = wParam;
+        m_lParam = lParam;
+        m_TimeStamp = DateTime.Now.Ticks;
+        m_X = (short)lParam;
+        m_Y = (short)(lParam >> 16);
+    }
+    public double X
+    {
+        get
+        {
+            return m_X;
+        }
+    }
+    public double Y
+    {
+        get
+        {
+            return m_Y;
+        }
+    }
+    public long TimeStamp //DateTime is determined by wall-clock
+    {
+        get
+        {
+            return m_TimeStamp;
+        }
+    }
+    public MouseButtonState LeftButton
+    {
+        get
+        {
+            MouseButtonState mbs = (MouseButtonState)(m_wParam & 0x1);
+            return mbs;
+        }
+    }
+    public MouseButtonState RightButton
+    {
+        get
+        {
+            MouseButtonState mbs = (MouseButtonState)((m_wParam >> 1) & 0x1);
+            return mbs;
+        }
+    }
+    public MouseButtonState MiddleButton
+    {
+        get
+        {
+            MouseButtonState mbs = (MouseButtonState)((m_wParam >> 4) & 0x1);
+            return mbs;
+        }
+    }
+    public MouseButtonState XButton1
+    {
+        get
+        {
+            MouseButtonState mbs = (MouseButtonState)((m_wParam >> 5) & 0x1);
+            return mbs;
+        }
+    }
+    public MouseButtonState XButton2
+    {
+        get
+        {
+            MouseButtonState mbs = (MouseButtonState)((m_wParam >> 6) & 0x1);
+            return mbs;
+        }
+    }
+}
+public class EngineMouseButtonEventArgs : EngineMouseEventArgs
+{
+    internal MouseButton m_Button;
+    internal MouseButtonState m_ButtonState;
+    internal int m_ClickCount;
+    public EngineMouseButtonEventArgs(RoutedEvent routedEvent, object Source,
+                                            int wParam, int lParam,
+                                            MouseButton button, MouseButtonState bstate,
+                                            [MarshalAs( UnmanagedType.U1)] bool is_double_click)
+                : base(routedEvent, Source, wParam, lParam)
+    {
+        m_Button = button;
+        m_ButtonState = bstate;
+        m_ClickCount = is_double_click ? 2 : 1;
+    }
+    public MouseButton ChangedButton
+    {
+        get
+        {
+            return m_Button;
+        }
+    }
+    public MouseButtonState ButtonState
+    {
+        get
+        {
+            return m_ButtonState;
+        }
+    }
+    public int ClickCount
+    {
+        get
+        {
+            return m_ClickCount;
+        }
+    }
+}
+public class EngineMouseWheelEventArgs : EngineMouseEventArgs
+{
+    internal int m_Delta;
+    public EngineMouseWheelEventArgs(RoutedEvent routedEvent, object Source,
+                                                int wParam, int lParam)
+                : base(routedEvent, Source, wParam, lParam)
+    {
+        m_Delta = (short)(wParam >> 16);
+    }
+    public int Delta
+    {
+        get
+        {
+            return m_Delta;
+        }
+    }
+}
+} //end SilverSharp namespace

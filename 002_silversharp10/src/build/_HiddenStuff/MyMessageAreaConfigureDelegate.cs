@@ -1,0 +1,4 @@
+using System.Runtime.InteropServices;
+
+[UnmanagedFunctionPointer(CallingConvention.StdCall)]
+internal delegate void MyMessageAreaConfigureDelegate(int lines, int color_index);

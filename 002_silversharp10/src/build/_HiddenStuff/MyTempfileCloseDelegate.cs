@@ -1,0 +1,4 @@
+using System.Runtime.InteropServices;
+
+[UnmanagedFunctionPointer(CallingConvention.StdCall)]
+unsafe internal delegate void MyTempfileCloseDelegate(sbyte* path);

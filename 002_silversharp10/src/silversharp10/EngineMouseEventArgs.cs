@@ -1,0 +1,4 @@
+namespace SilverSharp
+{
+    public delegate void EngineMouseEventHandler(object sender, EngineMouseEventArgs e);
+}

@@ -1,0 +1,4 @@
+namespace SilverSharp
+{
+    public delegate void MessageAreaConfigureEventHandler(int lines, SS_RGB bg_rgb);
+}

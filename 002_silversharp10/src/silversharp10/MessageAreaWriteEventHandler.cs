@@ -1,0 +1,4 @@
+namespace SilverSharp
+{
+    public delegate void MessageAreaWriteEventHandler(string message, int line, SS_RGB fg_rgb);
+}

@@ -1,0 +1,164 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace SilverSharp
+{
+    /// <summary>
+    /// Represents an instance of the polygon and polyline prims.
+    /// </summary>
+    public sealed class POLYGON_NODE : PRIM_NODE
+    {
+        public readonly SURFACE_NODE sn;
+        public readonly System.ValueType texture;
+
+        /// <summary>
+        /// Returns an opaque pointer to the internal prim instance
+        /// </summary>
+        [SpecialName()]
+        internal unsafe sdc.POLYGON_NODE* op_Implicit()
+        {
+            return (sdc.POLYGON_NODE*)this.prim;
+        }
+
+        /// <summary>
+        /// Checks if the specified prim instance pointer is assigned and if it is indeed a polygon or polyline prim
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.U1)]
+        internal sealed unsafe override bool IsValid()
+        {
+            if ((!object.ReferenceEquals(this, null)) && (this.prim != null))
+            {
+                sdc.sdc_PRIM_NODE* prim = this.prim;
+                return ((*((int*)prim) & 1026) != 0);
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Gets the surface RGB value of this prim
+        /// </summary>
+        public unsafe SS_RGB surface_rgb
+        {
+            get
+            {
+                ThrowIfNull();
+                SS_RGB surface_rgb = new SS_RGB((uint)((sdc.POLYGON_NODE*)this.prim)->surface_rgb);
+                return surface_rgb;
+            }
+
+        }
+
+        /// <summary>
+        /// Gets the surface pattern number of this prim
+        /// </summary>
+        public unsafe uint surface_pattern_number
+        {
+            get
+            {
+                ThrowIfNull();
+
+                sdc.POLYGON_NODE* polygon = (sdc.POLYGON_NODE*)this.prim;
+                return polygon->surface_pattern_number;
+            }
+        }
+
+        /// <summary>
+        /// Returns the list of hole prims in this prim
+        /// </summary>
+        public unsafe override PrimList Holes
+        {
+            get
+            {
+                sdc.POLYGON_NODE* polygon = (sdc.POLYGON_NODE*)this.prim;
+                if (polygon != null)
+                    return PrimList.FromFirstPrim(polygon->first_hole);
+                return PrimList.FromFirstPrim(null);
+            }
+        }
+
+        /// <summary>
+        /// Returns the first hole prim in this prim
+        /// </summary>
+        public unsafe override PRIM_NODE first_hole
+        {
+            get
+            {
+                sdc.POLYGON_NODE* polygon = (sdc.POLYGON_NODE*)this.prim;
+                if (polygon != default(sdc.POLYGON_NODE*))
+                    return PRIM_NODE.FromPrim(polygon->first_hole);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Gets the child nodes of this prim
+        /// </summary>
+        public unsafe PrimList Children
+        { 
+            get
+            {
+                sdc.POLYGON_NODE* polygon = (sdc.POLYGON_NODE*)this.prim;
+                if (polygon != null)
+                    return PrimList.FromFirstPrim(polygon->first_node);
+                return PrimList.FromFirstPrim(null);
+            }
+        }
+
+        /// <summary>
+        /// Gets the first child prim in this prim
+        /// </summary>
+        public unsafe PRIM_NODE first_node
+        {
+            get
+            {
+                sdc.POLYGON_NODE* polygon = (sdc.POLYGON_NODE*)this.prim;
+                if (polygon != default(sdc.POLYGON_NODE*))
+                    return PRIM_NODE.FromPrim(polygon->first_node);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Gets the list of phantom prims in this prim
+        /// </summary>
+        public unsafe PrimList Phantoms
+        { 
+            get
+            {
+                sdc.POLYGON_NODE* polygon = (sdc.POLYGON_NODE*)this.prim;
+                if (polygon != null)
+                    return PrimList.FromFirstPrim(polygon->first_phantom);
+                return PrimList.FromFirstPrim(null);
+            }
+        }
+
+        /// <summary>
+        /// Gets the first phantom prim in this prim
+        /// </summary>
+        public unsafe PRIM_NODE first_phantom
+        {
+            get
+            {
+                sdc.POLYGON_NODE* polygon = (sdc.POLYGON_NODE*)this.prim;
+                if (polygon != default(sdc.POLYGON_NODE*))
+                    return PRIM_NODE.FromPrim(polygon->first_phantom);
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Gets a human readable name for the polygon/polyline prim
+        /// </summary>
+        public override unsafe string Type
+        {
+            get 
+            {
+                ThrowIfNull();
+
+                sdc.sdc_PRIM_NODE* prim = this.prim;
+                return ((*((int*)prim) & 2) != 0) ? "polygon" : "polyline";
+            }
+        }
+    }
+}

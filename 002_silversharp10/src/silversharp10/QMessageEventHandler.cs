@@ -1,0 +1,4 @@
+namespace SilverSharp
+{
+    public delegate void QMessageEventHandler(string message, SS_RGB foreground, SS_RGB background);
+}

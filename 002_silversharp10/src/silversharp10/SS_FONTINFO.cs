@@ -1,0 +1,10 @@
+namespace SilverSharp
+{
+    public struct SS_FONTINFO
+    {
+        public string    name;
+        public int       weight;
+        public int       height;
+        public int       is_italic;
+    }
+}

@@ -1,0 +1,10 @@
+namespace SilverSharp
+{
+    public struct SS_PATTERN
+    {
+        public double            height;
+        public double            width;
+        public int               units;
+        public int               fill;
+    }
+}

@@ -1,0 +1,10 @@
+namespace SilverSharp
+{
+    public struct SS_TAG
+    {
+        public TAG_NODE.TagTypes type;
+        public SS_XYZ            xyz;
+        public double            value;
+        public string            text;
+    }
+}

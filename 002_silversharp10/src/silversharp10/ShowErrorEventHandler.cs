@@ -1,0 +1,4 @@
+namespace SilverSharp
+{
+    public delegate void ShowErrorEventHandler(string message, string title);
+}

@@ -1,0 +1,4 @@
+namespace SilverSharp
+{
+    public delegate void TempfileCreateEventHandler(string path);
+}
