@@ -72,16 +72,62 @@ namespace SilverSharp
             return ".\\";
         }
     }
+    /// <summary>
+    /// Starts the engine with the given environment file (relative to ModuleFolder) and registers its callbacks.
+    /// Returns false, with ErrorMessage set, when the engine refuses to start.
+    /// </summary>
+    [return: MarshalAs( UnmanagedType.U1)]
+    public static unsafe bool StartUp(string env_file)
+    {
+        if (s_EIS != null)
+        {
+            return true;
+        }
+        s_LastError = null;
+        s_EIS = (sdc.EngineInitStruct*)Module1.@new((uint)sizeof(sdc.EngineInitStruct));
+        *s_EIS = default(sdc.EngineInitStruct);
+        byte[] path = System.Text.Encoding.Default.GetBytes(System.IO.Path.Combine(ModuleFolder, env_file));
+        for (int i = 0; i < path.Length && i < 259; i++)
+        {
+            s_EIS->env_file[i] = (sbyte)path[i];
+        }
+        s_EIS->allow_demo_mode = s_AllowDemoMode ? 1 : 0;
+        s_QMessageDelegate = new MyQMessageDelegate(Module1.ol);
+        s_ErrorDelegate = new MyErrorDelegate(Module1.oh); //while starting, an error is the reason the start fails
+        s_LocationChangeDelegate = new MyLocationChangeDelegate(Module1.oi);
+        s_StatusChangeDelegate = new MyStatusChangeDelegate(Module1.om);
+        s_MessageAreaConfigureDelegate = new MyMessageAreaConfigureDelegate(Module1.oj);
+        s_MessageAreaWriteDelegate = new MyMessageAreaWriteDelegate(Module1.ok);
+        s_TempfileCreateDelegate = new MyTempfileCreateDelegate(Module1.oo);
+        s_TempfileCloseDelegate = new MyTempfileCloseDelegate(Module1.op);
+        Module1.set_qmessage_handler(s_QMessageDelegate);
+        Module1.set_show_error_handler(s_ErrorDelegate);
+        Module1.set_location_change_handler(s_LocationChangeDelegate);
+        Module1.set_status_change_handler(s_StatusChangeDelegate);
+        Module1.set_message_area_configure_handler(s_MessageAreaConfigureDelegate);
+        Module1.set_message_area_write_handler(s_MessageAreaWriteDelegate);
+        Module1.set_tempfile_create_handler(s_TempfileCreateDelegate);
+        Module1.set_tempfile_close_handler(s_TempfileCloseDelegate);
+        if (Module1.engine_initialize(s_EIS) == 0)
+        {
+            Module1.delete(s_EIS);
+            s_EIS = null;
+            return false;
+        }
+        s_ErrorDelegate = new MyErrorDelegate(Module1.og); //once started, errors go to Events.ShowError
+        Module1.set_show_error_handler(s_ErrorDelegate);
+        return true;
+    }
     public static unsafe void Exit()
     {
-        NativeMethods.set_qmessage_handler(null); //remove handler so we won't be called after .NET objects are unloaded
-        NativeMethods.set_location_change_handler(null); //remove handler so we won't be called after .NET objects are unloaded
-        NativeMethods.set_message_area_configure_handler(null); //remove handler so we won't be called after .NET objects are unloaded
-        NativeMethods.set_message_area_write_handler(null); //remove handler so we won't be called after .NET objects are unloaded
-        NativeMethods.set_show_error_handler(null); //remove handler so we won't be called after .NET objects are unloaded
-        NativeMethods.set_status_change_handler(null); //remove handler so we won't be called after .NET objects are unloaded
-        NativeMethods.set_tempfile_create_handler(null); //remove handler so we won't be called after .NET objects are unloaded
-        NativeMethods.set_tempfile_close_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        Module1.set_qmessage_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        Module1.set_location_change_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        Module1.set_message_area_configure_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        Module1.set_message_area_write_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        Module1.set_show_error_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        Module1.set_status_change_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        Module1.set_tempfile_create_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        Module1.set_tempfile_close_handler(null); //remove handler so we won't be called after .NET objects are unloaded
         s_QMessageDelegate = null;
         s_ErrorDelegate = null;
         s_LocationChangeDelegate = null;
@@ -90,12 +136,12 @@ namespace SilverSharp
         s_MessageAreaWriteDelegate = null;
         s_TempfileCreateDelegate = null;
         s_TempfileCloseDelegate = null;
-        NativeMethods.engine_set_frame_window(null);
+        Module1.engine_set_frame_window(null);
         if ((IntPtr)s_EIS != IntPtr.Zero)
         {
-            NativeMethods.engine_quit();
-            NativeMethods.PostQuitMessage(0);
-            NativeMethods.delete(s_EIS);
+            Module1.engine_quit();
+            Module1.PostQuitMessage(0);
+            Module1.delete(s_EIS);
         }
         s_EIS = null;
     }
@@ -136,6 +182,11 @@ public partial class EngineControl : UserControl
             }
         }
     }
+    unsafe void LoadEngine(object sender, EventArgs e)
+    {
+        m_hWnd = (HWND__*)this.Handle;
+        m_SDCHandle = Module1.daltedor_open(m_hWnd);
+    }
     void ReleaseEngine()
     {
         Load -= this.LoadEngine;
@@ -145,8 +196,8 @@ public partial class EngineControl : UserControl
         this.components = null;
         if (m_SDCHandle != 0)
         {
-            NativeMethods.cv_set(12, 0); //hide site links
-            NativeMethods.sdc_close(m_SDCHandle);
+            Module1.cv_set(12, 0); //hide site links
+            Module1.daltedor_close(m_SDCHandle);
             m_SDCHandle = 0;
         }
     }
@@ -187,16 +238,16 @@ public partial class EngineControl : UserControl
     protected unsafe void CourtesyZoom()
     {
         NativeString nszcommand = null;
-        if (NativeMethods.sys_window() > 0 && this.IsHandleCreated 
+        if (Module1.sys_window() > 0 && this.IsHandleCreated 
                     && !string.IsNullOrEmpty(m_AutoZoomCommand))
         {
             nszcommand = new NativeString(m_AutoZoomCommand);
             try
             {
-                int focus_save = NativeMethods.cv_get(12);
-                NativeMethods.cv_set(12, 0); //no site links
-                NativeMethods.ss_command(nszcommand);
-                NativeMethods.cv_set(12, focus_save);
+                int focus_save = Module1.cv_get(12);
+                Module1.cv_set(12, 0); //no site links
+                Module1.ss_command(nszcommand);
+                Module1.cv_set(12, focus_save);
                 if (focus_save == 0)
                 {
                     this.Invalidate();
@@ -223,7 +274,7 @@ public partial class EngineControl : UserControl
         if (m_hWnd != null)
         {
             sdc_hndl = m_SDCHandle;
-            if (sdc_hndl != 0 && NativeMethods.sdc_goto(sdc_hndl) != 0)
+            if (sdc_hndl != 0 && Module1.daltedor_goto(sdc_hndl) != 0)
             {
                 this.CourtesyZoom();
                 activated = true;

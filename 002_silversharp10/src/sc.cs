@@ -36,6 +36,12 @@ namespace SilverSharp {
 		return Module1.box_prompt_multiple(message1, sort_flag);
 	}
 
+	public static void c_to_w(SS_XYZ cspace_point, out SS_XYZ world_point) {
+		world_point = default(SS_XYZ);
+		fixed (SS_XYZ* world_point1 = &world_point)
+		Module1.c_to_w((sdc.XYZ*)&cspace_point, (sdc.XYZ*)world_point1);
+	}
+
 	public static void clear_area(int top, int left, int bottom, int right, int color_index) {
 		Module1.clear_area(top, left, bottom, right, color_index);
 	}
@@ -126,6 +132,10 @@ namespace SilverSharp {
 		Module1.draw_polygon((int)point_array.Length, point_array);
 	}
 
+	public static void draw_quad(SS_XYZ pt1, SS_XYZ pt2, SS_XYZ pt3, SS_XYZ pt4) {
+		Module1.draw_quad((sdc.XYZ*)&pt1, (sdc.XYZ*)&pt2, (sdc.XYZ*)&pt3, (sdc.XYZ*)&pt4);
+	}
+
 	public static void draw_rgb_line(int x1, int y1, int x2, int y2, SS_RGB rgb, int width) {
 		Module1.draw_rgb_line(x1, y1, x2, y2, (int)rgb.ToRGB(), width);
 	}
@@ -143,6 +153,19 @@ namespace SilverSharp {
 	public static double eval_expression(string expression) {
 		using (NativeString expression1 = new NativeString(expression))
 		return Module1.eval_expression(expression1);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static bool extents(string bos_path, out SS_XYZ maximum, out SS_XYZ minimum) {
+		maximum = minimum = default(SS_XYZ);
+		using (NativeString bos_path1 = new NativeString(bos_path))
+		fixed (SS_XYZ* maximum1 = &maximum, minimum1 = &minimum)
+		return Module1.extents(bos_path1, (sdc.XYZ*)maximum1, (sdc.XYZ*)minimum1) != 0;
+	}
+
+	public static string format_double(double value, Notation notation, UnitsOfMeasure units) {
+		using (NativeString buffer = new NativeString(128u))
+		return new string(Module1.format_double(value, buffer, (int)units, (int)notation));
 	}
 
 	public static int fence_pgroup(string message, PrimBits p_type) {
@@ -170,7 +193,7 @@ namespace SilverSharp {
 	public static BOS_NODE get_bos(string bos_path) {
 		using (NativeString bos_path1 = new NativeString(bos_path))
 		unsafe {
-			daltedor.daltedor_BOS_NODE* rv = Module1.get_bos(bos_path1);
+			daltedor.sdc_BOS_NODE* rv = Module1.get_bos(bos_path1);
 			if (rv != null) return BOS_NODE.FromBos(rv);
 			else return null;
 		}
@@ -180,12 +203,27 @@ namespace SilverSharp {
 		return Module1.get_epsilon();
 	}
 
+	public static int get_group_item(string group_name, int item, out string bos_path) {
+		using (NativeString group_name1 = new NativeString(group_name))
+		using (NativeString buffer = new NativeString(260u)) {
+			int rv = Module1.get_group_item(group_name1, item, buffer);
+			bos_path = (rv != 0) ? buffer.ToString() : null;
+			return rv;
+		}
+	}
+
 	public static double get_snap_value() {
 		return Module1.get_snap_value();
 	}
 
 	public static int get_ss_variable_value(SSVarTypes select) {
 		return Module1.get_ss_variable_value((int)select);
+	}
+
+	public static void get_view(out SS_VIEW view) {
+		view = default(SS_VIEW);
+		fixed (SS_VIEW* view1 = &view)
+		Module1.get_view((sdc.SS_VIEW*)view1);
 	}
 
 	public static Keys inchar() {
@@ -197,6 +235,13 @@ namespace SilverSharp {
 
 	public static int interference(BOS_NODE bos1, BOS_NODE bos2) {
 		return Module1.interference(BOS_NODE.ToPointer(bos1), BOS_NODE.ToPointer(bos2));
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static bool intersect(out SS_XYZ intersection, SS_XYZ line1_pt1, SS_XYZ line1_pt2, SS_XYZ line2_pt1, SS_XYZ line2_pt2) {
+		intersection = default(SS_XYZ);
+		fixed (SS_XYZ* intersection1 = &intersection)
+		return Module1.intersect((sdc.XYZ*)intersection1, (sdc.XYZ*)&line1_pt1, (sdc.XYZ*)&line1_pt2, (sdc.XYZ*)&line2_pt1, (sdc.XYZ*)&line2_pt2) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -282,6 +327,13 @@ namespace SilverSharp {
 	public static SilverStatus paint_primitive_rgb(string parent_path, int prim_id, SS_RGB rgb, PaintingBits mode) {
 		using (NativeString parent_path1 = new NativeString(parent_path))
 		return (SilverStatus)Module1.paint_primitive_rgb(parent_path1, prim_id, rgb.ToRGB(), (int)mode);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static bool p_to_w(out SS_XYZ world_point, int x, int y) {
+		world_point = default(SS_XYZ);
+		fixed (SS_XYZ* world_point1 = &world_point)
+		return Module1.p_to_w((sdc.XYZ*)world_point1, x, y) != 0;
 	}
 
 	public static int panel_icon(string title, string d_name, int rows, int cols, double how_high, double how_wide) {
@@ -668,7 +720,7 @@ namespace SilverSharp {
 	}
 
 	public static int ss_command(string CommandString, params object[] varargs) {
-		using (NativeString CommandString1 = new NativeString(String.Format(CommandString, varargs)))
+		using (NativeString CommandString1 = new NativeString(String.Format(System.Globalization.CultureInfo.InvariantCulture, CommandString, varargs)))
 		return Module1.ss_command(CommandString1);
 	}
 
@@ -678,6 +730,13 @@ namespace SilverSharp {
 
 	public static void status_on() {
 		Module1.status_on();
+	}
+
+	public static void sys_screen(out string screen_name) {
+		using (NativeString buffer = new NativeString(260u)) {
+			Module1.sys_screen(buffer);
+			screen_name = buffer.ToString();
+		}
 	}
 
 	public static int sys_window() {
@@ -759,6 +818,14 @@ namespace SilverSharp {
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
+	public static bool tm_extents(string bos_path, out SS_XYZ maximum, out SS_XYZ minimum, MATRIX tm) {
+		maximum = minimum = default(SS_XYZ);
+		using (NativeString bos_path1 = new NativeString(bos_path))
+		fixed (SS_XYZ* maximum1 = &maximum, minimum1 = &minimum)
+		return Module1.tm_extents(bos_path1, (sdc.XYZ*)maximum1, (sdc.XYZ*)minimum1, MATRIX.ToMATRIX(tm)) != 0;
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool tm_inverse(MATRIX tm, ref MATRIX inverted_tm) {
 		unsafe { return Module1.tm_inverse(MATRIX.ToMATRIX(tm), inverted_tm) != 0;; }
 	}
@@ -795,8 +862,18 @@ namespace SilverSharp {
 		unsafe { Module1.tm_transform_bos(bos, MATRIX.ToMATRIX(tm)); }
 	}
 
+	public static void tm_transform(SS_XYZ point, out SS_XYZ transformed_point, MATRIX tm) {
+		transformed_point = default(SS_XYZ);
+		fixed (SS_XYZ* transformed_point1 = &transformed_point)
+		Module1.tm_transform((sdc.XYZ*)&point, (sdc.XYZ*)transformed_point1, MATRIX.ToMATRIX(tm));
+	}
+
+	public static void tm_translate(SS_XYZ delta, ref MATRIX tm) {
+		Module1.tm_translate((sdc.XYZ*)&delta, tm);
+	}
+
 	public static int vertex1_of_edge(OBJECT_NODE obj, uint edge_number) {
-		unsafe { daltedor.daltedor_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
+		unsafe { daltedor.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
 			if (!((edge_number > 0u) && (edge_number <= ((*(int*)(((nint)(obj_)) + 288)))))) {
 				string funcname = "SilverSharp::SC::vertex1_of_edge";
 				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, ((*(int*)(((nint)(obj_)) + 288))), funcname));
@@ -806,7 +883,7 @@ namespace SilverSharp {
 	}
 
 	public static int vertex2_of_edge(OBJECT_NODE obj, uint edge_number) {
-		unsafe { daltedor.daltedor_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
+		unsafe { daltedor.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
 			if (!((edge_number > 0u) && (edge_number <= ((*(int*)(((nint)(obj_)) + 288)))))) {
 				string funcname = "SilverSharp::SC::vertex2_of_edge";
 				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, ((*(int*)(((nint)(obj_)) + 288))), funcname));
@@ -819,6 +896,13 @@ namespace SilverSharp {
 		using (NativeString file_name1 = new NativeString(file_name))
 		using (NativeString title1 = new NativeString(title))
 		Module1.view_file(file_name1, title1);
+	}
+
+	[return: MarshalAs(UnmanagedType.U1)]
+	public static bool w_to_p(SS_XYZ world_point, out int x, out int y) {
+		x = y = 0;
+		fixed (int* x1 = &x, y1 = &y)
+		return Module1.w_to_p((sdc.XYZ*)&world_point, x1, y1) != 0;
 	}
 
 	public static void wchar(byte ch, int line, int pos, int fg_color_index, int bg_color_index) {
@@ -864,7 +948,7 @@ namespace SilverSharp {
 	}
 
 	public static SS_XYZ xyz_of_vertex(OBJECT_NODE obj, uint vertex_number) {
-		unsafe { daltedor.daltedor_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
+		unsafe { daltedor.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
 			if (!((vertex_number > 0u) && (vertex_number <= ((*(int*)(((nint)(obj_)) + 292)))))) {
 				string funcname = "SilverSharp::SC::xyz_of_vertex";
 				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", vertex_number, 1, ((*(int*)(((nint)(obj_)) + 292))), funcname));
@@ -874,7 +958,7 @@ namespace SilverSharp {
 	}
 
 	public static SS_XYZ xyz1_of_edge(OBJECT_NODE obj, uint edge_number) {
-		unsafe { daltedor.daltedor_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
+		unsafe { daltedor.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
 			if (!((edge_number > 0u) && (edge_number <= ((*(int*)(((nint)(obj_)) + 288)))))) {
 				string funcname = "SilverSharp::SC::xyz1_of_edge";
 				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, ((*(int*)(((nint)(obj_)) + 288))), funcname));
@@ -884,7 +968,7 @@ namespace SilverSharp {
 	}
 
 	public static SS_XYZ xyz2_of_edge(OBJECT_NODE obj, uint edge_number) {
-		unsafe { daltedor.daltedor_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
+		unsafe { daltedor.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
 			if (!((edge_number > 0u) && (edge_number <= ((*(int*)(((nint)(obj_)) + 288)))))) {
 				string funcname = "SilverSharp::SC::xyz2_of_edge";
 				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, ((*(int*)(((nint)(obj_)) + 288))), funcname));

@@ -38,5 +38,17 @@ namespace SilverSharp
         {
             char_now = -1;
         }
+
+        public virtual object Current
+        {
+            get
+            {
+                if (font_ptr == null || char_now == -1)
+                {
+                    throw new System.InvalidOperationException();
+                }
+                return (char)char_now;
+            }
+        }
     }
 }

@@ -10,6 +10,23 @@ namespace SilverSharp
         sdc.sdc_BOS_NODE* m_bos_now;
         string m_group_name;
 
+        public BosGroupEnumerator(string group_name)
+        {
+            m_group_name = group_name;
+            Reset();
+        }
+
+        public virtual bool MoveNext()
+        {
+            using (NativeString group = new NativeString(m_group_name))
+            using (NativeString path = new NativeString(260u))
+            {
+                m_group_item = Math.Max(m_group_item, 0) + 1;
+                m_bos_now = (Module1.get_group_item(group, m_group_item, path) != 0) ? Module1.get_bos(path) : null;
+            }
+            return m_bos_now != null;
+        }
+
         public virtual void Reset()
         {
             m_group_item = -1;

@@ -9,6 +9,12 @@ namespace SilverSharp
         sdc.sdc_BOS_NODE* bos_now;
         sdc.sdc_BLOCK_NODE* root;
 
+        public EveryBosEnumerator(sdc.sdc_BLOCK_NODE* the_root)
+        {
+            bos_now = null;
+            root = the_root;
+        }
+
         public virtual bool MoveNext()
         {
             sdc.sdc_BOS_NODE* node;

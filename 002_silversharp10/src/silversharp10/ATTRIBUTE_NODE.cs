@@ -31,7 +31,7 @@ namespace SilverSharp
             pAttribute = att;
         }
 
-        unsafe internal static implicit operator sdc.sdc_ATTRIBUTE_NODE*(ATTRIBUTE_NODE att) { return att.pAttribute; }
+        unsafe public static implicit operator sdc.sdc_ATTRIBUTE_NODE*(ATTRIBUTE_NODE att) { return att.pAttribute; }
 
         public unsafe AttributeBits bits
         {

@@ -324,7 +324,7 @@ namespace SilverSharp
             pTextureData = td;
         }
 
-        unsafe internal static implicit operator sdc.TEXTURE_DATA*(TEXTURE_DATA td) { return td.pTextureData; }
+        unsafe public static implicit operator sdc.TEXTURE_DATA*(TEXTURE_DATA td) { return td.pTextureData; }
 
         public enum TextureMapTypes
         {
@@ -416,7 +416,7 @@ namespace SilverSharp
             sn = surface_node;
         }
 
-        unsafe internal static implicit operator sdc.SURFACE_NODE*(SURFACE_NODE surface) { return surface.sn; }
+        unsafe public static implicit operator sdc.SURFACE_NODE*(SURFACE_NODE surface) { return surface.sn; }
 
         public unsafe bool DoesCastShadow
         {

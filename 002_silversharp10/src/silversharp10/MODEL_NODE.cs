@@ -13,7 +13,11 @@ namespace SilverSharp
             pModel = model;
         }
 
-        unsafe internal static implicit operator sdc.sdc_MODEL_NODE*(MODEL_NODE model) { return model.pModel; }
+        unsafe internal MODEL_NODE(uint model) : this((sdc.sdc_MODEL_NODE*)model)
+        {
+        }
+
+        unsafe public static implicit operator sdc.sdc_MODEL_NODE*(MODEL_NODE model) { return model.pModel; }
 
         [Flags]
         public enum ModelBits

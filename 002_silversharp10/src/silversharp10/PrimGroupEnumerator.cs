@@ -21,6 +21,21 @@ namespace SilverSharp
         }
 
         /// <summary>
+        /// Move to the next prim of the selection set (after the last one, or a Reset, it starts over)
+        /// </summary>
+        public virtual unsafe bool MoveNext()
+        {
+            if (prim_now == null)
+                group_item = 0;
+            using (NativeString path = new NativeString(260u))
+            {
+                sdc.sdc_OBJECT_NODE* parent;
+                prim_now = (Module1.get_pgroup_item(++group_item, path) != 0) ? Module1.get_prim(path, &parent) : null;
+            }
+            return prim_now != null;
+        }
+
+        /// <summary>
         /// Reset the enumerator
         /// </summary>
         public virtual unsafe void Reset()

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using OS_SIL_OBJ;
 
 namespace SilverSharp
 {
@@ -37,6 +36,11 @@ namespace SilverSharp
             return new PrimList(PrimListTypes.PrimList, first_prim);
         }
 
+        internal static unsafe PrimList FromFirstPrim(uint first_prim)
+        {
+            return FromFirstPrim((sdc.sdc_PRIM_NODE*)first_prim);
+        }
+
         /// <summary>
         /// Creates a new PrimList instance from the specified curve
         /// </summary>
@@ -60,7 +64,7 @@ namespace SilverSharp
         {
             using (NativeString str = new NativeString(object_path))
             {
-                sdc.sdc_OBJECT_NODE* object_node = (sdc.sdc_OBJECT_NODE*)Module1.get_bos(str.op_Implicit());
+                sdc.sdc_OBJECT_NODE* object_node = (sdc.sdc_OBJECT_NODE*)Module1.get_bos(str);
 
                 if ((object_node == null) || ((*((int*)object_node) & 2) == 0))
                     object_node = null;

@@ -18,7 +18,11 @@ namespace SilverSharp
             pSchema = schema;
         }
 
-        unsafe internal static implicit operator sdc.sdc_SCHEMA_NODE*(SCHEMA_NODE schema) { return schema.pSchema; }
+        internal unsafe SCHEMA_NODE(uint schema) : this((sdc.sdc_SCHEMA_NODE*)schema)
+        {
+        }
+
+        unsafe public static implicit operator sdc.sdc_SCHEMA_NODE*(SCHEMA_NODE schema) { return schema.pSchema; }
 
         public unsafe string name
         {
@@ -121,13 +125,13 @@ namespace SilverSharp
                 uint bos_type = (uint)bos_node->hdr;
                 if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_MODEL_NODE) != 0)
                 {
-                    OBJECT_NODE obj = new OBJECT_NODE(&bos_node->body.unique.model);
-                    return new SchemaList(obj.schema_list);
+                    var obj = &bos_node->body.unique.model;
+                    return new SchemaList(obj->schema_list);
                 }
                 if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_BLOCK_NODE) != 0)
                 {
-                    BLOCK_NODE block = new BLOCK_NODE(&bos_node->body.unique.block);
-                    return new SchemaList(block.schema_list);
+                    var block = &bos_node->body.unique.block;
+                    return new SchemaList(block->schema_list);
                 }
                 if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_OBJECT_NODE) != 0)
                 {
@@ -147,13 +151,13 @@ namespace SilverSharp
                     uint bos_type = (uint)bos->hdr;
                     if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_MODEL_NODE) != 0)
                     {
-                        OBJECT_NODE obj = new OBJECT_NODE(&bos->body.unique.model);
-                        return new SchemaList(obj.schema_list);
+                        var obj = &bos->body.unique.model;
+                        return new SchemaList(obj->schema_list);
                     }
                     if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_BLOCK_NODE) != 0)
                     {
-                        BLOCK_NODE block = new BLOCK_NODE(&bos->body.unique.block);
-                        return new SchemaList(block.schema_list);
+                        var block = &bos->body.unique.block;
+                        return new SchemaList(block->schema_list);
                     }
                     if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_OBJECT_NODE) != 0)
                     {

@@ -24,6 +24,11 @@ namespace SilverSharp
             if (tag == null)
                 throw new NullReferenceException();
         }
+
+        internal unsafe TAG_NODE(uint tag) : this((sdc.sdc_TAG_NODE*)tag)
+        {
+        }
+
         public enum TagTypes
         {
             DOUBLE_TAG = 0x1,
@@ -154,13 +159,13 @@ namespace SilverSharp
                 uint bos_type = (uint)bos_node->hdr;
                 if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_MODEL_NODE) != 0)
                 {
-                    OBJECT_NODE obj = new OBJECT_NODE(&bos_node->body.unique.model);
-                    return new TagList(obj.tag_list);
+                    var obj = &bos_node->body.unique.model;
+                    return new TagList(obj->tag_list);
                 }
                 if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_BLOCK_NODE) != 0)
                 {
-                    BLOCK_NODE block = new BLOCK_NODE(&bos_node->body.unique.block);
-                    return new TagList(block.tag_list);
+                    var block = &bos_node->body.unique.block;
+                    return new TagList(block->tag_list);
                 }
                 if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_OBJECT_NODE) != 0)
                 {
@@ -180,13 +185,13 @@ namespace SilverSharp
                     uint bos_type = (uint)bos->hdr;
                     if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_MODEL_NODE) != 0)
                     {
-                        OBJECT_NODE obj = new OBJECT_NODE(&bos->body.unique.model);
-                        return new TagList(obj.tag_list);
+                        var obj = &bos->body.unique.model;
+                        return new TagList(obj->tag_list);
                     }
                     if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_BLOCK_NODE) != 0)
                     {
-                        BLOCK_NODE block = new BLOCK_NODE(&bos->body.unique.block);
-                        return new TagList(block.tag_list);
+                        var block = &bos->body.unique.block;
+                        return new TagList(block->tag_list);
                     }
                     if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_OBJECT_NODE) != 0)
                     {

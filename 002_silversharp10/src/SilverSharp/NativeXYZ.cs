@@ -3,11 +3,22 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 
-unsafe internal class vc90_msvcr_SdcXYZ_wrapper : IDisposable
+unsafe public class NativeXYZ : IDisposable
 {
     sdc.XYZ* ptr;
 
-    ~vc90_msvcr_SdcXYZ_wrapper()
+    public NativeXYZ()
+    {
+        ptr = (sdc.XYZ*)Module1.@new((uint)sizeof(sdc.XYZ));
+        *ptr = default(sdc.XYZ);
+    }
+
+    public static implicit operator sdc.XYZ*(NativeXYZ wrapper)
+    {
+        return wrapper.ptr;
+    }
+
+    ~NativeXYZ()
     {
         Dispose(false);
     }
@@ -47,13 +58,13 @@ unsafe internal class vc90_msvcr_SdcXYZ_wrapper : IDisposable
     }
 
     [SpecialName()]
-    public static sdc.XYZ* op_AddressOf(vc90_msvcr_SdcXYZ_wrapper wrapper)
+    public static sdc.XYZ* op_AddressOf(NativeXYZ wrapper)
     {
         return wrapper.ptr;
     }
 
     [SpecialName()]
-    public static sdc.XYZ* op_MemberSelection(vc90_msvcr_SdcXYZ_wrapper wrapper)
+    public static sdc.XYZ* op_MemberSelection(NativeXYZ wrapper)
     {
         return wrapper.ptr;
     }

@@ -3,11 +3,22 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 
-unsafe internal class vc90_msvcr_SdcPlaneCoef_wrapper : IDisposable
+unsafe public class SS_COEF : IDisposable
 {
     sdc.PLANE_COEF* ptr;
 
-    ~vc90_msvcr_SdcPlaneCoef_wrapper()
+    public SS_COEF()
+    {
+        ptr = (sdc.PLANE_COEF*)Module1.@new((uint)sizeof(sdc.PLANE_COEF));
+        *ptr = default(sdc.PLANE_COEF);
+    }
+
+    public static implicit operator sdc.PLANE_COEF*(SS_COEF wrapper)
+    {
+        return wrapper.ptr;
+    }
+
+    ~SS_COEF()
     {
         Dispose(false);
     }
@@ -47,13 +58,13 @@ unsafe internal class vc90_msvcr_SdcPlaneCoef_wrapper : IDisposable
     }
 
     [SpecialName()]
-    public static sdc.PLANE_COEF* op_AddressOf(vc90_msvcr_SdcPlaneCoef_wrapper wrapper)
+    public static sdc.PLANE_COEF* op_AddressOf(SS_COEF wrapper)
     {
         return wrapper.ptr;
     }
 
     [SpecialName()]
-    public static sdc.PLANE_COEF* op_MemberSelection(vc90_msvcr_SdcPlaneCoef_wrapper wrapper)
+    public static sdc.PLANE_COEF* op_MemberSelection(SS_COEF wrapper)
     {
         return wrapper.ptr;
     }

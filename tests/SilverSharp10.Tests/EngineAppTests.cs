@@ -1,0 +1,42 @@
+using System;
+using SilverSharp;
+using Xunit;
+
+namespace SilverSharp10.Tests
+{
+    public class EngineAppTests : IDisposable
+    {
+        public void Dispose()
+        {
+            EngineApp.Exit();
+        }
+
+        [Fact]
+        public void StartsInDemoModeAndExits()
+        {
+            EngineApp.AllowDemoMode = true;
+            Assert.True(EngineApp.StartUp("silver.env"));
+            Assert.True(EngineApp.IsInitialized);
+            Assert.Throws<Exception>(() => EngineApp.AllowDemoMode = false);
+            EngineApp.Exit();
+            Assert.False(EngineApp.IsInitialized);
+        }
+
+        [Fact]
+        public void RefusesToStartWithoutDemoMode()
+        {
+            EngineApp.AllowDemoMode = false;
+            Assert.False(EngineApp.StartUp("silver.env"));
+            Assert.False(EngineApp.IsInitialized);
+            Assert.Contains("demo mode", EngineApp.ErrorMessage);
+        }
+
+        [Fact]
+        public void RefusesAnEnvFileThatIsNotThere()
+        {
+            EngineApp.AllowDemoMode = true;
+            Assert.False(EngineApp.StartUp("no-such.env"));
+            Assert.Contains("no-such.env", EngineApp.ErrorMessage);
+        }
+    }
+}
