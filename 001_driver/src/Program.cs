@@ -5,8 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Automation;
 using System.Windows.Input;
 using SilverSharp;
-using Layout = System.Collections.Generic.Dictionary<int, System.Collections.Generic.Dictionary<SilverSharp.Constants.ID, object>>;
-using Core2DResources;
 
 
 public class OpeningPlacer : MessagePumper
@@ -51,7 +49,7 @@ public class OpeningPlacer : MessagePumper
         m_AvailableWallSpace.Y = charge.type == Garage.Window1.OpeningType.WINDOW ? Garage.Window1.BottomPlateThickness : 0;
         m_AvailableWallSpace.Width = Math.Abs(MainWindow.end.x - (2.0 * m_AvailableWallSpace.X));
         m_AvailableWallSpace.Height = Math.Abs(Garage.Window1.WallHeight - (2.0 *
-                                  Garage.Window1.TopPlateThickness - m_AvailableWallSpace.Y));
+                                  Garage.Window1.TopPlateThickness + m_AvailableWallSpace.Y));
 
         //Make sure there is room for the opening
         double needed_height;
@@ -59,7 +57,7 @@ public class OpeningPlacer : MessagePumper
             needed_height = charge.height + charge.above_ground + (2.0 * charge.top_bottom_gap) + charge.header_height;
         else
             needed_height = charge.height + charge.top_bottom_gap + charge.header_height;
-        if (needed_height > m_AvailableWallSpace.Bottom && !SC.equal_double(needed_height, m_AvailableWallSpace.Top))
+        if (needed_height > m_AvailableWallSpace.Bottom && !SC.equal_double(needed_height, m_AvailableWallSpace.Bottom))
         {
             SC.error_message("The opening is too tall to place in the current wall");
             return (false);
@@ -494,8 +492,8 @@ public class OpeningPlacer : MessagePumper
         right = (m_MainWindow.end.x - right) / 12.0;
 
         m_ToolTip.Content = string.Format("Distance from left {0}\nDistance from right {1}",
-                                            SC.format_double(left, Notation.DECIMAL, UnitsOfMeasure.FEET_INCHES),
-                                            SC.format_double(right, Notation.DECIMAL, UnitsOfMeasure.FEET_INCHES));
+                                            SC.format_double(left, Notation.Decimal, UnitsOfMeasure.Feet),
+                                            SC.format_double(right, Notation.Decimal, UnitsOfMeasure.Feet));
         m_ToolTip.IsOpen = true;
         Rect hRect;
         GetOpeningRect(m_Charge, out hRect);

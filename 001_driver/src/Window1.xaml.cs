@@ -337,6 +337,7 @@ namespace Garage
       private void viewbox1_Loaded(object sender, RoutedEventArgs e)
       {
          Events.ShowError += new ShowErrorEventHandler (MyShowError);
+         Events.QMessage += new QMessageEventHandler (EngineMessage);
          try
          {
             engineHost = new EngineHost (viewbox1);
@@ -344,7 +345,7 @@ namespace Garage
          catch (ApplicationException exc)
          {
             MyShowError (exc.Message, "ERROR");
-            unceremonious_close = false;
+            unceremonious_close = true;
             this.Close();
             return;
          }
@@ -380,6 +381,7 @@ namespace Garage
       private void viewbox1_Unloaded(object sender, RoutedEventArgs e)
       {
          Events.ShowError -= new ShowErrorEventHandler (MyShowError);
+         Events.QMessage -= new QMessageEventHandler (EngineMessage);
          engineHost.EngineMouseLeftButtonDown -= viewbox1_EngineMouseLeftButtonDown;
          engineHost.EngineMouseMove -= viewbox1_EngineMouseMove;
          engineHost.EngineMouseLeftButtonUp -= viewbox1_EngineMouseLeftButtonUp;
@@ -672,7 +674,7 @@ namespace Garage
 
       private void format_feet (double inches, out string formatted_string)
       {
-         String s = SC.format_double (inches / 12.0, Notation.FEET_DECIMALS, UnitsOfMeasure.ENGLISH);
+         String s = SC.format_double (inches / 12.0, Notation.Architect, UnitsOfMeasure.Feet);
          s = s.Replace ('_', ' ');
          if (s.IndexOf("\"") >= 0)
             s = s.Replace ("'", "' ");
@@ -2599,6 +2601,8 @@ namespace Garage
          {
             if (SidingApplied)
                   RemoveSiding ();
+            if (RoofingApplied)
+               RemoveRoofing ();
             FrameGarage();
             ZoomVisible();
          }

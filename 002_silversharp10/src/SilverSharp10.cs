@@ -186,6 +186,10 @@ public partial class EngineControl : UserControl
     {
         m_hWnd = (HWND__*)this.Handle;
         m_SDCHandle = Module1.daltedor_open(m_hWnd);
+        if (this.TopLevelControl != null) //the form the engine's own dialogs belong to (EngineHost sets it in WPF)
+        {
+            Module1.engine_set_frame_window((HWND__*)this.TopLevelControl.Handle);
+        }
     }
     void ReleaseEngine()
     {
