@@ -59,7 +59,10 @@ namespace SilverSharp10.Tests
             Assert.Equal("17.5,92.5,0", max.ToString());
             Assert.Equal("0,0,-3.5", min.ToString());
             SC.ss_command("purge object \\studs");
+            Assert.Equal(0, State.ss_errno);
             Assert.False(SC.is_entity("\\studs"));
+            Assert.Equal(0, SC.ss_command("purge object \\studs"));
+            Assert.NotEqual(0, State.ss_errno);
             Assert.False(SC.extents("\\studs", out max, out min));
         }
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Runtime.InteropServices;
+using OS_SIL_OBJ;
 
 namespace SilverSharp
 {

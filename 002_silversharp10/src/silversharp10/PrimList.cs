@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using OS_SIL_OBJ;
 
 namespace SilverSharp
 {
