@@ -31,13 +31,14 @@ namespace SilverSharp
         /// </summary>
         public override string ToString()
         {
-            if (bos == null)
-            {
-                return string.Empty;
-            }
+            return (bos == null) ? string.Empty : PathOf(bos);
+        }
+
+        static string PathOf(sdc.sdc_BOS_NODE* node)
+        {
             using (NativeString path = new NativeString(260u))
             {
-                Module1.make_path(bos, path);
+                Module1.make_path(node, path);
                 return path.ToString();
             }
         }
@@ -71,7 +72,7 @@ namespace SilverSharp
             {
                 return new OBJECT_NODE { bos = node };
             }
-            string path = new OBJECT_NODE { bos = node }.ToString();
+            string path = PathOf(node); //symbols, text and details are found by their path
             if ((bits & (uint)BosBits1.BITS_SYMBOL) != 0)
             {
                 return new SYMBOL_NODE(path);
