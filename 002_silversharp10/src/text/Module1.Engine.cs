@@ -41,18 +41,18 @@ internal partial class Module1 {
 
     internal static unsafe int* __imp_ss_errno => (int*)EngineVariable("ss_errno");
 
+    static IntPtr s_EngineLibrary;
+
     // The address of a variable that the loaded engine library exports.
     static unsafe void* EngineVariable(string name) {
-        IntPtr address;
-        if (Environment.OSVersion.Platform == PlatformID.Unix) {
-            IntPtr library = dlopen(System.IO.Path.Combine(SilverSharp.EngineApp.ModuleFolder, "libsilver.so"), 1);
-            if (library == IntPtr.Zero) {
-                library = dlopen("libsilver.so", 1);
+        bool unix = Environment.OSVersion.Platform == PlatformID.Unix;
+        if (s_EngineLibrary == IntPtr.Zero) {
+            s_EngineLibrary = unix ? dlopen(System.IO.Path.Combine(SilverSharp.EngineApp.ModuleFolder, "libsilver.so"), 1) : LoadLibraryW("silver.dll");
+            if (unix && s_EngineLibrary == IntPtr.Zero) {
+                s_EngineLibrary = dlopen("libsilver.so", 1);
             }
-            address = dlsym(library, name);
-        } else {
-            address = GetProcAddress(LoadLibraryW("silver.dll"), name);
         }
+        IntPtr address = unix ? dlsym(s_EngineLibrary, name) : GetProcAddress(s_EngineLibrary, name);
         if (address == IntPtr.Zero) {
             throw new EntryPointNotFoundException("The engine exports no variable " + name);
         }
