@@ -4,14 +4,21 @@
  *
  * It is NOT the engine. It does not draw, render, sweep, do booleans or keep the engine's node
  * memory, and it has no licence: it starts only in demo mode, when the caller allows demo mode.
- * It exports only the engine functions the project calls, and computes their answers from its
+ * Until it has started, every export but engine_initialize and the handler setters does nothing
+ * and answers 0 / NULL / failure (new, delete and PostQuitMessage are the C runtime's and
+ * Windows', not the engine's).
+ * It exports every engine function SilverSharp10 calls, and computes their answers from its
  * input: 4x4 matrices, degree trigonometry, line intersection, construction space, one
- * orthographic view (world <-> pixel), number formatting, control variables, and a flat record
- * of the blocks and objects named by ss_command with the points drawn into them (for is_entity,
- * extents, q-groups and screens). Handlers registered by the caller are called back for errors
- * and quick messages. Commands it does not act on are counted and answered with success.
+ * orthographic view (world <-> pixel), number formatting, control variables and snap, and a flat
+ * record of the blocks and objects named by ss_command with the points drawn into them (for
+ * is_entity, extents, q-groups, screens and painting). Numbers are read and written in the C
+ * locale, whatever the process's locale. Every handler registered by the caller is called back
+ * where the engine would call it. What needs a node answers none; what asks the user or shows
+ * engine UI shows nothing and answers as a user who cancels or picks nothing. Commands it does
+ * not act on are counted and answered with success.
  */
 #include <ctype.h>
+#include <locale.h>
 #include <math.h>
 #include <stdio.h>
 #include <stdlib.h>
@@ -38,6 +45,7 @@ enum { T_BLOCK = 1, T_OBJECT = 2 };
 #define NSCREENS 16
 #define NVIEWS 32
 #define MAXTOK 24
+#define CV_SNAP 52
 static const double PI = 3.14159265358979323846;
 static const double EPS = 1e-6;
 
@@ -54,6 +62,11 @@ static void *frame_window;
 static char app_name[PATHMAX];
 static long ncommands;                 /* commands received (nothing exports them) */
 static int cv[NCV];
+static double snap;                    /* snap spacing, in inches */
+static char printer[PATHMAX];
+static FILE *t_in, *t_out;             /* the text files of tfile_open / tfile_make */
+static char t_path[PATHMAX];
+static locale_t c_locale;
 
 typedef struct { char path[PATHMAX]; int type, screen, npts, cap; XYZ *pts; } Entity;
 static Entity *ents;
@@ -78,6 +91,7 @@ static int ieqn(const char *a, const char *b, size_t n) { for (; n; n--, a++, b+
 static void copy(char *dst, const char *src, size_t size) { snprintf(dst, size, "%s", src ? src : ""); }
 static int ok(void) { ss_errno = 0; return 1; }
 static int fail(int code) { ss_errno = code; return 0; }
+static locale_t to_c(void) { if (!c_locale) c_locale = newlocale(LC_ALL_MASK, "C", (locale_t)0); return uselocale(c_locale); }
 
 static XYZ v3(double x, double y, double z) { XYZ p = { x, y, z }; return p; }
 static XYZ vsub(XYZ a, XYZ b) { return v3(a.x - b.x, a.y - b.y, a.z - b.z); }
@@ -114,6 +128,7 @@ static void reset_state(void)
     view.l = 0; view.r = 639; view.t = 0; view.b = 479; view.h = view.v = 0; view.s = 4; view.c = v3(0, 0, 0);
     nviews = next_view = cur_view = 0;
     ncommands = 0;
+    snap = 1; printer[0] = 0;
 }
 
 int engine_initialize(EngineInitStruct *eis)
@@ -139,37 +154,55 @@ int engine_initialize(EngineInitStruct *eis)
 }
 
 void engine_quit(void) { reset_state(); running = 0; }
-int engine_set_frame_window(void *hwnd) { frame_window = hwnd; return 1; }
+int engine_set_frame_window(void *hwnd) { if (!running) return 0; frame_window = hwnd; return 1; }
 void PostQuitMessage(int code) { quit_code = code; }
 void *new(unsigned int size) { return malloc(size ? size : 1); }
 void delete(void *p) { free(p); }
-void application_name(const char *name) { copy(app_name, name, sizeof app_name); }
+void application_name(const char *name) { if (running) copy(app_name, name, sizeof app_name); }
 
 /* ---- messages -------------------------------------------------------------------------- */
-void error_message(const char *text) { report_error(text ? text : "", app_name[0] ? app_name : "SilverScreen"); }
-void qmessage(const char *text, int fg, int bg) { if (h_qmessage) h_qmessage(text ? text : "", fg, bg); }
+void error_message(const char *text) { if (running) report_error(text ? text : "", app_name[0] ? app_name : "SilverScreen"); }
+void qmessage(const char *text, int fg, int bg) { if (running && h_qmessage) h_qmessage(text ? text : "", fg, bg); }
+void message_area_configure(int lines, int color) { if (running && h_msg_configure) h_msg_configure(lines, color); }
+void message_area_write(const char *text, int line, int color) { if (running && h_msg_write) h_msg_write(text ? text : "", line, color); }
+void status_on(void) { if (running && h_status_change) h_status_change(); }
+void status_off(void) { if (running && h_status_change) h_status_change(); }
 
 void color_to_rgb(int index, int *r, int *g, int *b)
 {
     static const unsigned char vga[16][3] = {
         {0,0,0}, {0,0,170}, {0,170,0}, {0,170,170}, {170,0,0}, {170,0,170}, {170,85,0}, {170,170,170},
         {85,85,85}, {85,85,255}, {85,255,85}, {85,255,255}, {255,85,85}, {255,85,255}, {255,255,85}, {255,255,255} };
-    int i = ((index % 16) + 16) % 16;
+    int i = running ? ((index % 16) + 16) % 16 : 0;
     *r = vga[i][0]; *g = vga[i][1]; *b = vga[i][2];
 }
 
 /* ---- control variables ----------------------------------------------------------------- */
-int cv_get(int i) { return i >= 0 && i < NCV ? cv[i] : 0; }
-void cv_set(int i, int value) { if (i >= 0 && i < NCV) cv[i] = value; }
-double get_snap_value(void) { return 1.0; }
-double get_epsilon(void) { return EPS; }
+int cv_get(int i) { return running && i >= 0 && i < NCV ? cv[i] : 0; }
+void cv_set(int i, int value) { if (running && i >= 0 && i < NCV) cv[i] = value; }
+double get_snap_value(void) { return running ? snap : 0; }
+double get_epsilon(void) { return running ? EPS : 0; }
+int get_ss_variable_value(int which) { return 0; }     /* no text screen: no sizes */
 
 /* ---- numbers --------------------------------------------------------------------------- */
-double dtan(double deg) { return tan(deg * PI / 180.0); }
-double dcos(double deg) { return cos(deg * PI / 180.0); }
-double dsin(double deg) { return sin(deg * PI / 180.0); }
-int equal_double(double a, double b) { return fabs(a - b) <= EPS; }
-int zero_double(double a) { return fabs(a) <= EPS; }
+double dtan(double deg) { return running ? tan(deg * PI / 180.0) : 0; }
+double dcos(double deg) { return running ? cos(deg * PI / 180.0) : 0; }
+double dsin(double deg) { return running ? sin(deg * PI / 180.0) : 0; }
+int equal_double(double a, double b) { return running && fabs(a - b) <= EPS; }
+int zero_double(double a) { return running && fabs(a) <= EPS; }
+
+/* the number that the text is: 0, and a syntax error, for anything else */
+double eval_expression(const char *text)
+{
+    char *end;
+    double d;
+    if (!running || !text) return 0;
+    locale_t old = to_c();
+    d = strtod(text, &end);
+    uselocale(old);
+    while (isspace((unsigned char)*end)) end++;
+    return end == text || *end ? fail(E_SYNTAX) : (ok(), d);
+}
 
 /* whole and sixteenths: "W", "W_N/D" or "N/D" (fraction reduced) */
 static void fraction(char *out, size_t size, long long whole, int sixteenths)
@@ -188,6 +221,8 @@ char *format_double(double value, char *buf, int units, int notation)
     double a = fabs(value);
     char body[96], part[64];
     long long q;
+    if (!running) return NULL;
+    locale_t old = to_c();
     if (notation == 1) snprintf(body, sizeof body, "%.4e%s", a, mark);
     else if (notation == 3 && units == 1) {              /* feet, inches to 1/100 */
         q = llround(a * 1200.0);
@@ -203,16 +238,18 @@ char *format_double(double value, char *buf, int units, int notation)
     } else snprintf(body, sizeof body, "%.2f%s", a, mark);
     /* a leading '-' only when something non-zero is shown */
     snprintf(buf, 100, "%s%s", value < 0 && strpbrk(body, "123456789") ? "-" : "", body);
+    uselocale(old);
     return buf;
 }
 
 /* ---- matrices (row vectors: p' = p . M) --------------------------------------------------- */
-void tm_clear(double m[][4]) { for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) m[i][j] = i == j; }
-void tm_copy(double src[][4], double dst[][4]) { memmove(dst, src, 16 * sizeof(double)); }
+void tm_clear(double m[][4]) { if (running) for (int i = 0; i < 4; i++) for (int j = 0; j < 4; j++) m[i][j] = i == j; }
+void tm_copy(double src[][4], double dst[][4]) { if (running) memmove(dst, src, 16 * sizeof(double)); }
 
 void tm_multiply(double a[][4], double b[][4], double out[][4])
 {
     double r[4][4];
+    if (!running) return;
     for (int i = 0; i < 4; i++)
         for (int j = 0; j < 4; j++)
             r[i][j] = a[i][0] * b[0][j] + a[i][1] * b[1][j] + a[i][2] * b[2][j] + a[i][3] * b[3][j];
@@ -225,6 +262,17 @@ void tm_translate(XYZ *v, double m[][4])
     tm_clear(t); t[3][0] = v->x; t[3][1] = v->y; t[3][2] = v->z;
     tm_multiply(m, t, m);
 }
+
+/* scale along axis i, appended to m */
+static void scale(int axis, double factor, double m[][4])
+{
+    double t[4][4];
+    tm_clear(t); t[axis][axis] = factor;
+    tm_multiply(m, t, m);
+}
+void tm_scale_x(double factor, double m[][4]) { scale(0, factor, m); }
+void tm_scale_y(double factor, double m[][4]) { scale(1, factor, m); }
+void tm_scale_z(double factor, double m[][4]) { scale(2, factor, m); }
 
 /* right-handed rotation about axis i (0 x, 1 y, 2 z), appended to m */
 static void rotate(int axis, double deg, double m[][4])
@@ -242,6 +290,7 @@ void tm_rotate_z(double deg, double m[][4]) { rotate(2, deg, m); }
 int tm_inverse(double m[][4], double inv[][4])
 {
     double a[4][8];
+    if (!running) return 0;
     for (int i = 0; i < 4; i++)
         for (int j = 0; j < 4; j++) a[i][j] = m[i][j], a[i][j + 4] = i == j;
     for (int col = 0; col < 4; col++) {
@@ -262,6 +311,7 @@ int tm_inverse(double m[][4], double inv[][4])
 
 XYZ *tm_transform(XYZ *in, XYZ *out, double m[][4])
 {
+    if (!running) return NULL;
     XYZ p = *in;
     double w = p.x * m[0][3] + p.y * m[1][3] + p.z * m[2][3] + m[3][3];
     XYZ r = v3(p.x * m[0][0] + p.y * m[1][0] + p.z * m[2][0] + m[3][0],
@@ -277,7 +327,7 @@ int intersect(XYZ *result, XYZ *a1, XYZ *a2, XYZ *b1, XYZ *b2)
     XYZ u = vsub(*a2, *a1), v = vsub(*b2, *b1), w = vsub(*a1, *b1);
     double a = dot(u, u), b = dot(u, v), c = dot(v, v), d = dot(u, w), e = dot(v, w);
     double den = a * c - b * b;
-    if (a < EPS * EPS || c < EPS * EPS || den <= 1e-12 * a * c) return 0;
+    if (!running || a < EPS * EPS || c < EPS * EPS || den <= 1e-12 * a * c) return 0;
     XYZ p = vadd(*a1, vmul(u, (b * e - c * d) / den));
     XYZ q = vadd(*b1, vmul(v, (a * e - b * d) / den));
     if (norm(vsub(p, q)) > EPS * (1.0 + norm(p))) return 0;
@@ -286,7 +336,15 @@ int intersect(XYZ *result, XYZ *a1, XYZ *a2, XYZ *b1, XYZ *b2)
 }
 
 /* ---- construction space ------------------------------------------------------------------ */
-void c_to_w(XYZ *c, XYZ *w) { XYZ p = *c; *w = vadd(cs_o, vadd(vmul(cs_x, p.x), vadd(vmul(cs_y, p.y), vmul(cs_z, p.z)))); }
+void c_to_w(XYZ *c, XYZ *w) { if (!running) return; XYZ p = *c; *w = vadd(cs_o, vadd(vmul(cs_x, p.x), vadd(vmul(cs_y, p.y), vmul(cs_z, p.z)))); }
+
+/* the construction space as a matrix: c-space point . m = world point */
+void tm_cspace(double m[][4])
+{
+    XYZ rows[4] = { cs_x, cs_y, cs_z, cs_o };
+    if (!running) return;
+    for (int i = 0; i < 4; i++) { m[i][0] = rows[i].x; m[i][1] = rows[i].y; m[i][2] = rows[i].z; m[i][3] = i == 3; }
+}
 
 /* "x,y,z", "[x,y,z]", "x,y" or axis forms like "y100", "x1z2"; missing parts are 0 */
 static int parse_xyz(const char *s, XYZ *out)
@@ -294,7 +352,7 @@ static int parse_xyz(const char *s, XYZ *out)
     double c[3] = { 0, 0, 0 };
     int k = 0, any = 0;
     char *end;
-    if (!s) return 0;
+    if (!s) return 0;           /* called with the C locale in force */
     while (*s) {
         if (*s == '[' || *s == ']' || *s == ',' || isspace((unsigned char)*s)) { s++; continue; }
         if (lc(*s) >= 'x' && lc(*s) <= 'z') k = lc(*s++) - 'x';
@@ -317,6 +375,7 @@ static void view_axes(XYZ *right, XYZ *up)
 
 void get_view(SS_VIEW *v)
 {
+    if (!running) return;
     v->left_pixel = view.l; v->right_pixel = view.r; v->top_pixel = view.t; v->bottom_pixel = view.b;
     v->horz_angle = view.h; v->vert_angle = view.v;
 }
@@ -326,6 +385,7 @@ static int inside(int px, int py) { return px >= view.l && px <= view.r && py >=
 int w_to_p(XYZ *w, int *px, int *py)
 {
     XYZ right, up, d = vsub(*w, view.c);
+    if (!running) return 0;
     view_axes(&right, &up);
     *px = (int)lround((view.l + view.r) / 2.0 + view.s * dot(d, right));
     *py = (int)lround((view.t + view.b) / 2.0 - view.s * dot(d, up));
@@ -335,6 +395,7 @@ int w_to_p(XYZ *w, int *px, int *py)
 int p_to_w(XYZ *w, int px, int py)
 {
     XYZ right, up;
+    if (!running) return 0;
     view_axes(&right, &up);
     *w = vadd(view.c, vadd(vmul(right, (px - (view.l + view.r) / 2.0) / view.s),
                            vmul(up, -(py - (view.t + view.b) / 2.0) / view.s)));
@@ -361,6 +422,7 @@ int daltedor_close(int h)
 
 int daltedor_goto(int h) { if (view_index(h) < 0) return 0; cur_view = h; return 1; }
 int sys_window(void) { return cur_view; }
+int count_windows(void) { return nviews; }
 
 /* ---- entities ---------------------------------------------------------------------------- */
 /* case-insensitive; '*' = any run within one path level, '#' = one or more digits */
@@ -491,6 +553,19 @@ int is_entity(const char *path)
     return is_root(abs) || find(abs, 0) >= 0;
 }
 
+/* painting keeps no colour: an existing entity is painted (SS_SUCCESS), any other is SS_NOTFOUND */
+static int paint(const char *path) { return is_entity(path) ? 0 : -1; }
+int paint_entity(const char *path, int color) { return paint(path); }
+int paint_entity_rgb(const char *path, unsigned int rgb, int mode) { return paint(path); }
+int paint_primitive(const char *path, int id, int color) { return paint(path); }
+int paint_primitive_rgb(const char *path, int id, unsigned int rgb, int mode) { return paint(path); }
+
+/* CongruentStatus: NOT_FOUND (-3), else NOT_SOLID (-1): the stand-in builds no solids */
+int congruent(const char *path1, const char *path2) { return is_entity(path1) && is_entity(path2) ? -1 : -3; }
+
+/* an entity's space: the stand-in keeps none but world space */
+int tm_espace(const char *path, double m[][4]) { if (!is_entity(path)) return 0; tm_clear(m); return 1; }
+
 static int extents_of(const char *path, XYZ *max, XYZ *min, double m[][4])
 {
     char abs[PATHMAX], top[PATHMAX] = "";
@@ -529,6 +604,7 @@ void *get_bos(const char *path) { (void)path; return NULL; }
 int ask_yn(const char *message)
 {
     char line[64];
+    if (!running) return 0;
     printf("%s (y/n) ", message ? message : "");
     fflush(stdout);
     return fgets(line, sizeof line, stdin) && (line[0] == 'y' || line[0] == 'Y');
@@ -601,7 +677,23 @@ static int split(const char *cmd, char *buf, size_t size, char **tok)
 
 static int word_is(const char *s, const char *w) { size_t n = strlen(w); return ieqn(s, w, n) && (!s[n] || isspace((unsigned char)s[n])); }
 
-int ss_command(const char *cmd)
+/* a length in inches (the engine's unit): "6", "1\"", "2'" or "1'6\"" */
+static int length(const char *s, double *out)
+{
+    char *end;
+    double sum = 0;
+    do {
+        double d = strtod(s, &end);
+        if (end == s) return 0;
+        if (*end == '\'') d *= 12, end++;
+        else if (*end == '"') end++;
+        sum += d; s = end;
+    } while (*s);
+    *out = sum;
+    return 1;
+}
+
+static int command(const char *cmd)
 {
     char buf[1024], abs[PATHMAX], *tok[MAXTOK];
     int n, i, type;
@@ -663,5 +755,190 @@ int ss_command(const char *cmd)
         return ok();
     }
     if (ieq(tok[0], "c-space")) return cspace(tok, n);
+    if (ieq(tok[0], "snap") && n > 1) {
+        if (n == 2 && (ieq(tok[1], "enable") || ieq(tok[1], "disable"))) { cv[CV_SNAP] = ieq(tok[1], "enable"); return ok(); }
+        if (n == 3 && ieq(tok[1], "spacing")) return length(tok[2], &snap) ? ok() : fail(E_SYNTAX);
+        return ok();
+    }
     return ok();                                         /* recorded (counted) only */
 }
+
+/* commands are read in the C locale; a change of the current block or object is reported */
+int ss_command(const char *cmd)
+{
+    char block[PATHMAX], obj[PATHMAX];
+    int id = scr()->id, r;
+    copy(block, scr()->cur_block, PATHMAX); copy(obj, scr()->cur_obj, PATHMAX);
+    locale_t old = to_c();
+    r = command(cmd);
+    uselocale(old);
+    if (running && h_location_change && (id != scr()->id || strcmp(block, scr()->cur_block) || strcmp(obj, scr()->cur_obj)))
+        h_location_change();
+    return r;
+}
+
+
+/* ---- text files and printing -------------------------------------------------------------- */
+void tfile_close(void)
+{
+    if (t_in) fclose(t_in), t_in = NULL;
+    if (t_out) { fclose(t_out); t_out = NULL; if (h_tmp_close) h_tmp_close(t_path); }
+}
+
+int tfile_open(const char *name) { if (!running || !name) return 0; tfile_close(); return (t_in = fopen(name, "r")) != NULL; }
+
+/* opens the input file (when one is named) and creates the output file */
+int tfile_make(const char *in, const char *out)
+{
+    if (!running || !out) return 0;
+    tfile_close();
+    if ((in && *in && !(t_in = fopen(in, "r"))) || !(t_out = fopen(out, "w"))) { tfile_close(); return 0; }
+    copy(t_path, out, sizeof t_path);
+    if (h_tmp_create) h_tmp_create(t_path);
+    return 1;
+}
+
+/* no printer is driven: the name is kept, settings are taken and nothing is printed */
+int printer_set_name(const char *name) { if (!running || !name) return 0; copy(printer, name, sizeof printer); return 1; }
+
+/* with no buffer, the size the name needs; else the name, when it fits */
+int printer_get_name_s(char *buf, int size)
+{
+    int need = (int)strlen(printer) + 1;
+    if (!running || !printer[0] || (buf && size < need)) return 0;
+    if (buf) memcpy(buf, printer, need);
+    return need;
+}
+
+int print_load_settings(const char *path) { return running; }
+int print_save_settings(const char *path) { return running; }
+int print_text_file(const char *path) { return 0; }
+unsigned int get_ambient_light(void) { return 0; }         /* nothing is rendered: no light */
+
+/* ---- needs a node: the stand-in keeps none ------------------------------------------------ */
+void *get_prim(const char *path, void **obj) { return NULL; }
+int get_pgroup_item(int n, char *path) { return 0; }
+void make_path(void *bos, char *path) {}
+int bos_on_screen(void *bos) { return 0; }
+void flash_bos(void *bos, int ms) {}
+void flash_prim(void *obj, void *prim, int ms) {}
+int interference(void *bos1, void *bos2) { return 0; }
+void tm_transform_bos(void *bos, double m[][4]) {}
+int pixel_in_primitive(void *prim, int x, int y) { return 0; }
+int primitive_plane(const char *path, int id, void *plane) { return -1; }  /* SS_NOTFOUND */
+int primitive_plane2(void *prim, void *plane) { return -1; }
+int pgroup_append(void *obj, void *prim) { return 0; }
+void pgroup_remove(void *obj, void *prim) {}
+int color_of_edge(void *obj, int edge) { return 0; }
+int vertex1_of_edge(void *obj, int edge) { return 0; }
+int vertex2_of_edge(void *obj, int edge) { return 0; }
+XYZ *xyz1_of_edge(void *obj, int edge) { return NULL; }
+XYZ *xyz2_of_edge(void *obj, int edge) { return NULL; }
+XYZ *xyz_of_vertex(void *obj, int vertex) { return NULL; }
+int prim_facets_build_cache(void *obj, unsigned int flags) { return 0; }
+void *prim_facets_collect(void *obj, void *prim) { return NULL; }
+unsigned int prim_facets_count(void *facets) { return 0; }
+void prim_facets_free_cache(void) {}
+void prim_facets_release(void *facets) {}
+int prim_triangles_build_cache(void *obj, unsigned int flags) { return 0; }
+void *prim_triangles_collect(void *obj, void *prim, unsigned int flags) { return NULL; }
+unsigned int prim_triangles_count(void *triangles) { return 0; }
+void prim_triangles_free_cache(void) {}
+void prim_triangles_release(void *triangles) {}
+
+/* ---- asks the user or shows engine UI: shows nothing, answers as a user who cancels -------- */
+int ask_multiple(const char *buttons, const char *message) { return 0; }
+int box_prompt_multiple(const char *message, int sort) { return 0; }
+int attach_box_item(const char *name) { return 0; }
+int collect_generic(int type, const char *aux) { return 0; }
+int prompt_point(const char *message) { return 0; }
+int prompt_pgroup(const char *message, int type) { return 0; }
+int prompt_qgroup(const char *message, int type) { return 0; }
+int fence_pgroup(const char *message, int type) { return 0; }
+int fence_qgroup(const char *message, int type) { return 0; }
+int near_entity1(int type, int x, int y) { return 0; }
+int near_entity2(int type, int x, int y) { return 0; }
+int near_primitive1(int type, int x, int y) { return 0; }
+int near_primitive2(int type, int x, int y) { return 0; }
+unsigned int inchar(void) { return 0; }
+unsigned int nextkey(void) { return 0; }
+int menu(const char *name) { return 0; }
+int menu_persist(const char *name) { return 0; }
+int menu_check_item(int item, int check) { return 0; }
+int menu_enable_item(int item, int enable) { return 0; }
+int jump_menu(void) { return 0; }
+void menu_unload(void) {}
+void quick_menu(void) {}
+int window(void) { return 0; }
+int panel_icon(const char *name, const char *file, int row, int col, double w, double h) { return 0; }
+int panel_icon2(const char *name, const char *file, int row, int col, int index, double w, double h) { return 0; }
+void panel_message(const char *text) {}
+void display_icon(const char *name, const char *file, int x, int y, int flags) {}
+void clear_icons(void) {}
+/* prompt boxes: nothing is asked, so every value is left as it came */
+void pm_box(const char *text, const char *box, const char *data) {}
+void pm_box2(const char *text, const char *box, int *value) {}
+void pm_color(const char *text, unsigned int *color) {}
+void pm_comment(const char *text) {}
+void pm_displacement(const char *text, XYZ *value, int mandatory) {}
+void pm_distance(const char *text, double *value) {}
+void pm_double(const char *text, double *value, int mandatory) {}
+void pm_font(const char *text, char *font) {}
+void pm_formatted(const char *text, double *value, int mandatory, int units, int notation) {}
+void pm_generic(const char *text, char *data, int type, const char *extra) {}
+void pm_help_file(const char *file) {}
+void pm_help_line(const char *text) {}
+void pm_icon(const char *text, const char *name, const char *file, const char *data, int rows, int cols, double w, double h) {}
+void pm_icon2(const char *text, const char *name, const char *file, const char *data, int rows, int cols, int index, double w, double h) {}
+void pm_integer(const char *text, int *value, int mandatory) {}
+void pm_line_width(const char *text, int *value) {}
+void pm_menu(const char *text, const char *choices, int *current) {}
+void pm_rgb(const char *text, char *data) {}
+void pm_tab_begin(const char *name) {}
+void pm_tab_initialize(const char *name) {}
+void pm_text(const char *text, char *data, int length, int mandatory) {}
+void pm_xyz(const char *text, XYZ *value) {}
+int pm_execute(void) { return 0; }
+int text_window_open(const char *name, int x, int y, int w, int h, int resize) { return 0; }
+void text_window_close(void) {}
+void text_mode_begin(void) {}
+void text_mode_end(void) {}
+void text_mode_cursor(int on) {}
+void text_mode_locate(int line, int pos) {}
+void wchar(char c, int line, int pos, int fg, int bg) {}
+int wcolor(const char *text, int line, int pos, int fg, int bg) { return 0; }
+int wcolorc(const char *text, int line, int pos, int fg, int bg) { return 0; }
+int wstring(const char *text, int line, int pos) { return 0; }
+int wstringc(const char *text, int line, int pos) { return 0; }
+void view_file(const char *file, const char *title) {}
+void cls(void) {}
+void clear_window(void) {}
+void clear_status(void) {}
+void clear_away_lines(void) {}
+void clear_area(int top, int left, int bottom, int right, int color) {}
+void pixel_clear(int top, int left, int bottom, int right, int color) {}
+void draw_line(int x1, int y1, int x2, int y2, int color) {}
+void draw_rgb_line(int x1, int y1, int x2, int y2, int rgb, int width) {}
+void refresh_lines(void) {}
+void screen_save(int top, int left, int bottom, int right) {}
+int screen_restore(void) { return 0; }
+void screen_discard(void) {}
+void screen_push(void *screen) {}
+void *screen_pop(void) { return NULL; }
+void *ss_image_capture(int left, int right, int top, int bottom) { return NULL; }
+int ss_image_display(void *image) { return 0; }
+void ss_image_destroy(void *image) {}
+void pointer_mode(int mode) {}
+void pointer_locate(int x, int y) {}
+void pointer_char_locate(int line, int pos) {}
+void record_visibility(const char *name) {}
+void reset_visibility(const char *name) {}
+void resize_screen(int top, int left, int bottom, int right, int flags) {}
+void resize_window(int top, int left, int bottom, int right, int flags) {}
+void delta_worldx(double d) {}
+void delta_worldy(double d) {}
+void delta_worldz(double d) {}
+void relative_entry(int on) {}
+int system1(const char *command) { return 0; }
+int system2(const char *command) { return 0; }
+int system3(const char *command) { return 0; }

@@ -29,6 +29,8 @@ namespace SilverSharp10.Tests
             Assert.False(EngineApp.StartUp("silver.env"));
             Assert.False(EngineApp.IsInitialized);
             Assert.Contains("demo mode", EngineApp.ErrorMessage);
+            Assert.Equal("", SC.format_double(3.5, Notation.Decimal, UnitsOfMeasure.Feet));
+            Assert.False(SC.is_entity("\\"));
         }
 
         [Fact]

@@ -105,5 +105,31 @@ namespace SilverSharp10.Tests
             Assert.Equal("5,5,0", crossing.ToString());
             Assert.False(SC.intersect(out crossing, Point(0, 0, 0), Point(10, 0, 0), Point(0, 1, 0), Point(10, 1, 0)));
         }
+
+        [Fact]
+        public void PrinterNameComesBackAsItWasSet()
+        {
+            string name;
+            Assert.False(SC.printer_get_name(out name));
+            Assert.True(SC.printer_set_name("Shop plotter"));
+            Assert.True(SC.printer_get_name(out name));
+            Assert.Equal("Shop plotter", name);
+        }
+
+        [Fact]
+        public void SnapCommandsSetSpacingAndSnap()
+        {
+            // OpeningPlacer's start, then its restore of a half-inch spacing with snap off
+            SC.ss_command("snap spacing 1\"");
+            SC.ss_command("snap enable");
+            Assert.Equal(1.0, State.snap_spacing);
+            Assert.True(State.CV_SNAP);
+            SC.ss_command("snap disable");
+            SC.ss_command("snap spacing {0}", 0.5);
+            Assert.Equal(0.5, State.snap_spacing);
+            Assert.False(State.CV_SNAP);
+            SC.ss_command("snap spacing 1'6\"");
+            Assert.Equal(18.0, State.snap_spacing);
+        }
     }
 }
