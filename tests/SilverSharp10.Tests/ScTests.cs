@@ -131,5 +131,14 @@ namespace SilverSharp10.Tests
             SC.ss_command("snap spacing 1'6\"");
             Assert.Equal(18.0, State.snap_spacing);
         }
+
+        [Fact]
+        public void MessagesAndDialogueAreTheirOwnControlVariables()
+        {
+            State.CV_DIALOGUE = true;
+            State.CV_MESSAGES = false;
+            Assert.True(State.CV_DIALOGUE);
+            Assert.False(State.CV_MESSAGES);
+        }
     }
 }

@@ -5,7 +5,7 @@ namespace SilverSharp
         STATUS            = 2,
         COMMANDS          = 1,
         ERRORS            = 3,
-        MESSAGES          = 4,
+        MESSAGES          = 10,
         DIALOGUE          = 4,
         VERY_QUIET        = 5,
         SINGLE_STEP       = 6,

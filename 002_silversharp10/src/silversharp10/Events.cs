@@ -54,9 +54,9 @@ namespace SilverSharp
 		public static bool CV_MESSAGES
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(4) != 0);
+			get => (Module1.cv_get(10) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(4, value ? 1 : 0);
+			set => Module1.cv_set(10, value ? 1 : 0);
 		}
 		/// <summary>
 		/// When set to ON, this variable suppresses all messages from being output to the Status or Message Areas.
