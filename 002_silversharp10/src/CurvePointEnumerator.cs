@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Runtime.InteropServices;
-using OS_SIL_OBJ;
 
 namespace SilverSharp
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using OS_SIL_OBJ;
 
 namespace SilverSharp
 {
