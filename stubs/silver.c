@@ -402,7 +402,7 @@ int p_to_w(XYZ *w, int px, int py)
     return inside(px, py);
 }
 
-int daltedor_open(void *hwnd)
+int sdc_open(void *hwnd)
 {
     if (!hwnd || !running || nviews == NVIEWS) return 0;
     views[nviews++] = cur_view = ++next_view;
@@ -411,7 +411,7 @@ int daltedor_open(void *hwnd)
 
 static int view_index(int h) { for (int i = 0; i < nviews; i++) if (views[i] == h) return i; return -1; }
 
-int daltedor_close(int h)
+int sdc_close(int h)
 {
     int i = view_index(h);
     if (i < 0) return 0;
@@ -420,7 +420,7 @@ int daltedor_close(int h)
     return 1;
 }
 
-int daltedor_goto(int h) { if (view_index(h) < 0) return 0; cur_view = h; return 1; }
+int sdc_goto(int h) { if (view_index(h) < 0) return 0; cur_view = h; return 1; }
 int sys_window(void) { return cur_view; }
 int count_windows(void) { return nviews; }
 

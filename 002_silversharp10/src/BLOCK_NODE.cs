@@ -26,7 +26,7 @@ namespace SilverSharp
             finally { if (!valid) { base.Dispose(true); } }
         }
 
-        internal unsafe BLOCK_NODE(daltedor.sdc_BLOCK_NODE* block)
+        internal unsafe BLOCK_NODE(sdc.sdc_BLOCK_NODE* block)
         {
             bos = (sdc.sdc_BOS_NODE*)block;
         }
@@ -64,7 +64,7 @@ namespace SilverSharp
         unsafe public BOS_NODE FindChild(string name)
         {
             var p = (BLOCK_NODE.PointerOrBust(this));
-            daltedor.sdc_BOS_NODE* q;
+            sdc.sdc_BOS_NODE* q;
             for(q = p->bos_first; q!=null; q=q->bos_next)
             {
                 if (String.Compare(name, new String((sbyte*)&q->name),true)==0)
@@ -75,25 +75,25 @@ namespace SilverSharp
 
         //==========================================================================================================================
         // CONVERSIONS
-        static unsafe public implicit operator daltedor.sdc_BLOCK_NODE* ( BLOCK_NODE pBlk) 
+        static unsafe public implicit operator sdc.sdc_BLOCK_NODE* ( BLOCK_NODE pBlk) 
         {
             var p = (pBlk.bos);
             if ((p!=null) && (p->type_bits & BOS_BLOCK_BIT) != 0)
-            { return (daltedor.sdc_BLOCK_NODE*)p;}
-            return (daltedor.sdc_BLOCK_NODE*)0;
+            { return (sdc.sdc_BLOCK_NODE*)p;}
+            return (sdc.sdc_BLOCK_NODE*)0;
         }
 
         //==========================================================================================================================
         // INTERNAL validity checking
-        internal unsafe static daltedor.sdc_BLOCK_NODE *PointerOrBust(BLOCK_NODE pBlk) 
+        internal unsafe static sdc.sdc_BLOCK_NODE *PointerOrBust(BLOCK_NODE pBlk) 
         {  
-            daltedor.sdc_BLOCK_NODE *pResult = null;
+            sdc.sdc_BLOCK_NODE *pResult = null;
             if (pBlk == null || pBlk.bos == null) 
             { throw new NullReferenceException (); } 
 
             var pBos = pBlk.bos;
             var bits = pBos->type_bits;
-            if ((bits & BOS_BLOCK_BIT)!=0) { pResult = (daltedor.sdc_BLOCK_NODE *)pBos;}
+            if ((bits & BOS_BLOCK_BIT)!=0) { pResult = (sdc.sdc_BLOCK_NODE *)pBos;}
             if ((bits & BOS_NOT_BLOCK_BITS)!=0 || pResult == null) 
             { throw new System.ApplicationException (string.Format("BLOCK_NODE {0} is invalid", ((BOS_NODE)pBlk).ToString())); }
             return pResult;

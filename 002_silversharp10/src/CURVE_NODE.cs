@@ -9,8 +9,8 @@ namespace SilverSharp
 
         //==========================================================================================================================
         // CONVERSIONS
-        static unsafe public implicit operator daltedor.CURVE_NODE* (CURVE_NODE pCurve)
-        { return (daltedor.CURVE_NODE*)pCurve.prim; }
+        static unsafe public implicit operator sdc.CURVE_NODE* (CURVE_NODE pCurve)
+        { return (sdc.CURVE_NODE*)pCurve.prim; }
 
         //==========================================================================================================================
         // BASE CLASS OVERRIDES
@@ -32,17 +32,17 @@ namespace SilverSharp
 
         //==========================================================================================================================
         // HOLES PROPERTIES
-        public override unsafe PrimList Holes     { get { var p = (daltedor.CURVE_NODE*)prim; return (p == null) ? PrimList.FromFirstPrim(0) : PrimList.FromFirstPrim(p->hole_nodes);}}
-        public override unsafe PRIM_NODE first_hole { get { var p = (daltedor.CURVE_NODE*)prim; return (p == null) ? null : PRIM_NODE.FromPrim(p->hole_nodes);}}
+        public override unsafe PrimList Holes     { get { var p = (sdc.CURVE_NODE*)prim; return (p == null) ? PrimList.FromFirstPrim(0) : PrimList.FromFirstPrim(p->hole_nodes);}}
+        public override unsafe PRIM_NODE first_hole { get { var p = (sdc.CURVE_NODE*)prim; return (p == null) ? null : PRIM_NODE.FromPrim(p->hole_nodes);}}
 
         //==========================================================================================================================
         // POINTS LIST PROPERTIES
-        public unsafe  PrimList Points      { get { var p = (daltedor.CURVE_NODE*)prim; return (p == null) ? PrimList.FromFirstPrim(0) : PrimList.FromCurvePoints(p);}}
+        public unsafe  PrimList Points      { get { var p = (sdc.CURVE_NODE*)prim; return (p == null) ? PrimList.FromFirstPrim(0) : PrimList.FromCurvePoints(p);}}
 
 
         //==========================================================================================================================
         // FIRST POINT LIST PROPERTIES
-        public unsafe PRIM_NODE first_point { get { var p = (daltedor.CURVE_NODE*)prim; return (p == null) ? null : PRIM_NODE.FromPrim((uint)p->curve_points);}}
+        public unsafe PRIM_NODE first_point { get { var p = (sdc.CURVE_NODE*)prim; return (p == null) ? null : PRIM_NODE.FromPrim((uint)p->curve_points);}}
 
         //==========================================================================================================================
         public override unsafe string Type  { get { ThrowIfNull(); return ((prim->type_bits & (uint)OBJECT_NODE.PrimitiveBits.PM_SPLINE) != 0) ? "spline" : "bezier"; }}

@@ -15,7 +15,7 @@ namespace SilverSharp
             if (obj == null)
                 throw new NullReferenceException();
             pObj = obj;
-            sdc.EDGE_NODE* edge_node = Module1.of(obj, edge_number);
+            sdc.EDGE_NODE* edge_node = Module1.GetEdge(obj, edge_number);
           
             pEdge = edge_node;
             if (edge_node == null)

@@ -34,7 +34,7 @@ namespace SilverSharp
                 }
                 if (next == null)
                 {
-                    next = Module1.oe(block, node);
+                    next = Module1.NextBosNode(block, node);
                 }
                 bos_now = next;
             }

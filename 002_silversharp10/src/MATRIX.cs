@@ -8,7 +8,7 @@ namespace SilverSharp
     /// </summary>
     public sealed unsafe class MATRIX
     {
-        f.cc* m_Matrix;
+        sdc.MATRIX_ROW* m_Matrix;
         readonly bool m_Owned;
 
         /// <summary>
@@ -16,7 +16,7 @@ namespace SilverSharp
         /// </summary>
         public MATRIX()
         {
-            m_Matrix = (f.cc*)Marshal.AllocHGlobal(sizeof(f.bs));
+            m_Matrix = (sdc.MATRIX_ROW*)Marshal.AllocHGlobal(sizeof(sdc.MATRIX));
             double* m = (double*)m_Matrix;
             for (int i = 0; i < 16; i++)
             {
@@ -25,9 +25,9 @@ namespace SilverSharp
             m_Owned = true;
         }
 
-        internal MATRIX(f.bs* matrix)
+        internal MATRIX(sdc.MATRIX* matrix)
         {
-            m_Matrix = (f.cc*)matrix;
+            m_Matrix = (sdc.MATRIX_ROW*)matrix;
         }
 
         ~MATRIX()
@@ -38,12 +38,12 @@ namespace SilverSharp
             }
         }
 
-        public static f.cc* ToMATRIX(MATRIX tm)
+        public static sdc.MATRIX_ROW* ToMATRIX(MATRIX tm)
         {
             return tm == null ? null : tm.m_Matrix;
         }
 
-        public static implicit operator f.cc*(MATRIX tm)
+        public static implicit operator sdc.MATRIX_ROW*(MATRIX tm)
         {
             return ToMATRIX(tm);
         }

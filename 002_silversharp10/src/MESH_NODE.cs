@@ -9,8 +9,8 @@ namespace SilverSharp
 
         //==========================================================================================================================
         // CONVERSIONS
-        static unsafe public implicit operator daltedor.MESH_NODE*(MESH_NODE pMesh)
-        { return(daltedor.MESH_NODE*)pMesh.prim;}
+        static unsafe public implicit operator sdc.MESH_NODE*(MESH_NODE pMesh)
+        { return(sdc.MESH_NODE*)pMesh.prim;}
 
         //==========================================================================================================================
         // BASE CLASS OVERRIDES
@@ -19,7 +19,7 @@ namespace SilverSharp
             if ((this == null) || (prim == null)) { return false; }
             if ((prim->type_bits & (uint)OBJECT_NODE.PrimitiveBits.PM_MESH) == 0) { return false; }
 
-            var p = (daltedor.MESH_NODE*)prim;
+            var p = (sdc.MESH_NODE*)prim;
             if ((p->ptsRows >0 || p->ptsCols > 0) && p->points == 0) { return false; } 
             return true;
        }
@@ -34,13 +34,13 @@ namespace SilverSharp
         // MESH PROPERTIES
         public unsafe WidthStyle mesh_width_style {get { ThrowIfNull(); return new WidthStyle((uint)prim->width_style);}}
         public unsafe SS_RGB     mesh_rgb         {get { ThrowIfNull(); return new SS_RGB((uint)prim->mask_rgb);}}
-        public unsafe uint       rows           {get { ThrowIfNull(); return (uint)((daltedor.MESH_NODE*)prim)->ptsRows;}}
-        public unsafe uint       cols           {get { ThrowIfNull(); return (uint)((daltedor.MESH_NODE*)prim)->ptsCols;}}
+        public unsafe uint       rows           {get { ThrowIfNull(); return (uint)((sdc.MESH_NODE*)prim)->ptsRows;}}
+        public unsafe uint       cols           {get { ThrowIfNull(); return (uint)((sdc.MESH_NODE*)prim)->ptsCols;}}
 
         //==========================================================================================================================
         // HOLES PROPERTIES
-        public override unsafe PrimList Holes     { get { var p = (daltedor.MESH_NODE*)prim; return (p == null) ? PrimList.FromFirstPrim(0) : PrimList.FromFirstPrim(p->hole_nodes);}}
-        public override unsafe PRIM_NODE first_hole { get { var p = (daltedor.MESH_NODE*)prim; return (p == null) ? null : PRIM_NODE.FromPrim(p->hole_nodes);}}
+        public override unsafe PrimList Holes     { get { var p = (sdc.MESH_NODE*)prim; return (p == null) ? PrimList.FromFirstPrim(0) : PrimList.FromFirstPrim(p->hole_nodes);}}
+        public override unsafe PRIM_NODE first_hole { get { var p = (sdc.MESH_NODE*)prim; return (p == null) ? null : PRIM_NODE.FromPrim(p->hole_nodes);}}
 
         //==========================================================================================================================
         public override string Type         { get {  return "mesh"; }}

@@ -44,7 +44,7 @@ namespace SilverSharp
 			{
 				unsafe
 				{
-					return new MATRIX((f.bs*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 256));
+					return new MATRIX((sdc.MATRIX*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 256));
 				}
 			}
 		}
@@ -270,7 +270,7 @@ namespace SilverSharp
 			IS_ALIGNED = 0x4,
 		}
 
-		public MATRIX matrix { get { unsafe { return new MATRIX((f.bs*)((byte*)PointerOrBust() + 256)); } } }
+		public MATRIX matrix { get { unsafe { return new MATRIX((sdc.MATRIX*)((byte*)PointerOrBust() + 256)); } } }
 		public SS_XYZ start { get { unsafe { return new SS_XYZ((sdc.XYZ*)((byte*)PointerOrBust() + 384)); } } }
 		public SS_XYZ xyz2 { get { unsafe { return new SS_XYZ((sdc.XYZ*)((byte*)PointerOrBust() + 408)); } } }
 		public double height { get { unsafe { return *(double*)((byte*)PointerOrBust() + 432); } } }

@@ -74,26 +74,26 @@ namespace SilverSharp
         //==========================================================================================================================
         // CONVERSIONS
         //==========================================================================================================================
-        static unsafe public implicit operator daltedor.sdc_OBJECT_NODE*(OBJECT_NODE pObj) 
+        static unsafe public implicit operator sdc.sdc_OBJECT_NODE*(OBJECT_NODE pObj) 
         {
-            if (pObj == null) { return (daltedor.sdc_OBJECT_NODE*)0; }
+            if (pObj == null) { return (sdc.sdc_OBJECT_NODE*)0; }
             var p = pObj.bos;
             if ((p != null) && (p->type_bits & BOS_OBJECT_BIT) != 0) 
-            { return (daltedor.sdc_OBJECT_NODE*)p;}
-            return (daltedor.sdc_OBJECT_NODE*)0; 
+            { return (sdc.sdc_OBJECT_NODE*)p;}
+            return (sdc.sdc_OBJECT_NODE*)0; 
         }
 
         //==========================================================================================================================
         // INTERNAL RAW POINTER ACCESS
-        internal unsafe static daltedor.sdc_OBJECT_NODE *PointerOrBust(OBJECT_NODE pObj) 
+        internal unsafe static sdc.sdc_OBJECT_NODE *PointerOrBust(OBJECT_NODE pObj) 
         {
-            daltedor.sdc_OBJECT_NODE *pResult = null;
+            sdc.sdc_OBJECT_NODE *pResult = null;
             if (pObj == null || pObj.bos == null) 
             {throw new NullReferenceException (); }
       
             var pBos = pObj.bos;
             var bits = pBos->type_bits;
-            if ((bits & BOS_OBJECT_BIT) != 0) { pResult = (daltedor.sdc_OBJECT_NODE *)pBos; }
+            if ((bits & BOS_OBJECT_BIT) != 0) { pResult = (sdc.sdc_OBJECT_NODE *)pBos; }
             if ((bits & BOS_NOT_OBJECT_BITS)!=0 || pResult == null)
             {throw new ApplicationException (String.Format ("OBJECT_NODE {0} is invalid", ((BOS_NODE)pObj).ToString()));}
 

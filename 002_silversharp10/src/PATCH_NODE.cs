@@ -6,13 +6,13 @@ namespace SilverSharp
     {
         //==========================================================================================================================
         // FIELDS
-        unsafe protected daltedor.PATCH_NODE *patch_node = null;
+        unsafe protected sdc.PATCH_NODE *patch_node = null;
         public readonly uint rows;
         public readonly uint cols;
 
         //==========================================================================================================================
         // CONSTRUCTOR
-        internal unsafe PATCH_NODE(daltedor.PATCH_NODE *pPatch) 
+        internal unsafe PATCH_NODE(sdc.PATCH_NODE *pPatch) 
         { 
             patch_node = pPatch;
             if (pPatch == null)

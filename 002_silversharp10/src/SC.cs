@@ -193,7 +193,7 @@ namespace SilverSharp {
 	public static BOS_NODE get_bos(string bos_path) {
 		using (NativeString bos_path1 = new NativeString(bos_path))
 		unsafe {
-			daltedor.sdc_BOS_NODE* rv = Module1.get_bos(bos_path1);
+			sdc.sdc_BOS_NODE* rv = Module1.get_bos(bos_path1);
 			if (rv != null) return BOS_NODE.FromBos(rv);
 			else return null;
 		}
@@ -873,7 +873,7 @@ namespace SilverSharp {
 	}
 
 	public static int vertex1_of_edge(OBJECT_NODE obj, uint edge_number) {
-		unsafe { daltedor.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
+		unsafe { sdc.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
 			if (!((edge_number > 0u) && (edge_number <= ((*(int*)(((nint)(obj_)) + 288)))))) {
 				string funcname = "SilverSharp::SC::vertex1_of_edge";
 				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, ((*(int*)(((nint)(obj_)) + 288))), funcname));
@@ -883,7 +883,7 @@ namespace SilverSharp {
 	}
 
 	public static int vertex2_of_edge(OBJECT_NODE obj, uint edge_number) {
-		unsafe { daltedor.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
+		unsafe { sdc.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
 			if (!((edge_number > 0u) && (edge_number <= ((*(int*)(((nint)(obj_)) + 288)))))) {
 				string funcname = "SilverSharp::SC::vertex2_of_edge";
 				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, ((*(int*)(((nint)(obj_)) + 288))), funcname));
@@ -948,7 +948,7 @@ namespace SilverSharp {
 	}
 
 	public static SS_XYZ xyz_of_vertex(OBJECT_NODE obj, uint vertex_number) {
-		unsafe { daltedor.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
+		unsafe { sdc.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
 			if (!((vertex_number > 0u) && (vertex_number <= ((*(int*)(((nint)(obj_)) + 292)))))) {
 				string funcname = "SilverSharp::SC::xyz_of_vertex";
 				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", vertex_number, 1, ((*(int*)(((nint)(obj_)) + 292))), funcname));
@@ -958,7 +958,7 @@ namespace SilverSharp {
 	}
 
 	public static SS_XYZ xyz1_of_edge(OBJECT_NODE obj, uint edge_number) {
-		unsafe { daltedor.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
+		unsafe { sdc.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
 			if (!((edge_number > 0u) && (edge_number <= ((*(int*)(((nint)(obj_)) + 288)))))) {
 				string funcname = "SilverSharp::SC::xyz1_of_edge";
 				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, ((*(int*)(((nint)(obj_)) + 288))), funcname));
@@ -968,7 +968,7 @@ namespace SilverSharp {
 	}
 
 	public static SS_XYZ xyz2_of_edge(OBJECT_NODE obj, uint edge_number) {
-		unsafe { daltedor.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
+		unsafe { sdc.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
 			if (!((edge_number > 0u) && (edge_number <= ((*(int*)(((nint)(obj_)) + 288)))))) {
 				string funcname = "SilverSharp::SC::xyz2_of_edge";
 				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, ((*(int*)(((nint)(obj_)) + 288))), funcname));

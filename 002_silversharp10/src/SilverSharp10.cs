@@ -92,14 +92,14 @@ namespace SilverSharp
             s_EIS->env_file[i] = (sbyte)path[i];
         }
         s_EIS->allow_demo_mode = s_AllowDemoMode ? 1 : 0;
-        s_QMessageDelegate = new MyQMessageDelegate(Module1.ol);
-        s_ErrorDelegate = new MyErrorDelegate(Module1.oh); //while starting, an error is the reason the start fails
-        s_LocationChangeDelegate = new MyLocationChangeDelegate(Module1.oi);
-        s_StatusChangeDelegate = new MyStatusChangeDelegate(Module1.om);
-        s_MessageAreaConfigureDelegate = new MyMessageAreaConfigureDelegate(Module1.oj);
-        s_MessageAreaWriteDelegate = new MyMessageAreaWriteDelegate(Module1.ok);
-        s_TempfileCreateDelegate = new MyTempfileCreateDelegate(Module1.oo);
-        s_TempfileCloseDelegate = new MyTempfileCloseDelegate(Module1.op);
+        s_QMessageDelegate = new MyQMessageDelegate(Module1.OnQMessage);
+        s_ErrorDelegate = new MyErrorDelegate(Module1.OnStartUpError); //while starting, an error is the reason the start fails
+        s_LocationChangeDelegate = new MyLocationChangeDelegate(Module1.OnLocationChange);
+        s_StatusChangeDelegate = new MyStatusChangeDelegate(Module1.OnStatusChange);
+        s_MessageAreaConfigureDelegate = new MyMessageAreaConfigureDelegate(Module1.OnMessageAreaConfigure);
+        s_MessageAreaWriteDelegate = new MyMessageAreaWriteDelegate(Module1.OnMessageAreaWrite);
+        s_TempfileCreateDelegate = new MyTempfileCreateDelegate(Module1.OnTempfileCreate);
+        s_TempfileCloseDelegate = new MyTempfileCloseDelegate(Module1.OnTempfileClose);
         Module1.set_qmessage_handler(s_QMessageDelegate);
         Module1.set_show_error_handler(s_ErrorDelegate);
         Module1.set_location_change_handler(s_LocationChangeDelegate);
@@ -114,7 +114,7 @@ namespace SilverSharp
             s_EIS = null;
             return false;
         }
-        s_ErrorDelegate = new MyErrorDelegate(Module1.og); //once started, errors go to Events.ShowError
+        s_ErrorDelegate = new MyErrorDelegate(Module1.OnShowError); //once started, errors go to Events.ShowError
         Module1.set_show_error_handler(s_ErrorDelegate);
         return true;
     }
@@ -185,7 +185,7 @@ public partial class EngineControl : UserControl
     unsafe void LoadEngine(object sender, EventArgs e)
     {
         m_hWnd = (HWND__*)this.Handle;
-        m_SDCHandle = Module1.daltedor_open(m_hWnd);
+        m_SDCHandle = Module1.sdc_open(m_hWnd);
         if (this.TopLevelControl != null) //the form the engine's own dialogs belong to (EngineHost sets it in WPF)
         {
             Module1.engine_set_frame_window((HWND__*)this.TopLevelControl.Handle);
@@ -201,7 +201,7 @@ public partial class EngineControl : UserControl
         if (m_SDCHandle != 0)
         {
             Module1.cv_set(12, 0); //hide site links
-            Module1.daltedor_close(m_SDCHandle);
+            Module1.sdc_close(m_SDCHandle);
             m_SDCHandle = 0;
         }
     }
@@ -278,7 +278,7 @@ public partial class EngineControl : UserControl
         if (m_hWnd != null)
         {
             sdc_hndl = m_SDCHandle;
-            if (sdc_hndl != 0 && Module1.daltedor_goto(sdc_hndl) != 0)
+            if (sdc_hndl != 0 && Module1.sdc_goto(sdc_hndl) != 0)
             {
                 this.CourtesyZoom();
                 activated = true;

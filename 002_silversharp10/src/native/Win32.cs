@@ -34,7 +34,7 @@ internal enum __enative_startup_state
 }
 
 // A gcroot slot: a GCHandle kept in a 32-bit int.
-internal struct cj
+internal struct GCRootString
 {
     internal int handle;
 }
@@ -45,7 +45,7 @@ namespace ATL
     internal struct af { }
 }
 
-namespace h
+namespace CrtImplementationDetails
 {
     internal static class Progress
     {
@@ -59,7 +59,7 @@ namespace h
 
     internal struct LanguageSupport
     {
-        internal cj m_errorMessage;
+        internal GCRootString m_errorMessage;
     }
 
     internal sealed class ThisModule { }

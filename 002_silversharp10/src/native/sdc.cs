@@ -1,5 +1,4 @@
-// The SilverScreen engine's structs, as the binding reads them. `daltedor` is the same set under another
-// name (see GlobalUsings.cs). Layouts follow the offsets the code reads: the engine is a 32-bit DLL
+// The SilverScreen engine's structs, as the binding reads them. Layouts follow the offsets the code reads: the engine is a 32-bit DLL
 // (4-byte pointers, a 256-byte BOS header), so only a 32-bit process can hold real engine nodes.
 using System.Runtime.InteropServices;
 
@@ -84,7 +83,6 @@ namespace sdc
         [FieldOffset(0)] public uint type_bits;
         [FieldOffset(4)] public NAME32 name;
         [FieldOffset(244)] public sdc_BOS_NODE* bos_next;
-        [FieldOffset(244)] public sdc_BOS_NODE* current_block;
         [FieldOffset(252)] public sdc_BLOCK_NODE* PARENT;
         [FieldOffset(256)] public BOS_BODY body;
         [FieldOffset(256)] public sdc_BOS_NODE* bos_first;
@@ -95,7 +93,7 @@ namespace sdc
     public unsafe struct sdc_BLOCK_NODE
     {
         [FieldOffset(0)] public uint hdr;
-        [FieldOffset(244)] public sdc_BOS_NODE* current_block;
+        [FieldOffset(244)] public sdc_BOS_NODE* bos_next;
         [FieldOffset(252)] public sdc_BLOCK_NODE* PARENT;
         [FieldOffset(256)] public sdc_BOS_NODE* bos_first;
         [FieldOffset(264)] public uint schem_first;
@@ -123,7 +121,7 @@ namespace sdc
         [FieldOffset(348)] public XYZ ht_base;
     }
 
-    // A block of edges: a 12-byte header, then `count` 16-byte EDGE_NODEs (Module1.of).
+    // A block of edges: a 12-byte header, then `count` 16-byte EDGE_NODEs (Module1.GetEdge).
     [StructLayout(LayoutKind.Explicit, Size = 12)]
     public unsafe struct sdc_EDGE_BLOCK
     {
@@ -343,17 +341,14 @@ namespace sdc
     public struct SS_VERSION { }
     public struct SS_PATTERN { }
     public struct SS_EVENT { }
-}
 
-namespace f
-{
-    // The engine's MATRIX, double[4][4]: bs is the embedded 128-byte matrix, cc one row (what double[][4] decays to).
-    public unsafe struct bs
+    // The engine's MATRIX, double[4][4], and one row of it (what double[][4] decays to).
+    public unsafe struct MATRIX
     {
         public fixed double m[16];
     }
 
-    public unsafe struct cc
+    public unsafe struct MATRIX_ROW
     {
         public fixed double row[4];
     }
