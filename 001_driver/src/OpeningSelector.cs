@@ -198,7 +198,7 @@ public class OpeningSelector : MessagePumper
 
     public void Selector_EngineMouseMove(Object sender, SilverSharp.EngineMouseEventArgs e)
     {
-        bool overWall = false;
+        bool overOpening = false;
 
         // Iterate through all the openings of this wall
         foreach (Window1.OPENING opng in m_Wall.Openings)
@@ -206,7 +206,7 @@ public class OpeningSelector : MessagePumper
             // Hilite Door or Window
             if (opng.HoleContains(e.X, e.Y) == true)
             {
-                overWall = true;
+                overOpening = true;
 
                 // Not yet hi-lited
                 if (opng != m_SelectedOpening)
@@ -224,7 +224,7 @@ public class OpeningSelector : MessagePumper
             }
         }
 
-        if (overWall == false)
+        if (overOpening == false)
         {
             if (m_SelectedOpening != null)
             {

@@ -1301,7 +1301,7 @@ namespace Garage
       private void FrameGableOverhang()
       {
          SS_XYZ pt1, pt2, pt3, pt4;
-         double thickness = 0;
+         double spacing = 0;
          double width = 0;
          double diag_length = 0;
          double displacement = 0;
@@ -1310,7 +1310,7 @@ namespace Garage
 
          diag_length = X_Span/2/SC.dcos (Pitch);
          boxes = (int)(diag_length /24) + 1;
-         thickness = (diag_length-12-boxes*GableThickness)/(boxes-1);
+         spacing = (diag_length-12-boxes*GableThickness)/(boxes-1);
          SC.xyz_clear (out pt1);
          SC.xyz_clear (out pt2);
          SC.xyz_clear (out pt3);
@@ -1323,7 +1323,7 @@ namespace Garage
          CreateObjectAtRoot ("boxes1");
          for (count = 0; count < boxes; ++ count)
          {
-            pt1.x = pt2.x = pt3.x = pt4.x = count * thickness;
+            pt1.x = pt2.x = pt3.x = pt4.x = count * spacing;
             pt2.x += GableThickness;
             pt4.x += GableThickness;
             PutPolygon (pt1, pt2, pt3, pt4);
@@ -2183,22 +2183,22 @@ namespace Garage
 
       private void GableOverhang_Click(object sender, SelectionChangedEventArgs e)
       {
-         double new_height;
+         double new_overhang;
 
-         if ((e.AddedItems.Count > 0) && FetchComboInches (GableOverhangCombo, out new_height))
+         if ((e.AddedItems.Count > 0) && FetchComboInches (GableOverhangCombo, out new_overhang))
          {
-            Pending_GableOverhang = new_height;
+            Pending_GableOverhang = new_overhang;
             HandleNavigationContext();
          }
       }
 
       private void EaveOverhang_Click(object sender, SelectionChangedEventArgs e)
       {
-         double new_height;
+         double new_overhang;
 
-         if ((e.AddedItems.Count > 0) && FetchComboInches (EaveOverhangCombo, out new_height))
+         if ((e.AddedItems.Count > 0) && FetchComboInches (EaveOverhangCombo, out new_overhang))
          {
-            Pending_EaveOverhang = new_height;
+            Pending_EaveOverhang = new_overhang;
             HandleNavigationContext();
          }
       }
