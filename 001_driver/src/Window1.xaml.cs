@@ -1106,7 +1106,7 @@ namespace Garage
          br.y -= op.header_height;
          PutTransformedPolygon (bl, br, tl, tr, 0.0);
          GotoBlockWithinCurrentWall (block_name);
-         SC.ss_command ("sweep linear object \\z points {0} {1} scale color light-gray name header1", sw1.ToString().ToString(), sw2.ToString());
+         SC.ss_command ("sweep linear object \\z points {0} {1} scale color light-gray name header1", sw1.ToString(), sw2.ToString());
          DeleteObject ("\\z");
       }
 
