@@ -535,7 +535,6 @@ public class OpeningPlacer : MessagePumper
         Rect chargeRect;
 
         double old_charge_location = m_Charge.location;
-        old_charge_location = m_Charge.location;
         m_Charge.location += offset_x;
         m_Charge.GetFramedRect(out chargeRect);
         m_Charge.location = old_charge_location;
