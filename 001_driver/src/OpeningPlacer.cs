@@ -105,15 +105,15 @@ public class OpeningPlacer : MessagePumper
         {
             case Garage.Window1.OpeningType.WINDOW:
                 MainWindow.CarDoorGroupBox.Visibility = Visibility.Collapsed;
-                MainWindow.DoorGroupBox.Visibility = Visibility.Collapsed; ;
+                MainWindow.DoorGroupBox.Visibility = Visibility.Collapsed;
                 break;
             case Garage.Window1.OpeningType.DOOR:
                 MainWindow.WindowGroupBox.Visibility = Visibility.Collapsed;
-                MainWindow.CarDoorGroupBox.Visibility = Visibility.Collapsed; ;
+                MainWindow.CarDoorGroupBox.Visibility = Visibility.Collapsed;
                 break;
             case Garage.Window1.OpeningType.CARDOOR:
                 MainWindow.WindowGroupBox.Visibility = Visibility.Collapsed;
-                MainWindow.DoorGroupBox.Visibility = Visibility.Collapsed; ;
+                MainWindow.DoorGroupBox.Visibility = Visibility.Collapsed;
                 break;
         }
         MainWindow.OpeningData.IsEnabled = false;
