@@ -18,7 +18,7 @@ namespace SilverSharp {
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool ask_yn(string message) {
 		using (NativeString message1 = new NativeString(message))
-		return Module1.ask_yn(message1) != 0;;
+		return Module1.ask_yn(message1) != 0;
 	}
 
 	public static int attach_box_item(string the_name) {
@@ -28,7 +28,7 @@ namespace SilverSharp {
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool bos_on_screen(BOS_NODE bos) {
-		return Module1.bos_on_screen(BOS_NODE.ToPointer(bos)) != 0;;
+		return Module1.bos_on_screen(BOS_NODE.ToPointer(bos)) != 0;
 	}
 
 	public static int box_prompt_multiple(string message, int sort_flag) {
@@ -129,7 +129,7 @@ namespace SilverSharp {
 
 	public static void draw_polygon(ArrayXYZ point_array) {
 		if (point_array.Length > 0)
-		Module1.draw_polygon((int)point_array.Length, point_array);
+		Module1.draw_polygon(point_array.Length, point_array);
 	}
 
 	public static void draw_quad(SS_XYZ pt1, SS_XYZ pt2, SS_XYZ pt3, SS_XYZ pt4) {
@@ -142,7 +142,7 @@ namespace SilverSharp {
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool equal_double(double dbl1, double dbl2) {
-		return Module1.equal_double(dbl1, dbl2) != 0;;
+		return Module1.equal_double(dbl1, dbl2) != 0;
 	}
 
 	public static void error_message(string CommandString, params object[] varargs) {
@@ -247,12 +247,12 @@ namespace SilverSharp {
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool is_entity(string bos_path) {
 		using (NativeString bos_path1 = new NativeString(bos_path))
-		return Module1.is_entity(bos_path1) != 0;;
+		return Module1.is_entity(bos_path1) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool jump_menu() {
-		return Module1.jump_menu() != 0;;
+		return Module1.jump_menu() != 0;
 	}
 
 	public static void message_area_configure(int lines, int color_index) {
@@ -359,12 +359,12 @@ namespace SilverSharp {
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool pixel_in_primitive(PRIM_NODE prim, int x, int y) {
-		return Module1.pixel_in_primitive(PRIM_NODE.ToPointer(prim), x, y) != 0;;
+		return Module1.pixel_in_primitive(PRIM_NODE.ToPointer(prim), x, y) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool pgroup_append(OBJECT_NODE parent, PRIM_NODE prim) {
-		return Module1.pgroup_append(OBJECT_NODE.ToPointer(parent), PRIM_NODE.ToPointer(prim)) != 0;;
+		return Module1.pgroup_append(OBJECT_NODE.ToPointer(parent), PRIM_NODE.ToPointer(prim)) != 0;
 	}
 
 	public static void pgroup_remove(OBJECT_NODE parent, PRIM_NODE prim) {
@@ -410,7 +410,7 @@ namespace SilverSharp {
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool pm_execute() {
-		return Module1.pm_execute() != 0;;
+		return Module1.pm_execute() != 0;
 	}
 
 	public static void pm_font(string prompt_text, ref NativeString font_script) {
@@ -514,7 +514,7 @@ namespace SilverSharp {
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool prim_facets_build_cache(OBJECT_NODE obj, uint options) {
-		return Module1.prim_facets_build_cache(OBJECT_NODE.ToPointer(obj), options) != 0;;
+		return Module1.prim_facets_build_cache(OBJECT_NODE.ToPointer(obj), options) != 0;
 	}
 
 	public static void prim_facets_free_cache() {
@@ -530,7 +530,7 @@ namespace SilverSharp {
 	}
 
 	public static void prim_facets_release(ref SS_FACET_HANDLE fh) {
-		if (fh != null) ((IDisposable)(fh)).Dispose();
+		if (fh != null) fh.Dispose();
 		fh = null;
 	}
 
@@ -544,7 +544,7 @@ namespace SilverSharp {
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool prim_triangles_build_cache(OBJECT_NODE obj, uint options) {
-		return Module1.prim_triangles_build_cache(OBJECT_NODE.ToPointer(obj), options) != 0;;
+		return Module1.prim_triangles_build_cache(OBJECT_NODE.ToPointer(obj), options) != 0;
 	}
 
 	public static void prim_triangles_free_cache() {
@@ -560,7 +560,7 @@ namespace SilverSharp {
 	}
 
 	public static void prim_triangles_release(ref SS_TRIANGLE_HANDLE th) {
-		if (th != null) ((IDisposable)(th)).Dispose();
+		if (th != null) th.Dispose();
 		th = null;
 	}
 
@@ -589,13 +589,13 @@ namespace SilverSharp {
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool print_load_settings(string filepath) {
 		using (NativeString filepath1 = new NativeString(filepath))
-		return Module1.print_load_settings(filepath1) != 0;;
+		return Module1.print_load_settings(filepath1) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool print_save_settings(string filepath) {
 		using (NativeString filepath1 = new NativeString(filepath))
-		return Module1.print_save_settings(filepath1) != 0;;
+		return Module1.print_save_settings(filepath1) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -619,25 +619,25 @@ namespace SilverSharp {
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool printer_set_name(string newname) {
 		using (NativeString newname1 = new NativeString(newname))
-		return Module1.printer_set_name(newname1) != 0;;
+		return Module1.printer_set_name(newname1) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool prompt_pgroup(string message, PrimBits p_type) {
 		using (NativeString message1 = new NativeString(message))
-		return Module1.prompt_pgroup(message1, (int)p_type) != 0;;
+		return Module1.prompt_pgroup(message1, (int)p_type) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool prompt_point(string message) {
 		using (NativeString message1 = new NativeString(message))
-		return Module1.prompt_point(message1) != 0;;
+		return Module1.prompt_point(message1) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool prompt_qgroup(string message, BosBits1 e_type) {
 		using (NativeString message1 = new NativeString(message))
-		return Module1.prompt_qgroup(message1, (int)e_type) != 0;;
+		return Module1.prompt_qgroup(message1, (int)e_type) != 0;
 	}
 
 	public static void quick_menu() {
@@ -693,7 +693,7 @@ namespace SilverSharp {
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool screen_restore() {
-		return Module1.screen_restore() != 0;;
+		return Module1.screen_restore() != 0;
 	}
 
 	public static void screen_save(int top, int left, int bottom, int right) {
@@ -711,7 +711,7 @@ namespace SilverSharp {
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool ss_image_display(SS_IMAGE_HANDLE scr) {
 		if (scr != null)
-		unsafe { return Module1.ss_image_display(SS_IMAGE_HANDLE.ToPointer(scr)) != 0;;	}
+		unsafe { return Module1.ss_image_display(SS_IMAGE_HANDLE.ToPointer(scr)) != 0;	}
 		return false;
 	}
 
@@ -814,7 +814,7 @@ namespace SilverSharp {
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool tm_espace(string path, ref MATRIX tm) {
 		using (NativeString path1 = new NativeString(path))
-		unsafe { return Module1.tm_espace(path1, tm) != 0;; }
+		unsafe { return Module1.tm_espace(path1, tm) != 0; }
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -827,7 +827,7 @@ namespace SilverSharp {
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool tm_inverse(MATRIX tm, ref MATRIX inverted_tm) {
-		unsafe { return Module1.tm_inverse(MATRIX.ToMATRIX(tm), inverted_tm) != 0;; }
+		unsafe { return Module1.tm_inverse(MATRIX.ToMATRIX(tm), inverted_tm) != 0; }
 	}
 
 	public static void tm_multiply(MATRIX lhs, MATRIX rhs, ref MATRIX product) {
@@ -874,9 +874,9 @@ namespace SilverSharp {
 
 	public static int vertex1_of_edge(OBJECT_NODE obj, uint edge_number) {
 		unsafe { sdc.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
-			if (!((edge_number > 0u) && (edge_number <= ((*(int*)(((nint)(obj_)) + 288)))))) {
+			if (!((edge_number > 0u) && (edge_number <= obj_->n_edges))) {
 				string funcname = "SilverSharp::SC::vertex1_of_edge";
-				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, ((*(int*)(((nint)(obj_)) + 288))), funcname));
+				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, obj_->n_edges, funcname));
 			}
 			return Module1.vertex1_of_edge(obj_, (int)edge_number);
 		}
@@ -884,9 +884,9 @@ namespace SilverSharp {
 
 	public static int vertex2_of_edge(OBJECT_NODE obj, uint edge_number) {
 		unsafe { sdc.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
-			if (!((edge_number > 0u) && (edge_number <= ((*(int*)(((nint)(obj_)) + 288)))))) {
+			if (!((edge_number > 0u) && (edge_number <= obj_->n_edges))) {
 				string funcname = "SilverSharp::SC::vertex2_of_edge";
-				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, ((*(int*)(((nint)(obj_)) + 288))), funcname));
+				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, obj_->n_edges, funcname));
 			}
 			return Module1.vertex2_of_edge(obj_, (int)edge_number);
 		}
@@ -949,9 +949,9 @@ namespace SilverSharp {
 
 	public static SS_XYZ xyz_of_vertex(OBJECT_NODE obj, uint vertex_number) {
 		unsafe { sdc.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
-			if (!((vertex_number > 0u) && (vertex_number <= ((*(int*)(((nint)(obj_)) + 292)))))) {
+			if (!((vertex_number > 0u) && (vertex_number <= obj_->n_vertices))) {
 				string funcname = "SilverSharp::SC::xyz_of_vertex";
-				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", vertex_number, 1, ((*(int*)(((nint)(obj_)) + 292))), funcname));
+				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", vertex_number, 1, obj_->n_vertices, funcname));
 			}
 			return new SS_XYZ(Module1.xyz_of_vertex(obj_, (int)vertex_number));
 		}
@@ -959,9 +959,9 @@ namespace SilverSharp {
 
 	public static SS_XYZ xyz1_of_edge(OBJECT_NODE obj, uint edge_number) {
 		unsafe { sdc.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
-			if (!((edge_number > 0u) && (edge_number <= ((*(int*)(((nint)(obj_)) + 288)))))) {
+			if (!((edge_number > 0u) && (edge_number <= obj_->n_edges))) {
 				string funcname = "SilverSharp::SC::xyz1_of_edge";
-				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, ((*(int*)(((nint)(obj_)) + 288))), funcname));
+				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, obj_->n_edges, funcname));
 			}
 			return new SS_XYZ(Module1.xyz1_of_edge(obj_, (int)edge_number));
 		}
@@ -969,9 +969,9 @@ namespace SilverSharp {
 
 	public static SS_XYZ xyz2_of_edge(OBJECT_NODE obj, uint edge_number) {
 		unsafe { sdc.sdc_OBJECT_NODE* obj_ = OBJECT_NODE.PointerOrBust(obj);
-			if (!((edge_number > 0u) && (edge_number <= ((*(int*)(((nint)(obj_)) + 288)))))) {
+			if (!((edge_number > 0u) && (edge_number <= obj_->n_edges))) {
 				string funcname = "SilverSharp::SC::xyz2_of_edge";
-				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, ((*(int*)(((nint)(obj_)) + 288))), funcname));
+				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, obj_->n_edges, funcname));
 			}
 			return new SS_XYZ(Module1.xyz2_of_edge(obj_, (int)edge_number));
 		}
@@ -983,12 +983,12 @@ namespace SilverSharp {
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool zero_double(double is_zero) {
-		return Module1.zero_double(is_zero) != 0;;
+		return Module1.zero_double(is_zero) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool IS_MOUSE_KEY(Keys keycode) {
-		return (((keycode) & (Keys.M_DELTA)) == Keys.M_DELTA) != false;
+		return (((keycode) & (Keys.M_DELTA)) == Keys.M_DELTA);
 	}
 	}
 }
