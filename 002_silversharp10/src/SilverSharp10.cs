@@ -33,8 +33,7 @@ namespace SilverSharp
             {
     [return: MarshalAs( UnmanagedType.U1)] get
                 {
-                    bool initialized = ((IntPtr)s_EIS != IntPtr.Zero);
-                    return initialized;
+                    return s_EIS != null;
                     }
                 }
     public static unsafe bool AllowDemoMode
@@ -137,7 +136,7 @@ namespace SilverSharp
         s_TempfileCreateDelegate = null;
         s_TempfileCloseDelegate = null;
         Module1.engine_set_frame_window(null);
-        if ((IntPtr)s_EIS != IntPtr.Zero)
+        if (s_EIS != null)
         {
             Module1.engine_quit();
             Module1.PostQuitMessage(0);
@@ -195,8 +194,7 @@ public partial class EngineControl : UserControl
     {
         Load -= this.LoadEngine;
         this.m_AutoZoomCommand = null;
-        IContainer cmp = this.components;
-        cmp?.Dispose();
+        this.components?.Dispose();
         this.components = null;
         if (m_SDCHandle != 0)
         {
@@ -259,7 +257,7 @@ public partial class EngineControl : UserControl
             }
             finally
             {
-                ((IDisposable)nszcommand).Dispose();
+                nszcommand.Dispose();
             }
         }
     }
@@ -273,12 +271,10 @@ public partial class EngineControl : UserControl
     [return: MarshalAs( UnmanagedType.U1)]
     public unsafe bool Activate()
     {
-        int sdc_hndl;
         bool activated = false;
         if (m_hWnd != null)
         {
-            sdc_hndl = m_SDCHandle;
-            if (sdc_hndl != 0 && Module1.sdc_goto(sdc_hndl) != 0)
+            if (m_SDCHandle != 0 && Module1.sdc_goto(m_SDCHandle) != 0)
             {
                 this.CourtesyZoom();
                 activated = true;
@@ -361,40 +357,35 @@ public class EngineMouseEventArgs : RoutedEventArgs
     {
         get
         {
-            MouseButtonState mbs = (MouseButtonState)(m_wParam & 0x1);
-            return mbs;
+            return (MouseButtonState)(m_wParam & 0x1);
         }
     }
     public MouseButtonState RightButton
     {
         get
         {
-            MouseButtonState mbs = (MouseButtonState)((m_wParam >> 1) & 0x1);
-            return mbs;
+            return (MouseButtonState)((m_wParam >> 1) & 0x1);
         }
     }
     public MouseButtonState MiddleButton
     {
         get
         {
-            MouseButtonState mbs = (MouseButtonState)((m_wParam >> 4) & 0x1);
-            return mbs;
+            return (MouseButtonState)((m_wParam >> 4) & 0x1);
         }
     }
     public MouseButtonState XButton1
     {
         get
         {
-            MouseButtonState mbs = (MouseButtonState)((m_wParam >> 5) & 0x1);
-            return mbs;
+            return (MouseButtonState)((m_wParam >> 5) & 0x1);
         }
     }
     public MouseButtonState XButton2
     {
         get
         {
-            MouseButtonState mbs = (MouseButtonState)((m_wParam >> 6) & 0x1);
-            return mbs;
+            return (MouseButtonState)((m_wParam >> 6) & 0x1);
         }
     }
 }

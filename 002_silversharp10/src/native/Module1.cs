@@ -2570,9 +2570,7 @@ internal partial class Module1 {
     [return:
          System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool ToBool(int the_int) {
-        bool result;
-        result = ((the_int != 0) ? true : false);
-        return result;
+        return the_int != 0;
     }
 
     internal static unsafe string ToManagedString(sbyte* ansi_string) {
@@ -2586,26 +2584,21 @@ internal partial class Module1 {
     internal static unsafe void ToRect(ref System.Windows.Rect swr, tagRECT* r) {
         int left;
         int top;
-        System.Windows.Rect empty;
         if (r != null) {
             top = r->top;
             left = r->left;
-            System.Windows.Rect rect = new System.Windows.Rect((double)left, (double)top, (double)(r->right - left),
-                (double)(r->bottom - top));
-            swr = rect;
+            swr = new System.Windows.Rect(left, top, r->right - left,
+                r->bottom - top);
         } else {
-            empty = System.Windows.Rect.Empty;
-            swr = empty;
+            swr = System.Windows.Rect.Empty;
         }
     }
 
     internal static unsafe void ToPenInfo(ref SilverSharp.SS_PEN_INFO spi, sdc.SS_PEN_INFO* p) {
         if (p != null) {
             SilverSharp.SS_PEN_INFO penInfo = default(SilverSharp.SS_PEN_INFO);
-            SilverSharp.SS_RGB rgb = new SilverSharp.SS_RGB((uint)p->rgb);
-            penInfo.rgb = rgb;
-            SilverSharp.WidthStyle widthStyle = new SilverSharp.WidthStyle((uint)p->type);
-            penInfo.type = widthStyle;
+            penInfo.rgb = new SilverSharp.SS_RGB(p->rgb);
+            penInfo.type = new SilverSharp.WidthStyle(p->type);
             spi = penInfo;
         } else {
             throw new System.NullReferenceException();
@@ -2615,37 +2608,15 @@ internal partial class Module1 {
     [return:
          System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsSafeForManagedCode() {
-        int hasDllMainReason;
         if (__native_dllmain_reason == uint.MaxValue) {
-            hasDllMainReason = 0;
-        } else {
-            hasDllMainReason = 1;
-        }
-
-        if ((byte)hasDllMainReason == 0) {
             return true;
         }
 
-        int hasVcclritReason;
-        if (__native_vcclrit_reason == uint.MaxValue) {
-            hasVcclritReason = 0;
-        } else {
-            hasVcclritReason = 1;
-        }
-
-        if ((byte)hasVcclritReason != 0) {
+        if (__native_vcclrit_reason != uint.MaxValue) {
             return true;
         }
 
-        int result;
-        if ((byte)((__native_dllmain_reason == 1) ? 1u : 0u) == 0 &&
-            (byte)((__native_dllmain_reason == 0) ? 1u : 0u) == 0) {
-            result = 1;
-        } else {
-            result = 0;
-        }
-
-        return (byte)result != 0;
+        return __native_dllmain_reason != 1 && __native_dllmain_reason != 0;
     }
 
     internal static void ThrowNestedModuleLoadException(System.Exception innerException, System.Exception nestedException) {
@@ -2669,9 +2640,8 @@ internal partial class Module1 {
     [System.Security.SecuritySafeCritical]
     internal static unsafe System.Guid ToGuid(_GUID* guid) {
         byte* data4 = (byte*)guid + 8;
-        System.Guid result = new System.Guid(guid->Data1, guid->Data2, guid->Data3, data4[0], data4[1],
+        return new System.Guid(guid->Data1, guid->Data2, guid->Data3, data4[0], data4[1],
             data4[2], data4[3], data4[4], data4[5], data4[6], data4[7]);
-        return result;
     }
 
     [System.Security.SecuritySafeCritical]
@@ -2683,14 +2653,7 @@ internal partial class Module1 {
     [System.Security.SecuritySafeCritical]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool NeedsInitialization() {
-        int result;
-        if (IsDefaultDomain() && !__atexit_app_domain_ready || HasDllMainReason() && !__atexit_m_ready && __native_startup_state == __enative_startup_state.__uninitialized) {
-            result = 1;
-        } else {
-            result = 0;
-        }
-
-        return (byte)result != 0;
+        return IsDefaultDomain() && !__atexit_app_domain_ready || HasDllMainReason() && !__atexit_m_ready && __native_startup_state == __enative_startup_state.__uninitialized;
     }
 
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
@@ -2892,14 +2855,7 @@ internal partial class Module1 {
     [System.Security.SecuritySafeCritical]
     [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsLockInitialized() {
-        int result;
-        if (GetLockObject() == null) {
-            result = 0;
-        } else {
-            result = 1;
-        }
-
-        return (byte)result != 0;
+        return GetLockObject() != null;
     }
 
     [System.Security.SecurityCritical]
