@@ -13,17 +13,17 @@ namespace SilverSharp
         // CONSTRUCTOR
         public unsafe BLOCK_NODE(string block_path) : base(block_path)
         { 
-            bool valid = false;
+            bool constructed = false;
             try
             {
                 if (bos != null && ((bos->type_bits & BOS_BLOCK_BIT) != 0))
                 { 
-                    valid = true; return; 
+                    constructed = true; return; 
                 }
                 bos = null;
-                valid = true;
+                constructed = true;
             }
-            finally { if (!valid) { base.Dispose(true); } }
+            finally { if (!constructed) { base.Dispose(true); } }
         }
 
         internal unsafe BLOCK_NODE(sdc.sdc_BLOCK_NODE* block)
@@ -53,7 +53,7 @@ namespace SilverSharp
 
         //==========================================================================================================================
         // SCHEMA PROPERTIES
-        public unsafe SCHEMA_NODE first_schema { get { var p = PointerOrBust(this); var has_schem = p->schem_first; return (has_schem !=0) ? new SCHEMA_NODE(has_schem) : null;}}
+        public unsafe SCHEMA_NODE first_schema { get { var p = PointerOrBust(this); var schem_first = p->schem_first; return (schem_first !=0) ? new SCHEMA_NODE(schem_first) : null;}}
 
         //==========================================================================================================================
         // TYPE PROPERTIES
@@ -64,13 +64,13 @@ namespace SilverSharp
         unsafe public BOS_NODE FindChild(string name)
         {
             var p = (BLOCK_NODE.PointerOrBust(this));
-            sdc.sdc_BOS_NODE* q;
-            for(q = p->bos_first; q!=null; q=q->bos_next)
+            sdc.sdc_BOS_NODE* child;
+            for(child = p->bos_first; child!=null; child=child->bos_next)
             {
-                if (String.Compare(name, new String((sbyte*)&q->name),true)==0)
+                if (String.Compare(name, new String((sbyte*)&child->name),true)==0)
                 { break;}
             }
-            return (q!=null) ? BOS_NODE.FromBos(q) : null;
+            return (child!=null) ? BOS_NODE.FromBos(child) : null;
         }
 
         //==========================================================================================================================

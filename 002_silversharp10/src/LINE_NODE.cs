@@ -14,21 +14,21 @@ namespace SilverSharp
         /// </summary>
         public unsafe LINE_NODE(string line_path) : base(line_path)
         {
-            bool managed_code_exception = false;
+            bool constructed = false;
             try
             {
                 sdc.sdc_PRIM_NODE* line_prim = this.prim;
                 if (line_prim == default(sdc.sdc_PRIM_NODE*))
                 {
-                    managed_code_exception = true;
+                    constructed = true;
                     return;
                 }
                 this.edge_node = new EDGE_NODE(((sdc.LINE_NODE*)line_prim)->e_line_n, ((sdc.LINE_NODE*)line_prim)->edge);
-                managed_code_exception = true;
+                constructed = true;
             }
             finally
             {
-                if (!managed_code_exception)
+                if (!constructed)
                     this.Dispose(true);
             }
         }

@@ -113,24 +113,24 @@ namespace SilverSharp
 		public unsafe SYMBOL_NODE(string symbol_path)
 		 : base(symbol_path)
 		{
-			bool want = false;
+			bool constructed = false;
 			try
 			{
 				sdc.sdc_BOS_NODE* pbn = this.bos;
 				if ((pbn != null) && !(((*(int*)(pbn)) & 4) == 0))
 				{
 					this.model = new MODEL_NODE((uint)*(int*)((byte*)pbn + 392));
-					want = true;
+					constructed = true;
 				}
 				else
 				{
 					this.bos = null;
-					want = true;
+					constructed = true;
 				}
 			}
 			finally
 			{
-				if (!want)
+				if (!constructed)
 					base.Dispose(true);
 			}
 		}
@@ -308,24 +308,24 @@ namespace SilverSharp
 		public unsafe TEXT_NODE(string text_path)
 		 : base(text_path)
 		{
-			bool want = false;
+			bool constructed = false;
 			try
 			{
 				sdc.sdc_BOS_NODE* pbn = this.bos;
 				if ((pbn != null) && !(((*(int*)(pbn)) & 1024) == 0))
 				{
 					this.font_ptr = new FONT_NODE((sdc.sdc_FONT_NODE*)*(int*)((byte*)pbn + 492));
-					want = true;
+					constructed = true;
 				}
 				else
 				{
 					this.bos = null;
-					want = true;
+					constructed = true;
 				}
 			}
 			finally
 			{
-				if (!want)
+				if (!constructed)
 					base.Dispose(true);
 			}
 		}
@@ -542,24 +542,24 @@ namespace SilverSharp
 		public unsafe DETAIL_NODE(string detail_path)
 		 : base(detail_path)
 		{
-			bool want = false;
+			bool constructed = false;
 			try
 			{
 				sdc.sdc_BOS_NODE* pbn = this.bos;
 				if ((pbn != null) && !(((*(int*)(pbn)) & 256) == 0))
 				{
 					this.d = new DIM_STUFF((sdc.DIM_STUFF*)((byte*)pbn + 340));
-					want = true;
+					constructed = true;
 				}
 				else
 				{
 					this.bos = null;
-					want = true;
+					constructed = true;
 				}
 			}
 			finally
 			{
-				if (!want)
+				if (!constructed)
 					base.Dispose(true);
 			}
 		}

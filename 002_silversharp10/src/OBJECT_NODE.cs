@@ -46,7 +46,7 @@ namespace SilverSharp
         //==========================================================================================================================
         // SCHEMA PROPERTIES
         public         SchemaList   Schemas   { get  { return SchemaList.FromBos(this);}}
-        public unsafe SCHEMA_NODE  first_schema { get { var p = PointerOrBust(this); var has_schem = p->schem_first; return (has_schem != 0) ? new SCHEMA_NODE(has_schem) : null;}}
+        public unsafe SCHEMA_NODE  first_schema { get { var p = PointerOrBust(this); var schem_first = p->schem_first; return (schem_first != 0) ? new SCHEMA_NODE(schem_first) : null;}}
 
         //==========================================================================================================================
         // OBJECT PROPERTIES

@@ -125,8 +125,8 @@ namespace SilverSharp
                 uint bos_type = (uint)bos_node->hdr;
                 if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_MODEL_NODE) != 0)
                 {
-                    var obj = &bos_node->body.unique.model;
-                    return new SchemaList(obj->schema_list);
+                    var model = &bos_node->body.unique.model;
+                    return new SchemaList(model->schema_list);
                 }
                 if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_BLOCK_NODE) != 0)
                 {
@@ -151,8 +151,8 @@ namespace SilverSharp
                     uint bos_type = (uint)bos->hdr;
                     if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_MODEL_NODE) != 0)
                     {
-                        var obj = &bos->body.unique.model;
-                        return new SchemaList(obj->schema_list);
+                        var model = &bos->body.unique.model;
+                        return new SchemaList(model->schema_list);
                     }
                     if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_BLOCK_NODE) != 0)
                     {
