@@ -36,7 +36,7 @@ namespace SilverSharp
             {
                 ancestor_now = *(sdc.sdc_BLOCK_NODE**)((byte*)ancestor_now + 252);
             }
-            return ancestor_now == null ? false : true;
+            return ancestor_now != null;
         }
 
         public virtual void Reset()

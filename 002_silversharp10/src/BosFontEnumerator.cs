@@ -31,7 +31,7 @@ namespace SilverSharp
             {
                 char_now = character + 1;
             }
-            return (character = char_now) >= *(int*)((byte*)font + 540) && character <= *(int*)((byte*)font + 544) ? true : false;
+            return (character = char_now) >= *(int*)((byte*)font + 540) && character <= *(int*)((byte*)font + 544);
         }
 
         public virtual void Reset()

@@ -38,7 +38,7 @@ namespace SilverSharp
                 }
                 bos_now = next;
             }
-            return bos_now == null ? false : true;
+            return bos_now != null;
         }
 
         public virtual void Reset()
