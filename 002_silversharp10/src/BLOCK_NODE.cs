@@ -80,7 +80,7 @@ namespace SilverSharp
             var p = (pBlk.bos);
             if ((p!=null) && (p->type_bits & BOS_BLOCK_BIT) != 0)
             { return (sdc.sdc_BLOCK_NODE*)p;}
-            return (sdc.sdc_BLOCK_NODE*)0;
+            return null;
         }
 
         //==========================================================================================================================
@@ -95,7 +95,7 @@ namespace SilverSharp
             var bits = pBos->type_bits;
             if ((bits & BOS_BLOCK_BIT)!=0) { pResult = (sdc.sdc_BLOCK_NODE *)pBos;}
             if ((bits & BOS_NOT_BLOCK_BITS)!=0 || pResult == null) 
-            { throw new System.ApplicationException (string.Format("BLOCK_NODE {0} is invalid", ((BOS_NODE)pBlk).ToString())); }
+            { throw new System.ApplicationException (string.Format("BLOCK_NODE {0} is invalid", pBlk.ToString())); }
             return pResult;
         }
     }

@@ -22,13 +22,13 @@ namespace SilverSharp
 
         //==========================================================================================================================
         // SURFACE_PROPS PROPERTIES
-        public unsafe SS_RGB surface_rgb             { get { ThrowIfNull(); return new SS_RGB((uint)prim->rgb); } }
-        public unsafe uint   surface_pattern_number  { get { ThrowIfNull(); return (uint)prim->pattern_number; } }
+        public unsafe SS_RGB surface_rgb             { get { ThrowIfNull(); return new SS_RGB(prim->rgb); } }
+        public unsafe uint   surface_pattern_number  { get { ThrowIfNull(); return prim->pattern_number; } }
 
         //==========================================================================================================================
         // CURVE PROPERTIES
-        public unsafe SS_RGB    curve_rgb           { get { ThrowIfNull(); return new SS_RGB((uint)prim->mask_rgb);} }
-        public unsafe WidthStyle curve_width_style   { get { ThrowIfNull(); return new WidthStyle((uint)prim->width_style); } }
+        public unsafe SS_RGB    curve_rgb           { get { ThrowIfNull(); return new SS_RGB(prim->mask_rgb);} }
+        public unsafe WidthStyle curve_width_style   { get { ThrowIfNull(); return new WidthStyle(prim->width_style); } }
 
         //==========================================================================================================================
         // HOLES PROPERTIES
@@ -42,7 +42,7 @@ namespace SilverSharp
 
         //==========================================================================================================================
         // FIRST POINT LIST PROPERTIES
-        public unsafe PRIM_NODE first_point { get { var p = (sdc.CURVE_NODE*)prim; return (p == null) ? null : PRIM_NODE.FromPrim((uint)p->curve_points);}}
+        public unsafe PRIM_NODE first_point { get { var p = (sdc.CURVE_NODE*)prim; return (p == null) ? null : PRIM_NODE.FromPrim(p->curve_points);}}
 
         //==========================================================================================================================
         public override unsafe string Type  { get { ThrowIfNull(); return ((prim->type_bits & (uint)OBJECT_NODE.PrimitiveBits.PM_SPLINE) != 0) ? "spline" : "bezier"; }}

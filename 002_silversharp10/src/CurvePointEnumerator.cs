@@ -19,7 +19,7 @@ namespace SilverSharp
         internal unsafe CurvePointEnumerator(sdc.CURVE_NODE* pCurve)
         {
             m_point_now = null;
-            m_first_point = (pCurve == null) ? (sdc.sdc_PRIM_NODE*)0 : pCurve->first_point;
+            m_first_point = (pCurve == null) ? null : pCurve->first_point;
         }
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace SilverSharp
                 else
                 {
                     // move to the next point
-                    sdc.sdc_PRIM_NODE* next_point = (sdc.sdc_PRIM_NODE*)(((sdc.CURVE_POINT*)m_point_now)->next_node);
+                    sdc.sdc_PRIM_NODE* next_point = ((sdc.CURVE_POINT*)m_point_now)->next_node;
                     m_point_now = next_point;
                     if (next_point == m_first_point)
                         m_point_now = null;

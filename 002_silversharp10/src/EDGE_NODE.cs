@@ -46,7 +46,7 @@ namespace SilverSharp
             get
             {
                 ThrowIfNull();
-                return (uint)pEdge->ind1;
+                return pEdge->ind1;
             }
         }
 
@@ -55,7 +55,7 @@ namespace SilverSharp
             get
             {
                 ThrowIfNull();
-                return (uint)pEdge->ind2;
+                return pEdge->ind2;
             }
         }
 
@@ -64,7 +64,7 @@ namespace SilverSharp
             get
             {
                 ThrowIfNull();
-                return new SS_RGB((uint)(pEdge->rgb));
+                return new SS_RGB(pEdge->rgb);
             }
         }
         unsafe public uint refs
@@ -236,7 +236,7 @@ namespace SilverSharp
 
                     if (idx >= 0 && idx < m_obj->n_vertices)
                     {
-                        return new SS_XYZ(Module1.xyz_of_vertex(m_obj, (int)(idx+1)));
+                        return new SS_XYZ(Module1.xyz_of_vertex(m_obj, idx+1));
                     }
                     else
                         throw new InvalidOperationException();
@@ -282,7 +282,7 @@ namespace SilverSharp
             {
                 if (m_Object != null && vertex_index > 0 && vertex_index <= m_Object->n_vertices)
                 {
-                    sdc.XYZ* xyz = Module1.xyz_of_vertex(m_Object, (int)vertex_index);
+                    sdc.XYZ* xyz = Module1.xyz_of_vertex(m_Object, vertex_index);
                     if (xyz != null)
                         return new SS_XYZ(xyz);
                 }
@@ -353,7 +353,7 @@ namespace SilverSharp
         {
             get
             {
-                return (uint)pTextureData->texture_index;
+                return pTextureData->texture_index;
             }
         }
         public unsafe TextureMapTypes Map
@@ -430,28 +430,28 @@ namespace SilverSharp
         {
             get
             {
-                return (uint)sn->ad;
+                return sn->ad;
             }
         }
         public unsafe uint diffusion
         {
             get
             {
-                return (uint)sn->ds;
+                return sn->ds;
             }
         }
         public unsafe uint spectral_intensity
         {
             get
             {
-                return (uint)sn->si;
+                return sn->si;
             }
         }
         public unsafe uint spectral_power
         {
             get
             {
-                return (uint)sn->sp;
+                return sn->sp;
             }
         }
         public unsafe double opacity
@@ -465,7 +465,7 @@ namespace SilverSharp
         {
             get
             {
-                return new SS_RGB((uint)sn->sc);
+                return new SS_RGB(sn->sc);
             }
         }
         public unsafe double reflection

@@ -27,13 +27,13 @@ namespace SilverSharp
 
         //==========================================================================================================================
         // SURFACE_PROPS PROPERTIES
-        public unsafe SS_RGB surface_rgb             { get { ThrowIfNull(); return new SS_RGB((uint)prim->rgb); } }
-        public unsafe uint   surface_pattern_number  { get { ThrowIfNull(); return (uint)prim->pattern_number; } }
+        public unsafe SS_RGB surface_rgb             { get { ThrowIfNull(); return new SS_RGB(prim->rgb); } }
+        public unsafe uint   surface_pattern_number  { get { ThrowIfNull(); return prim->pattern_number; } }
 
         //==========================================================================================================================
         // MESH PROPERTIES
-        public unsafe WidthStyle mesh_width_style {get { ThrowIfNull(); return new WidthStyle((uint)prim->width_style);}}
-        public unsafe SS_RGB     mesh_rgb         {get { ThrowIfNull(); return new SS_RGB((uint)prim->mask_rgb);}}
+        public unsafe WidthStyle mesh_width_style {get { ThrowIfNull(); return new WidthStyle(prim->width_style);}}
+        public unsafe SS_RGB     mesh_rgb         {get { ThrowIfNull(); return new SS_RGB(prim->mask_rgb);}}
         public unsafe uint       rows           {get { ThrowIfNull(); return (uint)((sdc.MESH_NODE*)prim)->ptsRows;}}
         public unsafe uint       cols           {get { ThrowIfNull(); return (uint)((sdc.MESH_NODE*)prim)->ptsCols;}}
 

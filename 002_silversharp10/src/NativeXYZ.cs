@@ -28,7 +28,7 @@ unsafe public class NativeXYZ : IDisposable
         sdc.XYZ* point;
         if ((point = ptr) != null)
         {
-            Module1.delete((void*)point);
+            Module1.delete(point);
             ptr = null;
         }
     }
@@ -41,7 +41,7 @@ unsafe public class NativeXYZ : IDisposable
             sdc.XYZ* point;
             if ((point = ptr) != null)
             {
-                Module1.delete((void*)point);
+                Module1.delete(point);
                 ptr = null;
             }
         }

@@ -27,7 +27,7 @@ namespace SilverSharp
 			{
 				unsafe
 				{
-					return (SYMBOL_NODE.SymbolBits)((*(int*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 704)));
+					return (SYMBOL_NODE.SymbolBits)((*(int*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 704)));
 				}
 			}
 		}
@@ -44,16 +44,16 @@ namespace SilverSharp
 			{
 				unsafe
 				{
-					return new MATRIX((sdc.MATRIX*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 256));
+					return new MATRIX((sdc.MATRIX*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 256));
 				}
 			}
 		}
 
 		public double pattern_scale
 		{
-			get { unsafe { return *(double*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 384); } }
+			get { unsafe { return *(double*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 384); } }
 		}
-		public TAG_NODE first_tag { get { unsafe { SYMBOL_NODE.PointerOrBust(this); return new TAG_NODE((uint)(*(int*)((byte*)(void*)this.bos + 400))); } } }
+		public TAG_NODE first_tag { get { unsafe { SYMBOL_NODE.PointerOrBust(this); return new TAG_NODE((uint)(*(int*)((byte*)this.bos + 400))); } } }
 		public SchemaList Schemas { get { return SchemaList.FromBos(this); } }
 
 		public SCHEMA_NODE first_schema
@@ -62,17 +62,17 @@ namespace SilverSharp
 			{
 				unsafe
 				{
-					uint p = (uint)(*(int*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 396));
+					uint p = (uint)(*(int*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 396));
 					return p != 0 ? new SCHEMA_NODE(p) : null;
 				}
 			}
 		}
-		public string model_name { get { unsafe { return new string((sbyte*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 404)); } } }
-		public string library_name { get { unsafe { return new string((sbyte*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 436)); } } }
+		public string model_name { get { unsafe { return new string((sbyte*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 404)); } } }
+		public string library_name { get { unsafe { return new string((sbyte*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 436)); } } }
 
-		public SS_RGB pattern_rgb { get { unsafe { return new SS_RGB(*(uint*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 696)); } } }
-		public SS_RGB surface_rgb { get { unsafe { return new SS_RGB(*(uint*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 700)); } } }
-		public int surface_pattern_number { get { unsafe { return *(int*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 708); } } }
+		public SS_RGB pattern_rgb { get { unsafe { return new SS_RGB(*(uint*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 696)); } } }
+		public SS_RGB surface_rgb { get { unsafe { return new SS_RGB(*(uint*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 700)); } } }
+		public int surface_pattern_number { get { unsafe { return *(int*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 708); } } }
 
 		public override string Type { get { return "symbol"; } }
 
@@ -84,7 +84,7 @@ namespace SilverSharp
 			sdc.sdc_BOS_NODE* pbn;
 			if (pBos != null)
 			{
-				pbn = ((BOS_NODE)pBos).bos;
+				pbn = pBos.bos;
 				if ((pbn != null) && !(((*(int*)(pbn)) & 4) == 0))
 					return (sdc.sdc_SYMBOL_NODE*)pbn;
 			}
@@ -98,14 +98,14 @@ namespace SilverSharp
 			sdc.sdc_SYMBOL_NODE* pSymbol = null;
 			uint type;
 
-			if (pSym == null || (pbn = ((BOS_NODE)pSym).bos) == null)
+			if (pSym == null || (pbn = pSym.bos) == null)
 				throw new NullReferenceException();
 			type = *(uint*)pbn;
 			if ((type & 4u) != 0)
 				pSymbol = (sdc.sdc_SYMBOL_NODE*)pbn;
 
 			if ((type & 1283u) != 0 || (pSymbol == null))
-				throw new System.ApplicationException(string.Format("SYMBOL_NODE {0} is invalid", ((BOS_NODE)pSym).ToString()));
+				throw new System.ApplicationException(string.Format("SYMBOL_NODE {0} is invalid", pSym.ToString()));
 
 			return pSymbol;
 		}
@@ -164,14 +164,14 @@ namespace SilverSharp
 				return !this.m_IsScreen ? new string((sbyte *)((byte *)this.m_Font + 4)) : new string((sbyte *)((byte *)this.m_Font + 268));
 			}
 		}
-		public unsafe bool is_italic { get { return (0x40000000 & ((uint)*(int*)(this.m_IsScreen ? ((byte*)(void*)this.m_Font + 528) : ((byte*)(void*)this.m_Font + 264)))) != 0; } }
-		public unsafe bool is_truetype { get { return 0x80000000 == (0x80000000 & (uint)*(int*)(this.m_IsScreen ? ((byte*)(void*)this.m_Font + 528) : ((byte*)(void*)this.m_Font + 264))); } }
+		public unsafe bool is_italic { get { return (0x40000000 & ((uint)*(int*)(this.m_IsScreen ? ((byte*)this.m_Font + 528) : ((byte*)this.m_Font + 264)))) != 0; } }
+		public unsafe bool is_truetype { get { return 0x80000000 == (0x80000000 & (uint)*(int*)(this.m_IsScreen ? ((byte*)this.m_Font + 528) : ((byte*)this.m_Font + 264))); } }
 		public unsafe uint weight
 		{
 			get
 			{
 				if (this.m_Font == null) throw new NullReferenceException();
-				return 0xFFFF & (uint)*(int*)(this.m_IsScreen ? ((byte*)(void*)this.m_Font + 528) : ((byte*)(void*)this.m_Font + 264));
+				return 0xFFFF & (uint)*(int*)(this.m_IsScreen ? ((byte*)this.m_Font + 528) : ((byte*)this.m_Font + 264));
 			}
 		}
 
@@ -194,7 +194,7 @@ namespace SilverSharp
 					return string.Format("font \"{0}\"", new string((sbyte *)((byte *)pFont + 4)));
 				}
 			}
-			style = (uint)*(int *)((byte *)(void *)pFont + 528u);
+			style = (uint)*(int *)((byte *)pFont + 528u);
 
 			if (0x80000000 == (style & 0x80000000))
 			{
@@ -282,8 +282,8 @@ namespace SilverSharp
 		public double total_height { get { unsafe { return *(double*)((byte*)PointerOrBust() + 480); } } }
 
 		public string text { get { unsafe { sbyte* s = (sbyte*)*(int*)((byte*)PointerOrBust() + 488); return s != null ? new string(s) : ""; } } }
-		public int underscore { get { unsafe { return *(int*)((byte*)(void*)this.PointerOrBust() + 496); } } }
-		public int overscore { get { unsafe { return *(int*)((byte*)(void*)this.PointerOrBust() + 500); } } }
+		public int underscore { get { unsafe { return *(int*)((byte*)this.PointerOrBust() + 496); } } }
+		public int overscore { get { unsafe { return *(int*)((byte*)this.PointerOrBust() + 500); } } }
 		public DirectionTypes direction { get { unsafe { return ((DirectionTypes)(*(int*)((byte*)PointerOrBust() + 504))); } } }
 		public JustificationTypes justification { get { unsafe { return ((JustificationTypes)(*(int*)((byte*)PointerOrBust() + 508))); } } }
 		public SS_RGB text_rgb { get { unsafe { return new SS_RGB(*(uint*)((sbyte*)PointerOrBust() + 512)); } } }
@@ -344,7 +344,7 @@ namespace SilverSharp
 				pText = (sdc.sdc_TEXT_NODE *)pbn;
 
 			if ((n & 263u) != 0 || (pText == null))
-					throw new System.ApplicationException(string.Format("TEXT_NODE {0} is invalid", ((BOS_NODE)this).ToString()));
+					throw new System.ApplicationException(string.Format("TEXT_NODE {0} is invalid", this.ToString()));
 
 			return pText;
 		}
@@ -578,7 +578,7 @@ namespace SilverSharp
 				pDetail = (sdc.sdc_DETAIL_NODE*)pbn;
 
 			if ((type & 1031u) != 0 || (pDetail == null))
-				throw new System.ApplicationException(string.Format("DETAIL_NODE {0} is invalid", ((BOS_NODE)this).ToString()));
+				throw new System.ApplicationException(string.Format("DETAIL_NODE {0} is invalid", this.ToString()));
 
 			return pDetail;
 		}

@@ -57,7 +57,7 @@ namespace SilverSharp
         public unsafe SS_XYZ      t_vert        { get { var  p = PointerOrBust(this);return new SS_XYZ(&p->ht_vert);}}
         public unsafe SS_XYZ      t_base        { get { var  p = PointerOrBust(this);return new SS_XYZ(&p->ht_base);}}
         public unsafe double      pattern_scale { get { return PointerOrBust(this)->pattern_scale;}}
-        public unsafe SS_RGB      pattern_rgb   { get { var p = PointerOrBust(this); return new SS_RGB((uint)p->pattern_rgb);}}
+        public unsafe SS_RGB      pattern_rgb   { get { var p = PointerOrBust(this); return new SS_RGB(p->pattern_rgb);}}
 
         public unsafe uint        high_id       { get { return (uint)PointerOrBust(this)->highest_used_id;}}
 
@@ -76,11 +76,11 @@ namespace SilverSharp
         //==========================================================================================================================
         static unsafe public implicit operator sdc.sdc_OBJECT_NODE*(OBJECT_NODE pObj) 
         {
-            if (pObj == null) { return (sdc.sdc_OBJECT_NODE*)0; }
+            if (pObj == null) { return null; }
             var p = pObj.bos;
             if ((p != null) && (p->type_bits & BOS_OBJECT_BIT) != 0) 
             { return (sdc.sdc_OBJECT_NODE*)p;}
-            return (sdc.sdc_OBJECT_NODE*)0; 
+            return null; 
         }
 
         //==========================================================================================================================
@@ -95,15 +95,15 @@ namespace SilverSharp
             var bits = pBos->type_bits;
             if ((bits & BOS_OBJECT_BIT) != 0) { pResult = (sdc.sdc_OBJECT_NODE *)pBos; }
             if ((bits & BOS_NOT_OBJECT_BITS)!=0 || pResult == null)
-            {throw new ApplicationException (String.Format ("OBJECT_NODE {0} is invalid", ((BOS_NODE)pObj).ToString()));}
+            {throw new ApplicationException (String.Format ("OBJECT_NODE {0} is invalid", pObj.ToString()));}
 
             var vc = pResult->vertex_count;
             if(vc < 0)
-            { throw new ApplicationException (String.Format ("OBJECT_NODE {0} has an invalid vertex count {1}", ((BOS_NODE)pObj).ToString(), vc));}
+            { throw new ApplicationException (String.Format ("OBJECT_NODE {0} has an invalid vertex count {1}", pObj.ToString(), vc));}
 
             var ec = pResult->edge_count;
             if(ec < 0)
-            {throw new ApplicationException (String.Format ("OBJECT_NODE {0} has an invalid edge count {1}", ((BOS_NODE)pObj).ToString(), ec));}
+            {throw new ApplicationException (String.Format ("OBJECT_NODE {0} has an invalid edge count {1}", pObj.ToString(), ec));}
             return pResult;
         }
     }

@@ -24,10 +24,10 @@ namespace SilverSharp
         
         //==========================================================================================================================
         // PROPERTIES
-        public unsafe uint         bits            {get { if(patch_node == null) {throw new System.NullReferenceException();} return (uint)patch_node->bits;     }}
+        public unsafe uint         bits            {get { if(patch_node == null) {throw new System.NullReferenceException();} return patch_node->bits;     }}
         public unsafe int          id              {get { if(patch_node == null) {throw new System.NullReferenceException();} return patch_node->id;             }}
-        public unsafe WidthStyle   patch_width_style {get { if(patch_node == null) {throw new System.NullReferenceException();} return new WidthStyle((uint)patch_node->width_style);}}
-        public unsafe SS_RGB       patch_rgb {get { if(patch_node == null) {throw new System.NullReferenceException();} return new SS_RGB((uint)patch_node->rgb);}}
+        public unsafe WidthStyle   patch_width_style {get { if(patch_node == null) {throw new System.NullReferenceException();} return new WidthStyle(patch_node->width_style);}}
+        public unsafe SS_RGB       patch_rgb {get { if(patch_node == null) {throw new System.NullReferenceException();} return new SS_RGB(patch_node->rgb);}}
 
         //==========================================================================================================================
         // INDEXER

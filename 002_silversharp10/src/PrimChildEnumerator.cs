@@ -30,7 +30,7 @@ namespace SilverSharp
         {
             this.prim_next = null;
             this.prim_now = null;
-            this.first_prim = (pObject == null) ? (sdc.sdc_PRIM_NODE*)0 : pObject->first_child;
+            this.first_prim = (pObject == null) ? null : pObject->first_child;
         }
 
         /// <summary>
@@ -43,7 +43,7 @@ namespace SilverSharp
             {
                 this.prim_now = (prim_now == default(sdc.sdc_PRIM_NODE*)) ? this.first_prim : this.prim_next;
                 this.prim_next = (prim_now == default(sdc.sdc_PRIM_NODE*)) ? default(sdc.sdc_PRIM_NODE*) :
-                                  ((sdc.sdc_PRIM_NODE*)(prim_now->next_node));
+                                  prim_now->next_node;
             }
             return (prim_now != default(sdc.sdc_PRIM_NODE*));
         }

@@ -122,7 +122,7 @@ namespace SilverSharp
             sdc.sdc_BOS_NODE* bos_node = BOS_NODE.ToPointer(bos);
             if (bos_node != null)
             {
-                uint bos_type = (uint)bos_node->hdr;
+                uint bos_type = bos_node->hdr;
                 if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_MODEL_NODE) != 0)
                 {
                     var model = &bos_node->body.unique.model;
@@ -148,7 +148,7 @@ namespace SilverSharp
                 sdc.sdc_BOS_NODE* bos = Module1.get_bos(ns);
                 if (bos != null)
                 {
-                    uint bos_type = (uint)bos->hdr;
+                    uint bos_type = bos->hdr;
                     if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_MODEL_NODE) != 0)
                     {
                         var model = &bos->body.unique.model;

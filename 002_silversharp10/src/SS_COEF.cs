@@ -28,7 +28,7 @@ unsafe public class SS_COEF : IDisposable
         sdc.PLANE_COEF* coef;
         if ((coef = ptr) != null)
         {
-            Module1.delete((void*)coef);
+            Module1.delete(coef);
             ptr = null;
         }
     }
@@ -41,7 +41,7 @@ unsafe public class SS_COEF : IDisposable
             sdc.PLANE_COEF* coef;
             if ((coef = ptr) != null)
             {
-                Module1.delete((void*)coef);
+                Module1.delete(coef);
                 ptr = null;
             }
         }
