@@ -33,7 +33,6 @@ namespace SilverSharp
         {
             if ((!object.ReferenceEquals(this, null)) && (this.prim != null))
             {
-                sdc.sdc_PRIM_NODE* prim = this.prim;
                 return (((*((int*)prim) >> 7) & 0x1) != 0);
             }
             return false;
@@ -61,18 +60,17 @@ namespace SilverSharp
             {
                 ThrowIfNull();
                 sdc.BPOINT_NODE* b_point = (sdc.BPOINT_NODE*)this.prim;
-                SS_XYZ? xyz = new SS_XYZ();
+                SS_XYZ xyz = new SS_XYZ();
 
                 if (b_point != default(sdc.BPOINT_NODE*))
                 {
                     sdc.XYZ* _xyz = Module1.xyz_of_vertex(b_point->first_child, b_point->vertex);
                     if (_xyz != default(sdc.XYZ*))
                     {
-                        SS_XYZ newly_created_xyz = new SS_XYZ(_xyz);
-                        xyz = newly_created_xyz;
+                        xyz = new SS_XYZ(_xyz);
                     }
                 }
-                return xyz.Value;
+                return xyz;
             }
         }
 
@@ -89,8 +87,7 @@ namespace SilverSharp
 
                 if (b_point != default(sdc.BPOINT_NODE*))
                 {
-                    SS_XYZ newly_created_xyz = new SS_XYZ(&(b_point->forward));
-                    xyz = newly_created_xyz;
+                    xyz = new SS_XYZ(&(b_point->forward));
                 }
                 return xyz;
             }
@@ -109,8 +106,7 @@ namespace SilverSharp
 
                 if (b_point != default(sdc.BPOINT_NODE*))
                 {
-                    SS_XYZ newly_created_xyz = new SS_XYZ(&(b_point->backward));
-                    xyz = newly_created_xyz;
+                    xyz = new SS_XYZ(&(b_point->backward));
                 }
                 return xyz;
             }

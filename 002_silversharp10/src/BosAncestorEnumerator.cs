@@ -48,10 +48,9 @@ namespace SilverSharp
         {
             get
             {
-                sdc.sdc_BLOCK_NODE* ancestor;
-                if ((ancestor = ancestor_now) != null)
+                if (ancestor_now != null)
                 {
-                    return BOS_NODE.FromBos(((sdc.sdc_BOS_NODE*)ancestor));
+                    return BOS_NODE.FromBos(((sdc.sdc_BOS_NODE*)ancestor_now));
                 }
                 throw new InvalidOperationException();
             }

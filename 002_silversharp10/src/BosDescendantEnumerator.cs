@@ -65,10 +65,9 @@ namespace SilverSharp
         {
             get
             {
-                sdc.sdc_BOS_NODE* node;
-                if ((node = bos_now) != null)
+                if (bos_now != null)
                 {
-                    return BOS_NODE.FromBos(node);
+                    return BOS_NODE.FromBos(bos_now);
                 }
                 throw new InvalidOperationException();
             }

@@ -37,10 +37,9 @@ namespace SilverSharp
         {
             get
             {
-                sdc.sdc_BOS_NODE* node;
-                if ((node = m_bos_now) != null)
+                if (m_bos_now != null)
                 {
-                    return BOS_NODE.FromBos(node);
+                    return BOS_NODE.FromBos(m_bos_now);
                 }
                 throw new InvalidOperationException();
             }

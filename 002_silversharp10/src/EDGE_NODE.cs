@@ -422,8 +422,7 @@ namespace SilverSharp
         {
             get
             {
-                bool shadow = (sn->flags & 1) != 0;
-                return shadow;
+                return (sn->flags & 1) != 0;
             }
         }
         public unsafe uint ambient_diffusion

@@ -50,7 +50,6 @@ namespace SilverSharp
         {
             if ((!object.ReferenceEquals(this, null)) && (this.prim != null))
             {
-                sdc.sdc_PRIM_NODE* prim = this.prim;
                 return ((*((int*)prim) & 1) != 0);
             }
             return false;

@@ -25,10 +25,9 @@ unsafe public class NativeXYZ : IDisposable
 
     void ReleasePointer()
     {
-        sdc.XYZ* point;
-        if ((point = ptr) != null)
+        if (ptr != null)
         {
-            Module1.delete(point);
+            Module1.delete(ptr);
             ptr = null;
         }
     }
@@ -38,10 +37,9 @@ unsafe public class NativeXYZ : IDisposable
     {
         if (disposing)
         {
-            sdc.XYZ* point;
-            if ((point = ptr) != null)
+            if (ptr != null)
             {
-                Module1.delete(point);
+                Module1.delete(ptr);
                 ptr = null;
             }
         }

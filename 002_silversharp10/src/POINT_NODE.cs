@@ -42,7 +42,6 @@ namespace SilverSharp
         {
             if ((!object.ReferenceEquals(this, null)) && (this.prim != null))
             {
-                sdc.sdc_PRIM_NODE* prim = this.prim;
                 return (((*((int*)prim) >> 11) & 0x1) != 0);
             }
             return false;
@@ -58,18 +57,17 @@ namespace SilverSharp
                 ThrowIfNull();
 
                 sdc.POINT_NODE* point = (sdc.POINT_NODE*)this.prim;
-                SS_XYZ? xyz = new SS_XYZ();
+                SS_XYZ xyz = new SS_XYZ();
 
                 if (point != default(sdc.POINT_NODE*))
                 {
                     sdc.XYZ* _xyz = Module1.xyz_of_vertex(point->first_child, point->vertex);
                     if (_xyz != default(sdc.XYZ*))
                     {
-                        SS_XYZ newly_created_xyz = new SS_XYZ(_xyz);
-                        xyz = newly_created_xyz;
+                        xyz = new SS_XYZ(_xyz);
                     }
                 }
-                return xyz.Value;
+                return xyz;
             }
         }
 
@@ -108,8 +106,7 @@ namespace SilverSharp
             {
                 ThrowIfNull();
                 sdc.POINT_NODE* point = (sdc.POINT_NODE*)this.prim;
-                WidthStyle point_width_style = new WidthStyle((uint)(point->point_width_style));
-                return point_width_style;
+                return new WidthStyle(point->point_width_style);
             }
         }
 
@@ -135,8 +132,7 @@ namespace SilverSharp
             {
                 ThrowIfNull();
                 sdc.POINT_NODE* point = (sdc.POINT_NODE*)this.prim;
-                SS_RGB point_rgb = new SS_RGB((uint)(point->point_rgb));
-                return point_rgb;
+                return new SS_RGB(point->point_rgb);
             }
         }
 

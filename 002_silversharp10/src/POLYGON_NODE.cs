@@ -29,7 +29,6 @@ namespace SilverSharp
         {
             if ((!object.ReferenceEquals(this, null)) && (this.prim != null))
             {
-                sdc.sdc_PRIM_NODE* prim = this.prim;
                 return ((*((int*)prim) & 1026) != 0);
             }
             return false;
@@ -43,8 +42,7 @@ namespace SilverSharp
             get
             {
                 ThrowIfNull();
-                SS_RGB surface_rgb = new SS_RGB((uint)((sdc.POLYGON_NODE*)this.prim)->surface_rgb);
-                return surface_rgb;
+                return new SS_RGB(((sdc.POLYGON_NODE*)this.prim)->surface_rgb);
             }
 
         }
@@ -156,7 +154,6 @@ namespace SilverSharp
             {
                 ThrowIfNull();
 
-                sdc.sdc_PRIM_NODE* prim = this.prim;
                 return ((*((int*)prim) & 2) != 0) ? "polygon" : "polyline";
             }
         }

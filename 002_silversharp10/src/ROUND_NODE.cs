@@ -66,8 +66,7 @@ namespace SilverSharp
             get
             {
                 ThrowIfNull();
-                SS_XYZ horizontal = new SS_XYZ(&((sdc.ROUND_NODE*)this.prim)->horizontal);
-                return horizontal;
+                return new SS_XYZ(&((sdc.ROUND_NODE*)this.prim)->horizontal);
             }
         }
 
@@ -79,8 +78,7 @@ namespace SilverSharp
             get
             {
                 ThrowIfNull();
-                SS_XYZ vertical = new SS_XYZ(&((sdc.ROUND_NODE*)this.prim)->vertical);
-                return vertical;
+                return new SS_XYZ(&((sdc.ROUND_NODE*)this.prim)->vertical);
             }
         }
 
@@ -131,8 +129,7 @@ namespace SilverSharp
             get
             {
                 ThrowIfNull();
-                SS_RGB surface_rgb = new SS_RGB((uint)((sdc.ROUND_NODE*)this.prim)->surface_rgb);
-                return surface_rgb;
+                return new SS_RGB(((sdc.ROUND_NODE*)this.prim)->surface_rgb);
             }
         }
 
@@ -144,8 +141,7 @@ namespace SilverSharp
             get
             {
                 ThrowIfNull();
-                SS_RGB round_rgb = new SS_RGB((uint)((sdc.ROUND_NODE*)this.prim)->round_rgb);
-                return round_rgb;
+                return new SS_RGB(((sdc.ROUND_NODE*)this.prim)->round_rgb);
             }
         }
 
@@ -170,8 +166,7 @@ namespace SilverSharp
             get
             {
                 ThrowIfNull();
-                WidthStyle round_width_style = new WidthStyle((uint)(((sdc.ROUND_NODE*)this.prim)->round_width_style));
-                return round_width_style;
+                return new WidthStyle(((sdc.ROUND_NODE*)this.prim)->round_width_style);
             }
         }
 
@@ -196,7 +191,6 @@ namespace SilverSharp
             get 
             {
                 ThrowIfNull();
-                sdc.sdc_PRIM_NODE* prim = this.prim;
                 return ((*((int*)prim) & 4096) != 0) ? "circle" : "arc"; 
             }
         }

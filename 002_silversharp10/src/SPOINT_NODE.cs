@@ -33,7 +33,6 @@ namespace SilverSharp
         {
             if ((!object.ReferenceEquals(this, null)) && (this.prim != null))
             {
-                sdc.sdc_PRIM_NODE* prim = this.prim;
                 return (((*((int*)prim) >> 5) & 0x1) != 0);
             }
             return false;
@@ -48,18 +47,17 @@ namespace SilverSharp
             {
                 ThrowIfNull();
                 sdc.SPOINT_NODE* s_point = (sdc.SPOINT_NODE*)this.prim;
-                SS_XYZ? xyz = new SS_XYZ();
+                SS_XYZ xyz = new SS_XYZ();
 
                 if (s_point != default(sdc.SPOINT_NODE*))
                 {
                     sdc.XYZ* _xyz = Module1.xyz_of_vertex(s_point->first_child, s_point->vertex);
                     if (_xyz != default(sdc.XYZ*))
                     {
-                        SS_XYZ newly_created_xyz = new SS_XYZ(_xyz);
-                        xyz = newly_created_xyz;
+                        xyz = new SS_XYZ(_xyz);
                     }
                 }
-                return xyz.Value;
+                return xyz;
             }
         }
 

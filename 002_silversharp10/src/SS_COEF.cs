@@ -25,10 +25,9 @@ unsafe public class SS_COEF : IDisposable
 
     void ReleasePointer()
     {
-        sdc.PLANE_COEF* coef;
-        if ((coef = ptr) != null)
+        if (ptr != null)
         {
-            Module1.delete(coef);
+            Module1.delete(ptr);
             ptr = null;
         }
     }
@@ -38,10 +37,9 @@ unsafe public class SS_COEF : IDisposable
     {
         if (disposing)
         {
-            sdc.PLANE_COEF* coef;
-            if ((coef = ptr) != null)
+            if (ptr != null)
             {
-                Module1.delete(coef);
+                Module1.delete(ptr);
                 ptr = null;
             }
         }
