@@ -27,7 +27,7 @@ namespace SilverSharp
                 next = null;
                 if (node != null)
                 {
-                    if ((*(int*)node & 1) != 0)
+                    if ((*(int*)node & (int)BosBits1.BITS_BLOCK) != 0)
                     {
                         next = *(sdc.sdc_BOS_NODE**)((byte*)node + 256);
                     }
@@ -43,7 +43,7 @@ namespace SilverSharp
                 node = bos_now;
                 block = root;
                 next = null;
-                if ((*(int*)node & 1) != 0)
+                if ((*(int*)node & (int)BosBits1.BITS_BLOCK) != 0)
                 {
                     next = *(sdc.sdc_BOS_NODE**)((byte*)node + 256);
                 }

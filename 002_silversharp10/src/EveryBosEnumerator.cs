@@ -28,7 +28,7 @@ namespace SilverSharp
             {
                 block = root;
                 next = null;
-                if ((*(int*)node & 1) != 0)
+                if ((*(int*)node & (int)BosBits1.BITS_BLOCK) != 0)
                 {
                     next = *(sdc.sdc_BOS_NODE**)((byte*)node + 256);
                 }

@@ -50,7 +50,7 @@ namespace SilverSharp
         {
             if ((!object.ReferenceEquals(this, null)) && (this.prim != null))
             {
-                return ((*((int*)prim) & 1) != 0);
+                return ((*((int*)prim) & (int)OBJECT_NODE.PrimitiveBits.PM_LINE) != 0);
             }
             return false;
         }

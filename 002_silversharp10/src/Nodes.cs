@@ -85,7 +85,7 @@ namespace SilverSharp
 			if (pBos != null)
 			{
 				pbn = pBos.bos;
-				if ((pbn != null) && !(((*(int*)(pbn)) & 4) == 0))
+				if ((pbn != null) && !(((*(int*)(pbn)) & (int)BosBits1.BITS_SYMBOL) == 0))
 					return (sdc.sdc_SYMBOL_NODE*)pbn;
 			}
 			return null;
@@ -101,7 +101,7 @@ namespace SilverSharp
 			if (pSym == null || (pbn = pSym.bos) == null)
 				throw new NullReferenceException();
 			type = *(uint*)pbn;
-			if ((type & 4u) != 0)
+			if ((type & (uint)BosBits1.BITS_SYMBOL) != 0)
 				pSymbol = (sdc.sdc_SYMBOL_NODE*)pbn;
 
 			if ((type & 1283u) != 0 || (pSymbol == null))
@@ -117,7 +117,7 @@ namespace SilverSharp
 			try
 			{
 				sdc.sdc_BOS_NODE* pbn = this.bos;
-				if ((pbn != null) && !(((*(int*)(pbn)) & 4) == 0))
+				if ((pbn != null) && !(((*(int*)(pbn)) & (int)BosBits1.BITS_SYMBOL) == 0))
 				{
 					this.model = new MODEL_NODE((uint)*(int*)((byte*)pbn + 392));
 					constructed = true;
@@ -299,7 +299,7 @@ namespace SilverSharp
 			if (pBos != null)
 			{
 				pbn = pBos.bos;
-				if ((pbn != null) && !(((*(int*)(pbn)) & 1024) == 0))
+				if ((pbn != null) && !(((*(int*)(pbn)) & (int)BosBits1.BITS_TEXT) == 0))
 					return (sdc.sdc_TEXT_NODE*)pbn;
 			}
 			return null;
@@ -312,7 +312,7 @@ namespace SilverSharp
 			try
 			{
 				sdc.sdc_BOS_NODE* pbn = this.bos;
-				if ((pbn != null) && !(((*(int*)(pbn)) & 1024) == 0))
+				if ((pbn != null) && !(((*(int*)(pbn)) & (int)BosBits1.BITS_TEXT) == 0))
 				{
 					this.font_ptr = new FONT_NODE((sdc.sdc_FONT_NODE*)*(int*)((byte*)pbn + 492));
 					constructed = true;
@@ -340,7 +340,7 @@ namespace SilverSharp
 				throw new NullReferenceException();
 
 			n = *(uint *)pbn;
-			if ((n & 1024u) != 0)
+			if ((n & (uint)BosBits1.BITS_TEXT) != 0)
 				pText = (sdc.sdc_TEXT_NODE *)pbn;
 
 			if ((n & 263u) != 0 || (pText == null))
@@ -546,7 +546,7 @@ namespace SilverSharp
 			try
 			{
 				sdc.sdc_BOS_NODE* pbn = this.bos;
-				if ((pbn != null) && !(((*(int*)(pbn)) & 256) == 0))
+				if ((pbn != null) && !(((*(int*)(pbn)) & (int)BosBits1.BITS_DETAIL) == 0))
 				{
 					this.d = new DIM_STUFF((sdc.DIM_STUFF*)((byte*)pbn + 340));
 					constructed = true;
@@ -574,7 +574,7 @@ namespace SilverSharp
 			if (this == null || (pbn = this.bos) == null)
 				throw new NullReferenceException();
 			type = *(uint*)pbn;
-			if ((type & 256u) != 0)
+			if ((type & (uint)BosBits1.BITS_DETAIL) != 0)
 				pDetail = (sdc.sdc_DETAIL_NODE*)pbn;
 
 			if ((type & 1031u) != 0 || (pDetail == null))

@@ -29,7 +29,7 @@ namespace SilverSharp
         {
             if ((!object.ReferenceEquals(this, null)) && (this.prim != null))
             {
-                return ((*((int*)prim) & 1026) != 0);
+                return ((*((int*)prim) & (int)(OBJECT_NODE.PrimitiveBits.PM_POLYGON | OBJECT_NODE.PrimitiveBits.PM_POLYLINE)) != 0);
             }
             return false;
         }
@@ -154,7 +154,7 @@ namespace SilverSharp
             {
                 ThrowIfNull();
 
-                return ((*((int*)prim) & 2) != 0) ? "polygon" : "polyline";
+                return ((*((int*)prim) & (int)OBJECT_NODE.PrimitiveBits.PM_POLYGON) != 0) ? "polygon" : "polyline";
             }
         }
     }

@@ -122,11 +122,11 @@ namespace SilverSharp
             {
                 return new POINT_NODE(PathOf(node));
             }
-            if ((bits & 0x20u) != 0)
+            if ((bits & (uint)PrimBits.BITS_SPOINT) != 0)
             {
                 return new SPOINT_NODE(PathOf(node));
             }
-            if ((bits & 0x80u) != 0)
+            if ((bits & (uint)PrimBits.BITS_BPOINT) != 0)
             {
                 return new BPOINT_NODE(PathOf(node));
             }

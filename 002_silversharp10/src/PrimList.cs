@@ -66,7 +66,7 @@ namespace SilverSharp
             {
                 sdc.sdc_OBJECT_NODE* object_node = (sdc.sdc_OBJECT_NODE*)Module1.get_bos(str);
 
-                if ((object_node == null) || ((*((int*)object_node) & 2) == 0))
+                if ((object_node == null) || ((*((int*)object_node) & (int)BosBits1.BITS_OBJECT) == 0))
                     object_node = null;
                 return new PrimList(PrimListTypes.ObjectList, object_node);
             }

@@ -191,7 +191,7 @@ namespace SilverSharp
             get 
             {
                 ThrowIfNull();
-                return ((*((int*)prim) & 4096) != 0) ? "circle" : "arc"; 
+                return ((*((int*)prim) & (int)OBJECT_NODE.PrimitiveBits.PM_CIRCLE) != 0) ? "circle" : "arc"; 
             }
         }
 
