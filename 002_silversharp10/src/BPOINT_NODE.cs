@@ -62,10 +62,10 @@ namespace SilverSharp
                 sdc.BPOINT_NODE* b_point = (sdc.BPOINT_NODE*)this.prim;
                 SS_XYZ xyz = new SS_XYZ();
 
-                if (b_point != default(sdc.BPOINT_NODE*))
+                if (b_point != null)
                 {
                     sdc.XYZ* _xyz = Module1.xyz_of_vertex(b_point->first_child, b_point->vertex);
-                    if (_xyz != default(sdc.XYZ*))
+                    if (_xyz != null)
                     {
                         xyz = new SS_XYZ(_xyz);
                     }
@@ -85,7 +85,7 @@ namespace SilverSharp
                 sdc.BPOINT_NODE* b_point = (sdc.BPOINT_NODE*)this.prim;
                 SS_XYZ xyz = new SS_XYZ();
 
-                if (b_point != default(sdc.BPOINT_NODE*))
+                if (b_point != null)
                 {
                     xyz = new SS_XYZ(&(b_point->forward));
                 }
@@ -104,7 +104,7 @@ namespace SilverSharp
                 sdc.BPOINT_NODE* b_point = (sdc.BPOINT_NODE*)this.prim;
                 SS_XYZ xyz = new SS_XYZ();
 
-                if (b_point != default(sdc.BPOINT_NODE*))
+                if (b_point != null)
                 {
                     xyz = new SS_XYZ(&(b_point->backward));
                 }

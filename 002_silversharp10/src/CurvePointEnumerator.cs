@@ -28,9 +28,9 @@ namespace SilverSharp
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual unsafe bool MoveNext()
         {
-            if (this.m_first_point != default(sdc.sdc_PRIM_NODE*))
+            if (this.m_first_point != null)
             {
-                if (this.m_point_now == default(sdc.sdc_PRIM_NODE*))
+                if (this.m_point_now == null)
                     this.m_point_now = this.m_first_point;
                 else
                 {
@@ -41,7 +41,7 @@ namespace SilverSharp
                         m_point_now = null;
                 }
             }
-            return (this.m_point_now != default(sdc.sdc_PRIM_NODE*));
+            return (this.m_point_now != null);
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace SilverSharp
         {
             get
             {
-                if (this.m_point_now != default(sdc.sdc_PRIM_NODE*))
+                if (this.m_point_now != null)
                     return PRIM_NODE.FromPrim(this.m_point_now);
                 throw new System.InvalidOperationException();
             }

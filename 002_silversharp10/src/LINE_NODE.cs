@@ -18,7 +18,7 @@ namespace SilverSharp
             try
             {
                 sdc.sdc_PRIM_NODE* line_prim = this.prim;
-                if (line_prim == default(sdc.sdc_PRIM_NODE*))
+                if (line_prim == null)
                 {
                     constructed = true;
                     return;

@@ -85,7 +85,7 @@ namespace SilverSharp
 			if (pBos != null)
 			{
 				pbn = pBos.bos;
-				if ((pbn != null) && !(((*(int*)(pbn)) & (int)BosBits1.BITS_SYMBOL) == 0))
+				if ((pbn != null) && ((*(int*)pbn & (int)BosBits1.BITS_SYMBOL) != 0))
 					return (sdc.sdc_SYMBOL_NODE*)pbn;
 			}
 			return null;
@@ -117,7 +117,7 @@ namespace SilverSharp
 			try
 			{
 				sdc.sdc_BOS_NODE* pbn = this.bos;
-				if ((pbn != null) && !(((*(int*)(pbn)) & (int)BosBits1.BITS_SYMBOL) == 0))
+				if ((pbn != null) && ((*(int*)pbn & (int)BosBits1.BITS_SYMBOL) != 0))
 				{
 					this.model = new MODEL_NODE((uint)*(int*)((byte*)pbn + 392));
 					constructed = true;
@@ -299,7 +299,7 @@ namespace SilverSharp
 			if (pBos != null)
 			{
 				pbn = pBos.bos;
-				if ((pbn != null) && !(((*(int*)(pbn)) & (int)BosBits1.BITS_TEXT) == 0))
+				if ((pbn != null) && ((*(int*)pbn & (int)BosBits1.BITS_TEXT) != 0))
 					return (sdc.sdc_TEXT_NODE*)pbn;
 			}
 			return null;
@@ -312,7 +312,7 @@ namespace SilverSharp
 			try
 			{
 				sdc.sdc_BOS_NODE* pbn = this.bos;
-				if ((pbn != null) && !(((*(int*)(pbn)) & (int)BosBits1.BITS_TEXT) == 0))
+				if ((pbn != null) && ((*(int*)pbn & (int)BosBits1.BITS_TEXT) != 0))
 				{
 					this.font_ptr = new FONT_NODE((sdc.sdc_FONT_NODE*)*(int*)((byte*)pbn + 492));
 					constructed = true;
@@ -546,7 +546,7 @@ namespace SilverSharp
 			try
 			{
 				sdc.sdc_BOS_NODE* pbn = this.bos;
-				if ((pbn != null) && !(((*(int*)(pbn)) & (int)BosBits1.BITS_DETAIL) == 0))
+				if ((pbn != null) && ((*(int*)pbn & (int)BosBits1.BITS_DETAIL) != 0))
 				{
 					this.d = new DIM_STUFF((sdc.DIM_STUFF*)((byte*)pbn + 340));
 					constructed = true;
@@ -657,7 +657,7 @@ namespace SilverSharp
 			unsafe
 			{
 				this.bos_now = (this.bos_now == null) ? this.first_bos : *(sdc.sdc_BOS_NODE **)((byte *)this.bos_now + 244);
-				return !(null == this.bos_now);
+				return this.bos_now != null;
 			}
 		}
 		public virtual void Reset()

@@ -59,10 +59,10 @@ namespace SilverSharp
                 sdc.POINT_NODE* point = (sdc.POINT_NODE*)this.prim;
                 SS_XYZ xyz = new SS_XYZ();
 
-                if (point != default(sdc.POINT_NODE*))
+                if (point != null)
                 {
                     sdc.XYZ* _xyz = Module1.xyz_of_vertex(point->first_child, point->vertex);
-                    if (_xyz != default(sdc.XYZ*))
+                    if (_xyz != null)
                     {
                         xyz = new SS_XYZ(_xyz);
                     }

@@ -83,7 +83,7 @@ namespace SilverSharp
             get
             {
                 sdc.POLYGON_NODE* polygon = (sdc.POLYGON_NODE*)this.prim;
-                if (polygon != default(sdc.POLYGON_NODE*))
+                if (polygon != null)
                     return PRIM_NODE.FromPrim(polygon->first_hole);
                 return null;
             }
@@ -111,7 +111,7 @@ namespace SilverSharp
             get
             {
                 sdc.POLYGON_NODE* polygon = (sdc.POLYGON_NODE*)this.prim;
-                if (polygon != default(sdc.POLYGON_NODE*))
+                if (polygon != null)
                     return PRIM_NODE.FromPrim(polygon->first_node);
                 return null;
             }
@@ -139,7 +139,7 @@ namespace SilverSharp
             get
             {
                 sdc.POLYGON_NODE* polygon = (sdc.POLYGON_NODE*)this.prim;
-                if (polygon != default(sdc.POLYGON_NODE*))
+                if (polygon != null)
                     return PRIM_NODE.FromPrim(polygon->first_phantom);
                 return null;
             }

@@ -39,13 +39,13 @@ namespace SilverSharp
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual unsafe bool MoveNext()
         {
-            if (first_prim != default(sdc.sdc_PRIM_NODE*))
+            if (first_prim != null)
             {
-                this.prim_now = (prim_now == default(sdc.sdc_PRIM_NODE*)) ? this.first_prim : this.prim_next;
-                this.prim_next = (prim_now == default(sdc.sdc_PRIM_NODE*)) ? default(sdc.sdc_PRIM_NODE*) :
+                this.prim_now = (prim_now == null) ? this.first_prim : this.prim_next;
+                this.prim_next = (prim_now == null) ? null :
                                   prim_now->next_node;
             }
-            return (prim_now != default(sdc.sdc_PRIM_NODE*));
+            return (prim_now != null);
         }
 
         /// <summary>
@@ -64,7 +64,7 @@ namespace SilverSharp
         {
             get
             {
-                if (this.prim_now != default(sdc.sdc_PRIM_NODE*))
+                if (this.prim_now != null)
                     return PRIM_NODE.FromPrim(this.prim_now);
                 throw new System.InvalidOperationException();
             }

@@ -50,7 +50,7 @@ namespace SilverSharp
         {
             get
             {
-                if (this.prim_now != default(sdc.sdc_PRIM_NODE*))
+                if (this.prim_now != null)
                     return PRIM_NODE.FromPrim(this.prim_now);
                 throw new System.InvalidOperationException();
             }

@@ -49,10 +49,10 @@ namespace SilverSharp
                 sdc.SPOINT_NODE* s_point = (sdc.SPOINT_NODE*)this.prim;
                 SS_XYZ xyz = new SS_XYZ();
 
-                if (s_point != default(sdc.SPOINT_NODE*))
+                if (s_point != null)
                 {
                     sdc.XYZ* _xyz = Module1.xyz_of_vertex(s_point->first_child, s_point->vertex);
-                    if (_xyz != default(sdc.XYZ*))
+                    if (_xyz != null)
                     {
                         xyz = new SS_XYZ(_xyz);
                     }
