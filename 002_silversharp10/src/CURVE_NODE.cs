@@ -16,7 +16,7 @@ namespace SilverSharp
         // BASE CLASS OVERRIDES
         internal override unsafe bool IsValid()
         {
-            if ((this == null) || (prim == null)) { return false; } 
+            if (prim == null) { return false; } 
             return (prim->type_bits & (uint)(OBJECT_NODE.PrimitiveBits.PM_SPLINE | OBJECT_NODE.PrimitiveBits.PM_BEZIER)) != 0;
         }
 

@@ -26,8 +26,6 @@ namespace SilverSharp
 
         internal unsafe void ThrowIfNull()
         {
-            if (this == null)
-                throw new NullReferenceException();
             if (pEdge == null)
                 throw new NullReferenceException();
             if (pObj == null)

@@ -16,7 +16,7 @@ namespace SilverSharp
         // BASE CLASS OVERRIDES
         internal unsafe override bool IsValid()
         {
-            if ((this == null) || (prim == null)) { return false; }
+            if (prim == null) { return false; }
             if ((prim->type_bits & (uint)OBJECT_NODE.PrimitiveBits.PM_MESH) == 0) { return false; }
 
             var p = (sdc.MESH_NODE*)prim;

@@ -336,7 +336,7 @@ namespace SilverSharp
 			sdc.sdc_TEXT_NODE* pText = null;
 			uint n;
 
-			if (this == null || (pbn = this.bos) == null)
+			if ((pbn = this.bos) == null)
 				throw new NullReferenceException();
 
 			n = *(uint *)pbn;
@@ -571,7 +571,7 @@ namespace SilverSharp
 			sdc.sdc_DETAIL_NODE* pDetail = null;
 			uint type;
 
-			if (this == null || (pbn = this.bos) == null)
+			if ((pbn = this.bos) == null)
 				throw new NullReferenceException();
 			type = *(uint*)pbn;
 			if ((type & (uint)BosBits1.BITS_DETAIL) != 0)

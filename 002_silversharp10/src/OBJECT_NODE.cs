@@ -51,7 +51,7 @@ namespace SilverSharp
         //==========================================================================================================================
         // OBJECT PROPERTIES
         public unsafe int vertex_count  { get { return PointerOrBust(this)->vertex_count;}}
-        public unsafe  VertexList Vertices     { get { var p = PointerOrBust(this); return this != null && p != null ? new VertexList(p) : new VertexList(null); }}
+        public unsafe  VertexList Vertices     { get { var p = PointerOrBust(this); return p != null ? new VertexList(p) : new VertexList(null); }}
         public unsafe int edge_count    { get { return PointerOrBust(this)->edge_count;}}
         public unsafe SS_XYZ      t_horz        { get { var  p = PointerOrBust(this);return new SS_XYZ(&p->ht_horz);}}
         public unsafe SS_XYZ      t_vert        { get { var  p = PointerOrBust(this);return new SS_XYZ(&p->ht_vert);}}

@@ -40,7 +40,7 @@ namespace SilverSharp
         [return: MarshalAs(UnmanagedType.U1)]
         internal sealed unsafe override bool IsValid()
         {
-            if ((!object.ReferenceEquals(this, null)) && (this.prim != null))
+            if (this.prim != null)
             {
                 return (((*((int*)prim) >> 11) & 0x1) != 0);
             }

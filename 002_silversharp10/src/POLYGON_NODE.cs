@@ -27,7 +27,7 @@ namespace SilverSharp
         [return: MarshalAs(UnmanagedType.U1)]
         internal sealed unsafe override bool IsValid()
         {
-            if ((!object.ReferenceEquals(this, null)) && (this.prim != null))
+            if (this.prim != null)
             {
                 return ((*((int*)prim) & (int)(OBJECT_NODE.PrimitiveBits.PM_POLYGON | OBJECT_NODE.PrimitiveBits.PM_POLYLINE)) != 0);
             }
