@@ -115,7 +115,7 @@ namespace SilverSharp
 
         internal unsafe AttributeEnumerator(sdc.sdc_SCHEMA_NODE* sn)
         {
-            att_now = (null);
+            att_now = null;
             schema = sn;
 
         }
@@ -131,13 +131,13 @@ namespace SilverSharp
                 else
                     att_now = att_now->next;
             }
-            return (att_now != (null));
+            return (att_now != null);
 
         }
 
         public virtual unsafe void Reset()
         {
-            att_now = (null);
+            att_now = null;
         }
 
         public virtual unsafe object Current

@@ -65,7 +65,7 @@ namespace SilverSharp
 
         internal unsafe SchemaEnumerator(sdc.sdc_SCHEMA_NODE* the_first_schema)
         {
-            schema_now = (null);
+            schema_now = null;
             first_schema = the_first_schema;
         }
 
@@ -79,13 +79,13 @@ namespace SilverSharp
             {
                 schema_now = schema_now->next;
             }
-            return (schema_now != (null));
+            return (schema_now != null);
 
         }
 
         public virtual unsafe void Reset()
         {
-            schema_now = (null);
+            schema_now = null;
         }
 
         public virtual unsafe object Current
