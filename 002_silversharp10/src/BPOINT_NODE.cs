@@ -31,9 +31,8 @@ namespace SilverSharp
         [return: MarshalAs(UnmanagedType.U1)]
         internal sealed unsafe override bool IsValid()
         {
-            if ((!object.ReferenceEquals(this, null)) && (this.prim != null))
+            if (this.prim != null)
             {
-                sdc.sdc_PRIM_NODE* prim = this.prim;
                 return (((*((int*)prim) >> 7) & 0x1) != 0);
             }
             return false;
@@ -61,18 +60,17 @@ namespace SilverSharp
             {
                 ThrowIfNull();
                 sdc.BPOINT_NODE* b_point = (sdc.BPOINT_NODE*)this.prim;
-                SS_XYZ? xyz = new SS_XYZ();
+                SS_XYZ xyz = new SS_XYZ();
 
-                if (b_point != default(sdc.BPOINT_NODE*))
+                if (b_point != null)
                 {
                     sdc.XYZ* _xyz = Module1.xyz_of_vertex(b_point->first_child, b_point->vertex);
-                    if (_xyz != default(sdc.XYZ*))
+                    if (_xyz != null)
                     {
-                        SS_XYZ newly_created_xyz = new SS_XYZ(_xyz);
-                        xyz = newly_created_xyz;
+                        xyz = new SS_XYZ(_xyz);
                     }
                 }
-                return xyz.Value;
+                return xyz;
             }
         }
 
@@ -87,10 +85,9 @@ namespace SilverSharp
                 sdc.BPOINT_NODE* b_point = (sdc.BPOINT_NODE*)this.prim;
                 SS_XYZ xyz = new SS_XYZ();
 
-                if (b_point != default(sdc.BPOINT_NODE*))
+                if (b_point != null)
                 {
-                    SS_XYZ newly_created_xyz = new SS_XYZ(&(b_point->forward));
-                    xyz = newly_created_xyz;
+                    xyz = new SS_XYZ(&(b_point->forward));
                 }
                 return xyz;
             }
@@ -107,10 +104,9 @@ namespace SilverSharp
                 sdc.BPOINT_NODE* b_point = (sdc.BPOINT_NODE*)this.prim;
                 SS_XYZ xyz = new SS_XYZ();
 
-                if (b_point != default(sdc.BPOINT_NODE*))
+                if (b_point != null)
                 {
-                    SS_XYZ newly_created_xyz = new SS_XYZ(&(b_point->backward));
-                    xyz = newly_created_xyz;
+                    xyz = new SS_XYZ(&(b_point->backward));
                 }
                 return xyz;
             }

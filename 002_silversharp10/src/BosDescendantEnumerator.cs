@@ -27,7 +27,7 @@ namespace SilverSharp
                 next = null;
                 if (node != null)
                 {
-                    if ((*(int*)node & 1) != 0)
+                    if ((*(int*)node & (int)BosBits1.BITS_BLOCK) != 0)
                     {
                         next = *(sdc.sdc_BOS_NODE**)((byte*)node + 256);
                     }
@@ -43,7 +43,7 @@ namespace SilverSharp
                 node = bos_now;
                 block = root;
                 next = null;
-                if ((*(int*)node & 1) != 0)
+                if ((*(int*)node & (int)BosBits1.BITS_BLOCK) != 0)
                 {
                     next = *(sdc.sdc_BOS_NODE**)((byte*)node + 256);
                 }
@@ -53,7 +53,7 @@ namespace SilverSharp
                 }
                 bos_now = next;
             }
-            return bos_now == null ? false : true;
+            return bos_now != null;
         }
 
         public virtual void Reset()
@@ -65,10 +65,9 @@ namespace SilverSharp
         {
             get
             {
-                sdc.sdc_BOS_NODE* node;
-                if ((node = bos_now) != null)
+                if (bos_now != null)
                 {
-                    return BOS_NODE.FromBos(node);
+                    return BOS_NODE.FromBos(bos_now);
                 }
                 throw new InvalidOperationException();
             }

@@ -19,7 +19,7 @@ namespace SilverSharp
         internal unsafe CurvePointEnumerator(sdc.CURVE_NODE* pCurve)
         {
             m_point_now = null;
-            m_first_point = (pCurve == null) ? (sdc.sdc_PRIM_NODE*)0 : pCurve->first_point;
+            m_first_point = (pCurve == null) ? null : pCurve->first_point;
         }
 
         /// <summary>
@@ -28,20 +28,20 @@ namespace SilverSharp
         [return: MarshalAs(UnmanagedType.U1)]
         public virtual unsafe bool MoveNext()
         {
-            if (this.m_first_point != default(sdc.sdc_PRIM_NODE*))
+            if (this.m_first_point != null)
             {
-                if (this.m_point_now == default(sdc.sdc_PRIM_NODE*))
+                if (this.m_point_now == null)
                     this.m_point_now = this.m_first_point;
                 else
                 {
                     // move to the next point
-                    sdc.sdc_PRIM_NODE* next_point = (sdc.sdc_PRIM_NODE*)(((sdc.CURVE_POINT*)m_point_now)->next_node);
+                    sdc.sdc_PRIM_NODE* next_point = ((sdc.CURVE_POINT*)m_point_now)->next_node;
                     m_point_now = next_point;
                     if (next_point == m_first_point)
                         m_point_now = null;
                 }
             }
-            return (this.m_point_now != default(sdc.sdc_PRIM_NODE*));
+            return (this.m_point_now != null);
         }
 
         /// <summary>
@@ -59,7 +59,7 @@ namespace SilverSharp
         {
             get
             {
-                if (this.m_point_now != default(sdc.sdc_PRIM_NODE*))
+                if (this.m_point_now != null)
                     return PRIM_NODE.FromPrim(this.m_point_now);
                 throw new System.InvalidOperationException();
             }

@@ -28,7 +28,7 @@ namespace SilverSharp
             {
                 block = root;
                 next = null;
-                if ((*(int*)node & 1) != 0)
+                if ((*(int*)node & (int)BosBits1.BITS_BLOCK) != 0)
                 {
                     next = *(sdc.sdc_BOS_NODE**)((byte*)node + 256);
                 }
@@ -38,7 +38,7 @@ namespace SilverSharp
                 }
                 bos_now = next;
             }
-            return bos_now == null ? false : true;
+            return bos_now != null;
         }
 
         public virtual void Reset()
@@ -50,10 +50,9 @@ namespace SilverSharp
         {
             get
             {
-                sdc.sdc_BOS_NODE* node;
-                if ((node = bos_now) != null)
+                if (bos_now != null)
                 {
-                    return BOS_NODE.FromBos(node);
+                    return BOS_NODE.FromBos(bos_now);
                 }
                 throw new InvalidOperationException();
             }

@@ -27,7 +27,7 @@ namespace SilverSharp
 			{
 				unsafe
 				{
-					return (SYMBOL_NODE.SymbolBits)((*(int*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 704)));
+					return (SYMBOL_NODE.SymbolBits)((*(int*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 704)));
 				}
 			}
 		}
@@ -44,16 +44,16 @@ namespace SilverSharp
 			{
 				unsafe
 				{
-					return new MATRIX((sdc.MATRIX*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 256));
+					return new MATRIX((sdc.MATRIX*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 256));
 				}
 			}
 		}
 
 		public double pattern_scale
 		{
-			get { unsafe { return *(double*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 384); } }
+			get { unsafe { return *(double*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 384); } }
 		}
-		public TAG_NODE first_tag { get { unsafe { SYMBOL_NODE.PointerOrBust(this); return new TAG_NODE((uint)(*(int*)((byte*)(void*)this.bos + 400))); } } }
+		public TAG_NODE first_tag { get { unsafe { SYMBOL_NODE.PointerOrBust(this); return new TAG_NODE((uint)(*(int*)((byte*)this.bos + 400))); } } }
 		public SchemaList Schemas { get { return SchemaList.FromBos(this); } }
 
 		public SCHEMA_NODE first_schema
@@ -62,17 +62,17 @@ namespace SilverSharp
 			{
 				unsafe
 				{
-					uint p = (uint)(*(int*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 396));
+					uint p = (uint)(*(int*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 396));
 					return p != 0 ? new SCHEMA_NODE(p) : null;
 				}
 			}
 		}
-		public string model_name { get { unsafe { return new string((sbyte*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 404)); } } }
-		public string library_name { get { unsafe { return new string((sbyte*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 436)); } } }
+		public string model_name { get { unsafe { return new string((sbyte*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 404)); } } }
+		public string library_name { get { unsafe { return new string((sbyte*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 436)); } } }
 
-		public SS_RGB pattern_rgb { get { unsafe { return new SS_RGB(*(uint*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 696)); } } }
-		public SS_RGB surface_rgb { get { unsafe { return new SS_RGB(*(uint*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 700)); } } }
-		public int surface_pattern_number { get { unsafe { return *(int*)((byte*)(void*)SYMBOL_NODE.PointerOrBust(this) + 708); } } }
+		public SS_RGB pattern_rgb { get { unsafe { return new SS_RGB(*(uint*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 696)); } } }
+		public SS_RGB surface_rgb { get { unsafe { return new SS_RGB(*(uint*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 700)); } } }
+		public int surface_pattern_number { get { unsafe { return *(int*)((byte*)SYMBOL_NODE.PointerOrBust(this) + 708); } } }
 
 		public override string Type { get { return "symbol"; } }
 
@@ -84,8 +84,8 @@ namespace SilverSharp
 			sdc.sdc_BOS_NODE* pbn;
 			if (pBos != null)
 			{
-				pbn = ((BOS_NODE)pBos).bos;
-				if ((pbn != null) && !(((*(int*)(pbn)) & 4) == 0))
+				pbn = pBos.bos;
+				if ((pbn != null) && ((*(int*)pbn & (int)BosBits1.BITS_SYMBOL) != 0))
 					return (sdc.sdc_SYMBOL_NODE*)pbn;
 			}
 			return null;
@@ -98,14 +98,14 @@ namespace SilverSharp
 			sdc.sdc_SYMBOL_NODE* pSymbol = null;
 			uint type;
 
-			if (pSym == null || (pbn = ((BOS_NODE)pSym).bos) == null)
+			if (pSym == null || (pbn = pSym.bos) == null)
 				throw new NullReferenceException();
 			type = *(uint*)pbn;
-			if ((type & 4u) != 0)
+			if ((type & (uint)BosBits1.BITS_SYMBOL) != 0)
 				pSymbol = (sdc.sdc_SYMBOL_NODE*)pbn;
 
 			if ((type & 1283u) != 0 || (pSymbol == null))
-				throw new System.ApplicationException(string.Format("SYMBOL_NODE {0} is invalid", ((BOS_NODE)pSym).ToString()));
+				throw new System.ApplicationException(string.Format("SYMBOL_NODE {0} is invalid", pSym.ToString()));
 
 			return pSymbol;
 		}
@@ -113,24 +113,24 @@ namespace SilverSharp
 		public unsafe SYMBOL_NODE(string symbol_path)
 		 : base(symbol_path)
 		{
-			bool want = false;
+			bool constructed = false;
 			try
 			{
 				sdc.sdc_BOS_NODE* pbn = this.bos;
-				if ((pbn != null) && !(((*(int*)(pbn)) & 4) == 0))
+				if ((pbn != null) && ((*(int*)pbn & (int)BosBits1.BITS_SYMBOL) != 0))
 				{
 					this.model = new MODEL_NODE((uint)*(int*)((byte*)pbn + 392));
-					want = true;
+					constructed = true;
 				}
 				else
 				{
 					this.bos = null;
-					want = true;
+					constructed = true;
 				}
 			}
 			finally
 			{
-				if (!want)
+				if (!constructed)
 					base.Dispose(true);
 			}
 		}
@@ -164,14 +164,14 @@ namespace SilverSharp
 				return !this.m_IsScreen ? new string((sbyte *)((byte *)this.m_Font + 4)) : new string((sbyte *)((byte *)this.m_Font + 268));
 			}
 		}
-		public unsafe bool is_italic { get { return (0x40000000 & ((uint)*(int*)(this.m_IsScreen ? ((byte*)(void*)this.m_Font + 528) : ((byte*)(void*)this.m_Font + 264)))) != 0; } }
-		public unsafe bool is_truetype { get { return 0x80000000 == (0x80000000 & (uint)*(int*)(this.m_IsScreen ? ((byte*)(void*)this.m_Font + 528) : ((byte*)(void*)this.m_Font + 264))); } }
+		public unsafe bool is_italic { get { return (0x40000000 & ((uint)*(int*)(this.m_IsScreen ? ((byte*)this.m_Font + 528) : ((byte*)this.m_Font + 264)))) != 0; } }
+		public unsafe bool is_truetype { get { return 0x80000000 == (0x80000000 & (uint)*(int*)(this.m_IsScreen ? ((byte*)this.m_Font + 528) : ((byte*)this.m_Font + 264))); } }
 		public unsafe uint weight
 		{
 			get
 			{
 				if (this.m_Font == null) throw new NullReferenceException();
-				return 0xFFFF & (uint)*(int*)(this.m_IsScreen ? ((byte*)(void*)this.m_Font + 528) : ((byte*)(void*)this.m_Font + 264));
+				return 0xFFFF & (uint)*(int*)(this.m_IsScreen ? ((byte*)this.m_Font + 528) : ((byte*)this.m_Font + 264));
 			}
 		}
 
@@ -194,7 +194,7 @@ namespace SilverSharp
 					return string.Format("font \"{0}\"", new string((sbyte *)((byte *)pFont + 4)));
 				}
 			}
-			style = (uint)*(int *)((byte *)(void *)pFont + 528u);
+			style = (uint)*(int *)((byte *)pFont + 528u);
 
 			if (0x80000000 == (style & 0x80000000))
 			{
@@ -282,8 +282,8 @@ namespace SilverSharp
 		public double total_height { get { unsafe { return *(double*)((byte*)PointerOrBust() + 480); } } }
 
 		public string text { get { unsafe { sbyte* s = (sbyte*)*(int*)((byte*)PointerOrBust() + 488); return s != null ? new string(s) : ""; } } }
-		public int underscore { get { unsafe { return *(int*)((byte*)(void*)this.PointerOrBust() + 496); } } }
-		public int overscore { get { unsafe { return *(int*)((byte*)(void*)this.PointerOrBust() + 500); } } }
+		public int underscore { get { unsafe { return *(int*)((byte*)this.PointerOrBust() + 496); } } }
+		public int overscore { get { unsafe { return *(int*)((byte*)this.PointerOrBust() + 500); } } }
 		public DirectionTypes direction { get { unsafe { return ((DirectionTypes)(*(int*)((byte*)PointerOrBust() + 504))); } } }
 		public JustificationTypes justification { get { unsafe { return ((JustificationTypes)(*(int*)((byte*)PointerOrBust() + 508))); } } }
 		public SS_RGB text_rgb { get { unsafe { return new SS_RGB(*(uint*)((sbyte*)PointerOrBust() + 512)); } } }
@@ -299,7 +299,7 @@ namespace SilverSharp
 			if (pBos != null)
 			{
 				pbn = pBos.bos;
-				if ((pbn != null) && !(((*(int*)(pbn)) & 1024) == 0))
+				if ((pbn != null) && ((*(int*)pbn & (int)BosBits1.BITS_TEXT) != 0))
 					return (sdc.sdc_TEXT_NODE*)pbn;
 			}
 			return null;
@@ -308,24 +308,24 @@ namespace SilverSharp
 		public unsafe TEXT_NODE(string text_path)
 		 : base(text_path)
 		{
-			bool want = false;
+			bool constructed = false;
 			try
 			{
 				sdc.sdc_BOS_NODE* pbn = this.bos;
-				if ((pbn != null) && !(((*(int*)(pbn)) & 1024) == 0))
+				if ((pbn != null) && ((*(int*)pbn & (int)BosBits1.BITS_TEXT) != 0))
 				{
 					this.font_ptr = new FONT_NODE((sdc.sdc_FONT_NODE*)*(int*)((byte*)pbn + 492));
-					want = true;
+					constructed = true;
 				}
 				else
 				{
 					this.bos = null;
-					want = true;
+					constructed = true;
 				}
 			}
 			finally
 			{
-				if (!want)
+				if (!constructed)
 					base.Dispose(true);
 			}
 		}
@@ -336,15 +336,15 @@ namespace SilverSharp
 			sdc.sdc_TEXT_NODE* pText = null;
 			uint n;
 
-			if (this == null || (pbn = this.bos) == null)
+			if ((pbn = this.bos) == null)
 				throw new NullReferenceException();
 
 			n = *(uint *)pbn;
-			if ((n & 1024u) != 0)
+			if ((n & (uint)BosBits1.BITS_TEXT) != 0)
 				pText = (sdc.sdc_TEXT_NODE *)pbn;
 
 			if ((n & 263u) != 0 || (pText == null))
-					throw new System.ApplicationException(string.Format("TEXT_NODE {0} is invalid", ((BOS_NODE)this).ToString()));
+					throw new System.ApplicationException(string.Format("TEXT_NODE {0} is invalid", this.ToString()));
 
 			return pText;
 		}
@@ -542,24 +542,24 @@ namespace SilverSharp
 		public unsafe DETAIL_NODE(string detail_path)
 		 : base(detail_path)
 		{
-			bool want = false;
+			bool constructed = false;
 			try
 			{
 				sdc.sdc_BOS_NODE* pbn = this.bos;
-				if ((pbn != null) && !(((*(int*)(pbn)) & 256) == 0))
+				if ((pbn != null) && ((*(int*)pbn & (int)BosBits1.BITS_DETAIL) != 0))
 				{
 					this.d = new DIM_STUFF((sdc.DIM_STUFF*)((byte*)pbn + 340));
-					want = true;
+					constructed = true;
 				}
 				else
 				{
 					this.bos = null;
-					want = true;
+					constructed = true;
 				}
 			}
 			finally
 			{
-				if (!want)
+				if (!constructed)
 					base.Dispose(true);
 			}
 		}
@@ -571,14 +571,14 @@ namespace SilverSharp
 			sdc.sdc_DETAIL_NODE* pDetail = null;
 			uint type;
 
-			if (this == null || (pbn = this.bos) == null)
+			if ((pbn = this.bos) == null)
 				throw new NullReferenceException();
 			type = *(uint*)pbn;
-			if ((type & 256u) != 0)
+			if ((type & (uint)BosBits1.BITS_DETAIL) != 0)
 				pDetail = (sdc.sdc_DETAIL_NODE*)pbn;
 
 			if ((type & 1031u) != 0 || (pDetail == null))
-				throw new System.ApplicationException(string.Format("DETAIL_NODE {0} is invalid", ((BOS_NODE)this).ToString()));
+				throw new System.ApplicationException(string.Format("DETAIL_NODE {0} is invalid", this.ToString()));
 
 			return pDetail;
 		}
@@ -657,7 +657,7 @@ namespace SilverSharp
 			unsafe
 			{
 				this.bos_now = (this.bos_now == null) ? this.first_bos : *(sdc.sdc_BOS_NODE **)((byte *)this.bos_now + 244);
-				return !(null == this.bos_now);
+				return this.bos_now != null;
 			}
 		}
 		public virtual void Reset()

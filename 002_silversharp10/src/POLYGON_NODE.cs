@@ -27,10 +27,9 @@ namespace SilverSharp
         [return: MarshalAs(UnmanagedType.U1)]
         internal sealed unsafe override bool IsValid()
         {
-            if ((!object.ReferenceEquals(this, null)) && (this.prim != null))
+            if (this.prim != null)
             {
-                sdc.sdc_PRIM_NODE* prim = this.prim;
-                return ((*((int*)prim) & 1026) != 0);
+                return ((*((int*)prim) & (int)(OBJECT_NODE.PrimitiveBits.PM_POLYGON | OBJECT_NODE.PrimitiveBits.PM_POLYLINE)) != 0);
             }
             return false;
         }
@@ -43,8 +42,7 @@ namespace SilverSharp
             get
             {
                 ThrowIfNull();
-                SS_RGB surface_rgb = new SS_RGB((uint)((sdc.POLYGON_NODE*)this.prim)->surface_rgb);
-                return surface_rgb;
+                return new SS_RGB(((sdc.POLYGON_NODE*)this.prim)->surface_rgb);
             }
 
         }
@@ -85,7 +83,7 @@ namespace SilverSharp
             get
             {
                 sdc.POLYGON_NODE* polygon = (sdc.POLYGON_NODE*)this.prim;
-                if (polygon != default(sdc.POLYGON_NODE*))
+                if (polygon != null)
                     return PRIM_NODE.FromPrim(polygon->first_hole);
                 return null;
             }
@@ -113,7 +111,7 @@ namespace SilverSharp
             get
             {
                 sdc.POLYGON_NODE* polygon = (sdc.POLYGON_NODE*)this.prim;
-                if (polygon != default(sdc.POLYGON_NODE*))
+                if (polygon != null)
                     return PRIM_NODE.FromPrim(polygon->first_node);
                 return null;
             }
@@ -141,7 +139,7 @@ namespace SilverSharp
             get
             {
                 sdc.POLYGON_NODE* polygon = (sdc.POLYGON_NODE*)this.prim;
-                if (polygon != default(sdc.POLYGON_NODE*))
+                if (polygon != null)
                     return PRIM_NODE.FromPrim(polygon->first_phantom);
                 return null;
             }
@@ -156,8 +154,7 @@ namespace SilverSharp
             {
                 ThrowIfNull();
 
-                sdc.sdc_PRIM_NODE* prim = this.prim;
-                return ((*((int*)prim) & 2) != 0) ? "polygon" : "polyline";
+                return ((*((int*)prim) & (int)OBJECT_NODE.PrimitiveBits.PM_POLYGON) != 0) ? "polygon" : "polyline";
             }
         }
     }

@@ -65,7 +65,7 @@ namespace SilverSharp
 
         internal unsafe SchemaEnumerator(sdc.sdc_SCHEMA_NODE* the_first_schema)
         {
-            schema_now = (null);
+            schema_now = null;
             first_schema = the_first_schema;
         }
 
@@ -79,13 +79,13 @@ namespace SilverSharp
             {
                 schema_now = schema_now->next;
             }
-            return (schema_now != (null));
+            return (schema_now != null);
 
         }
 
         public virtual unsafe void Reset()
         {
-            schema_now = (null);
+            schema_now = null;
         }
 
         public virtual unsafe object Current
@@ -122,11 +122,11 @@ namespace SilverSharp
             sdc.sdc_BOS_NODE* bos_node = BOS_NODE.ToPointer(bos);
             if (bos_node != null)
             {
-                uint bos_type = (uint)bos_node->hdr;
+                uint bos_type = bos_node->hdr;
                 if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_MODEL_NODE) != 0)
                 {
-                    var obj = &bos_node->body.unique.model;
-                    return new SchemaList(obj->schema_list);
+                    var model = &bos_node->body.unique.model;
+                    return new SchemaList(model->schema_list);
                 }
                 if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_BLOCK_NODE) != 0)
                 {
@@ -148,11 +148,11 @@ namespace SilverSharp
                 sdc.sdc_BOS_NODE* bos = Module1.get_bos(ns);
                 if (bos != null)
                 {
-                    uint bos_type = (uint)bos->hdr;
+                    uint bos_type = bos->hdr;
                     if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_MODEL_NODE) != 0)
                     {
-                        var obj = &bos->body.unique.model;
-                        return new SchemaList(obj->schema_list);
+                        var model = &bos->body.unique.model;
+                        return new SchemaList(model->schema_list);
                     }
                     if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_BLOCK_NODE) != 0)
                     {
