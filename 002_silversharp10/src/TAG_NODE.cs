@@ -100,7 +100,7 @@ namespace SilverSharp
 
         internal unsafe TagEnumerator(sdc.sdc_TAG_NODE* the_first_tag)
         {
-            tag_now = (null);
+            tag_now = null;
             first_tag = the_first_tag;
         }
 
@@ -112,13 +112,13 @@ namespace SilverSharp
                 tag_now = first_tag;
             else
                 tag_now = tag_now->next;
-            return (tag_now != (null));
+            return (tag_now != null);
 
         }
 
         public virtual unsafe void Reset()
         {
-            tag_now = (null);
+            tag_now = null;
 
         }
 
@@ -156,7 +156,7 @@ namespace SilverSharp
             sdc.sdc_BOS_NODE* bos_node = BOS_NODE.ToPointer(bos);
             if (bos_node != null)
             {
-                uint bos_type = (uint)bos_node->hdr;
+                uint bos_type = bos_node->hdr;
                 if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_MODEL_NODE) != 0)
                 {
                     var obj = &bos_node->body.unique.model;
@@ -182,7 +182,7 @@ namespace SilverSharp
                 sdc.sdc_BOS_NODE* bos = Module1.get_bos(ns);
                 if (bos != null)
                 {
-                    uint bos_type = (uint)bos->hdr;
+                    uint bos_type = bos->hdr;
                     if ((bos_type & (uint)sdc.BOS_NODE_TYPE.SDC_MODEL_NODE) != 0)
                     {
                         var obj = &bos->body.unique.model;
