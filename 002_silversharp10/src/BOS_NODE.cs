@@ -20,7 +20,7 @@ namespace SilverSharp
         {
             using (NativeString path = new NativeString(bos_path))
             {
-                bos = Module1.get_bos(path);
+                bos = NativeMethods.get_bos(path);
             }
         }
 
@@ -38,7 +38,7 @@ namespace SilverSharp
         {
             using (NativeString path = new NativeString(260u))
             {
-                Module1.make_path(node, path);
+                NativeMethods.make_path(node, path);
                 return path.ToString();
             }
         }

@@ -33,7 +33,7 @@ namespace SilverSharp
                     }
                     if (next == null)
                     {
-                        next = Module1.NextBosNode(block, node);
+                        next = NativeMethods.NextBosNode(block, node);
                     }
                 }
                 bos_now = next;
@@ -49,7 +49,7 @@ namespace SilverSharp
                 }
                 if (next == null)
                 {
-                    next = Module1.NextBosNode(block, node);
+                    next = NativeMethods.NextBosNode(block, node);
                 }
                 bos_now = next;
             }

@@ -22,7 +22,7 @@ namespace SilverSharp
             using (NativeString path = new NativeString(260u))
             {
                 m_group_item = Math.Max(m_group_item, 0) + 1;
-                m_bos_now = (Module1.get_group_item(group, m_group_item, path) != 0) ? Module1.get_bos(path) : null;
+                m_bos_now = (NativeMethods.get_group_item(group, m_group_item, path) != 0) ? NativeMethods.get_bos(path) : null;
             }
             return m_bos_now != null;
         }

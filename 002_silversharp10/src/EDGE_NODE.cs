@@ -15,7 +15,7 @@ namespace SilverSharp
             if (obj == null)
                 throw new NullReferenceException();
             pObj = obj;
-            sdc.EDGE_NODE* edge_node = Module1.GetEdge(obj, edge_number);
+            sdc.EDGE_NODE* edge_node = NativeMethods.GetEdge(obj, edge_number);
           
             pEdge = edge_node;
             if (edge_node == null)
@@ -165,7 +165,7 @@ namespace SilverSharp
         {
             using (NativeString ns = new NativeString(obj_path))
             {
-                sdc.sdc_OBJECT_NODE* obj = (sdc.sdc_OBJECT_NODE*)Module1.get_bos(ns);
+                sdc.sdc_OBJECT_NODE* obj = (sdc.sdc_OBJECT_NODE*)NativeMethods.get_bos(ns);
 
                 if (obj != null && ((obj->hdr & (short)sdc.BOS_NODE_TYPE.SDC_OBJECT_NODE) != 0))
                     return new EdgeList(obj);
@@ -234,7 +234,7 @@ namespace SilverSharp
 
                     if (idx >= 0 && idx < m_obj->n_vertices)
                     {
-                        return new SS_XYZ(Module1.xyz_of_vertex(m_obj, idx+1));
+                        return new SS_XYZ(NativeMethods.xyz_of_vertex(m_obj, idx+1));
                     }
                     else
                         throw new InvalidOperationException();
@@ -259,7 +259,7 @@ namespace SilverSharp
         {
             using (NativeString ns = new NativeString(obj_path))
             {
-                sdc.sdc_OBJECT_NODE* obj = (sdc.sdc_OBJECT_NODE*)Module1.get_bos(ns);
+                sdc.sdc_OBJECT_NODE* obj = (sdc.sdc_OBJECT_NODE*)NativeMethods.get_bos(ns);
 
                 if (obj != null && ((obj->hdr & (short)sdc.BOS_NODE_TYPE.SDC_OBJECT_NODE) != 0))
                     return new VertexList(obj);
@@ -280,7 +280,7 @@ namespace SilverSharp
             {
                 if (m_Object != null && vertex_index > 0 && vertex_index <= m_Object->n_vertices)
                 {
-                    sdc.XYZ* xyz = Module1.xyz_of_vertex(m_Object, vertex_index);
+                    sdc.XYZ* xyz = NativeMethods.xyz_of_vertex(m_Object, vertex_index);
                     if (xyz != null)
                         return new SS_XYZ(xyz);
                 }

@@ -80,7 +80,7 @@ namespace SilverSharp
         {
             if (PresentationSource.FromVisual(this) is HwndSource source) //the WPF window owns the engine's dialogs
             {
-                Module1.engine_set_frame_window((HWND__*)source.Handle);
+                NativeMethods.engine_set_frame_window((HWND__*)source.Handle);
             }
         }
 

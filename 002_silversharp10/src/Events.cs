@@ -13,9 +13,9 @@ namespace SilverSharp
 		public static bool CV_COMMANDS
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(1) != 0);
+			get => (NativeMethods.cv_get(1) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(1, value ? 1 : 0);
+			set => NativeMethods.cv_set(1, value ? 1 : 0);
 		}
 
 		/// <summary>
@@ -24,9 +24,9 @@ namespace SilverSharp
 		public static bool CV_STATUS
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(2) != 0);
+			get => (NativeMethods.cv_get(2) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(2, value ? 1 : 0);
+			set => NativeMethods.cv_set(2, value ? 1 : 0);
 		}
 		/// <summary>
 		/// This variable controls the output of messages that are sent by some general commands in the error state.
@@ -34,9 +34,9 @@ namespace SilverSharp
 		public static bool CV_ERRORS
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(3) != 0);
+			get => (NativeMethods.cv_get(3) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(3, value ? 1 : 0);
+			set => NativeMethods.cv_set(3, value ? 1 : 0);
 		}
 		/// <summary>
 		/// This variable controls the output of messages that are sent by some general commands.
@@ -44,9 +44,9 @@ namespace SilverSharp
 		public static bool CV_DIALOGUE
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(4) != 0);
+			get => (NativeMethods.cv_get(4) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(4, value ? 1 : 0);
+			set => NativeMethods.cv_set(4, value ? 1 : 0);
 		}
 		/// <summary>
 		/// This variable controls the output of messages that are sent by most general commands.
@@ -54,9 +54,9 @@ namespace SilverSharp
 		public static bool CV_MESSAGES
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(10) != 0);
+			get => (NativeMethods.cv_get(10) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(10, value ? 1 : 0);
+			set => NativeMethods.cv_set(10, value ? 1 : 0);
 		}
 		/// <summary>
 		/// When set to ON, this variable suppresses all messages from being output to the Status or Message Areas.
@@ -64,9 +64,9 @@ namespace SilverSharp
 		public static bool CV_VERY_QUIET
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(5) != 0);
+			get => (NativeMethods.cv_get(5) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(5, value ? 1 : 0);
+			set => NativeMethods.cv_set(5, value ? 1 : 0);
 		}
 		/// <summary>
 		/// This variable controls single step execution through a macro and some other commands.
@@ -74,9 +74,9 @@ namespace SilverSharp
 		public static bool CV_SINGLE_STEP
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(6) != 0);
+			get => (NativeMethods.cv_get(6) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(6, value ? 1 : 0);
+			set => NativeMethods.cv_set(6, value ? 1 : 0);
 		}
 		/// <summary>
 		/// When this variable is set to ON, a break is requested the next time the command processor is called.
@@ -84,9 +84,9 @@ namespace SilverSharp
 		public static bool CV_BREAK
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(7) != 0);
+			get => (NativeMethods.cv_get(7) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(7, value ? 1 : 0);
+			set => NativeMethods.cv_set(7, value ? 1 : 0);
 		}
 		/// <summary>
 		/// This variable controls the use of the quick menu.
@@ -94,9 +94,9 @@ namespace SilverSharp
 		public static bool CV_QUICK_MENU
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(8) != 0);
+			get => (NativeMethods.cv_get(8) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(8, value ? 1 : 0);
+			set => NativeMethods.cv_set(8, value ? 1 : 0);
 		}
 		/// <summary>
 		/// This variable controls the use of the jump menu.
@@ -104,9 +104,9 @@ namespace SilverSharp
 		public static bool CV_JUMP_MENU
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(9) != 0);
+			get => (NativeMethods.cv_get(9) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(9, value ? 1 : 0);
+			set => NativeMethods.cv_set(9, value ? 1 : 0);
 		}
 		/// <summary>
 		/// This variable controls the use of the Trace information when SilverScript runs.
@@ -114,9 +114,9 @@ namespace SilverSharp
 		public static bool CV_TRACE_INFO
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(11) != 0);
+			get => (NativeMethods.cv_get(11) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(11, value ? 1 : 0);
+			set => NativeMethods.cv_set(11, value ? 1 : 0);
 		}
 		/// <summary>
 		/// This variable controls the global update state for all graphics in the current graphics window.
@@ -124,9 +124,9 @@ namespace SilverSharp
 		public static bool CV_REFRESH
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(12) != 0);
+			get => (NativeMethods.cv_get(12) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(12, value ? 1 : 0);
+			set => NativeMethods.cv_set(12, value ? 1 : 0);
 		}
 		/// <summary>
 		/// This variable controls the output of notes.
@@ -134,9 +134,9 @@ namespace SilverSharp
 		public static bool CV_NOTES
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(13) != 0);
+			get => (NativeMethods.cv_get(13) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(13, value ? 1 : 0);
+			set => NativeMethods.cv_set(13, value ? 1 : 0);
 		}
 		/// <summary>
 		/// This variable controls the use of the window border.
@@ -144,57 +144,57 @@ namespace SilverSharp
 		public static bool CV_WINDOW_BORDER
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(14) != 0);
+			get => (NativeMethods.cv_get(14) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(14, value ? 1 : 0);
+			set => NativeMethods.cv_set(14, value ? 1 : 0);
 		}
 		/// <summary>
 		/// This variable controls the reuse of the available icons for a toolbar button.
 		/// </summary>
 		public static int CV_REUSE_ICON
 		{
-			get => Module1.cv_get(15);
-			set => Module1.cv_set(15, value);
+			get => NativeMethods.cv_get(15);
+			set => NativeMethods.cv_set(15, value);
 		}
 		/// <summary>
 		/// This variable controls the return value from the macro to SilverScript.
 		/// </summary>
 		public static int CV_RETURN_ON_BUTTON
 		{
-			get => Module1.cv_get(16);
-			set => Module1.cv_set(16, value);
+			get => NativeMethods.cv_get(16);
+			set => NativeMethods.cv_set(16, value);
 		}
 		/// <summary>
 		/// Variable PAINT_ONE_WINDOW controls the local updating for the graphics area.
 		/// </summary>
-		public static int CV_PAINT_ONE_WINDOW { get => Module1.cv_get(17); set => Module1.cv_set(17, value); }
+		public static int CV_PAINT_ONE_WINDOW { get => NativeMethods.cv_get(17); set => NativeMethods.cv_set(17, value); }
 
 		/// <summary>
 		/// This variable controls the units of measure of various commands and macros.
 		/// </summary>
 		public static UnitsOfMeasure CV_UNITS
 		{
-			get => (UnitsOfMeasure)Module1.cv_get(18);
-			set => Module1.cv_set(18, (int)value);
+			get => (UnitsOfMeasure)NativeMethods.cv_get(18);
+			set => NativeMethods.cv_set(18, (int)value);
 		}
 		/// <summary>
 		/// Controls the notation of displayed and prompted numbers.
 		/// </summary>
-		public static Notation CV_NOTATION { get => (Notation)Module1.cv_get(19); set => Module1.cv_set(19, (int)value); }
+		public static Notation CV_NOTATION { get => (Notation)NativeMethods.cv_get(19); set => NativeMethods.cv_set(19, (int)value); }
 
 		/// <summary>
 		/// This variable controls the anchoring of prompted points.
 		/// </summary>
-		public static int CV_PROMPT_POINT_ANCHOR { get => Module1.cv_get(20); set => Module1.cv_set(20, value); }
+		public static int CV_PROMPT_POINT_ANCHOR { get => NativeMethods.cv_get(20); set => NativeMethods.cv_set(20, value); }
 		/// <summary>
 		/// This variable controls local redrawing.
 		/// </summary>
 		public static bool CV_REDRAW_LOCAL
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(30) != 0);
+			get => (NativeMethods.cv_get(30) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(30, value ? 1 : 0);
+			set => NativeMethods.cv_set(30, value ? 1 : 0);
 		}
 		/// <summary>
 		/// This variable controls whether the window may be resized.
@@ -202,9 +202,9 @@ namespace SilverSharp
 		public static bool CV_RESIZE_PERMITTED
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(31) != 0);
+			get => (NativeMethods.cv_get(31) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(31, value ? 1 : 0);
+			set => NativeMethods.cv_set(31, value ? 1 : 0);
 		}
 		/// <summary>
 		/// This variable tells the system whether it should take an action if the Windows menu Close is chosen.
@@ -212,16 +212,16 @@ namespace SilverSharp
 		public static bool CV_ENABLE_CLOSE
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(33) != 0);
+			get => (NativeMethods.cv_get(33) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(33, value ? 1 : 0);
+			set => NativeMethods.cv_set(33, value ? 1 : 0);
 		}
 		public static bool CV_DEFER_PAINTING
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(34) != 0);
+			get => (NativeMethods.cv_get(34) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(34, value ? 1 : 0);
+			set => NativeMethods.cv_set(34, value ? 1 : 0);
 		}
 		/// <summary>
 		/// This variable controls whether idle processing is enabled when SilverScript is called from another application.
@@ -229,9 +229,9 @@ namespace SilverSharp
 		public static bool CV_ENABLE_DLL_IDLE_PROCESSING
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(58) != 0);
+			get => (NativeMethods.cv_get(58) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(58, value ? 1 : 0);
+			set => NativeMethods.cv_set(58, value ? 1 : 0);
 		}
 		/// <summary>
 		/// This variable controls whether CMDUI enable/disable calls a macro.
@@ -239,9 +239,9 @@ namespace SilverSharp
 		public static bool CV_PASSTHRU_CMDUI_ENABLE
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(59) != 0);
+			get => (NativeMethods.cv_get(59) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(59, value ? 1 : 0);
+			set => NativeMethods.cv_set(59, value ? 1 : 0);
 		}
 
 		/// <summary>
@@ -250,106 +250,106 @@ namespace SilverSharp
 		public static bool CV_DISPATCH_SYSCHAR
 		{
 			[return: MarshalAs(UnmanagedType.U1)]
-			get => (Module1.cv_get(60) != 0);
+			get => (NativeMethods.cv_get(60) != 0);
 			[param: MarshalAs(UnmanagedType.U1)]
-			set => Module1.cv_set(60, value ? 1 : 0);
+			set => NativeMethods.cv_set(60, value ? 1 : 0);
 		}
 
 		/// <summary>
 		/// This variable contains the width of the icon area.
 		/// </summary>
-		public static int CV_ICON_AREA_WIDTH { get => Module1.cv_get(61); set => Module1.cv_set(61, value); }
+		public static int CV_ICON_AREA_WIDTH { get => NativeMethods.cv_get(61); set => NativeMethods.cv_set(61, value); }
 
-		public static bool CV_GRID => (Module1.cv_get(51) != 0);
+		public static bool CV_GRID => (NativeMethods.cv_get(51) != 0);
 
-		public static bool CV_SNAP => (Module1.cv_get(52) != 0);
+		public static bool CV_SNAP => (NativeMethods.cv_get(52) != 0);
 
-		public static bool CV_ORTHO => (Module1.cv_get(53) != 0);
+		public static bool CV_ORTHO => (NativeMethods.cv_get(53) != 0);
 
-		public static bool CV_ORTHO_SNAP => (Module1.cv_get(53) != 0);
+		public static bool CV_ORTHO_SNAP => (NativeMethods.cv_get(53) != 0);
 
 		/// <summary>
 		/// This variable tells whether the artwork has been changed by the user.
 		/// </summary>
-		public static bool CV_MODIFIED => (Module1.cv_get(54) != 0);
+		public static bool CV_MODIFIED => (NativeMethods.cv_get(54) != 0);
 
-		public static bool CV_PATTERNS_ENABLED => (Module1.cv_get(55) != 0);
+		public static bool CV_PATTERNS_ENABLED => (NativeMethods.cv_get(55) != 0);
 		
-		public static bool CV_FILL_ENABLED => (Module1.cv_get(56) != 0);
+		public static bool CV_FILL_ENABLED => (NativeMethods.cv_get(56) != 0);
 
 		/// <summary>
 		/// This variable contains the index of the design that is currently loaded.
 		/// </summary>
-		public static int CV_CURRENT_SPACE => Module1.cv_get(62);
+		public static int CV_CURRENT_SPACE => NativeMethods.cv_get(62);
 
 		/// <summary>
 		/// This variable contains the depth of the command stack for macros and commands called from macros.
 		/// </summary>
-		public static int CV_ICOMMAND_DEPTH => Module1.cv_get(63);
+		public static int CV_ICOMMAND_DEPTH => NativeMethods.cv_get(63);
 
 		/// <summary>
 		/// This variable contains the depth of the command stack for normal command.
 		/// </summary>
-		public static int CV_COMMAND_DEPTH => Module1.cv_get(64);
+		public static int CV_COMMAND_DEPTH => NativeMethods.cv_get(64);
 
 		/// <summary>
 		/// This variable controls whether textures are drawn in the current design.
 		/// </summary>
-		public static bool CV_TEXTURES_ENABLED => (Module1.cv_get(65) != 0);
+		public static bool CV_TEXTURES_ENABLED => (NativeMethods.cv_get(65) != 0);
 
-		public static UnitsOfMeasure CurrentUnits { get => (UnitsOfMeasure)Module1.cv_get(18); set => Module1.cv_set(18, (int)value); }
+		public static UnitsOfMeasure CurrentUnits { get => (UnitsOfMeasure)NativeMethods.cv_get(18); set => NativeMethods.cv_set(18, (int)value); }
 
-		public static double epsilon => Module1.get_epsilon();
+		public static double epsilon => NativeMethods.get_epsilon();
 
-		public static unsafe uint ich => (uint)*Module1.__imp_ich;
+		public static unsafe uint ich => (uint)*NativeMethods.__imp_ich;
 
-		public static unsafe int multi_down => *Module1.__imp_multi_down;
+		public static unsafe int multi_down => *NativeMethods.__imp_multi_down;
 
-		public static unsafe int multi_right => *Module1.__imp_multi_right;
+		public static unsafe int multi_right => *NativeMethods.__imp_multi_right;
 
-		public static Notation CurrentNotation { get => (Notation)Module1.cv_get(19); set => Module1.cv_set(19, (int)value); }
+		public static Notation CurrentNotation { get => (Notation)NativeMethods.cv_get(19); set => NativeMethods.cv_set(19, (int)value); }
 
-		public static double snap_spacing => Module1.get_snap_value();
+		public static double snap_spacing => NativeMethods.get_snap_value();
 
-		public static unsafe int ss_errno => *Module1.__imp_ss_errno;
+		public static unsafe int ss_errno => *NativeMethods.__imp_ss_errno;
 
-		public static int char_height => Module1.get_ss_variable_value(1);
+		public static int char_height => NativeMethods.get_ss_variable_value(1);
 
-		public static int char_width => Module1.get_ss_variable_value(2);
+		public static int char_width => NativeMethods.get_ss_variable_value(2);
 
-		public static int num_colors => Module1.get_ss_variable_value(18);
+		public static int num_colors => NativeMethods.get_ss_variable_value(18);
 
-		public static int vchar_bot => Module1.get_ss_variable_value(19);
+		public static int vchar_bot => NativeMethods.get_ss_variable_value(19);
 
-		public static int vchar_left => Module1.get_ss_variable_value(20);
+		public static int vchar_left => NativeMethods.get_ss_variable_value(20);
 
-		public static int vchar_right => Module1.get_ss_variable_value(21);
+		public static int vchar_right => NativeMethods.get_ss_variable_value(21);
 
-		public static int vchar_top => Module1.get_ss_variable_value(22);
+		public static int vchar_top => NativeMethods.get_ss_variable_value(22);
 
-		public static int schar_bot => Module1.get_ss_variable_value(23);
+		public static int schar_bot => NativeMethods.get_ss_variable_value(23);
 
-		public static int schar_height => Module1.get_ss_variable_value(24);
+		public static int schar_height => NativeMethods.get_ss_variable_value(24);
 
-		public static int schar_left => Module1.get_ss_variable_value(25);
+		public static int schar_left => NativeMethods.get_ss_variable_value(25);
 
-		public static int schar_right => Module1.get_ss_variable_value(26);
+		public static int schar_right => NativeMethods.get_ss_variable_value(26);
 
-		public static int schar_top => Module1.get_ss_variable_value(27);
+		public static int schar_top => NativeMethods.get_ss_variable_value(27);
 
-		public static int schar_width => Module1.get_ss_variable_value(28);
+		public static int schar_width => NativeMethods.get_ss_variable_value(28);
 
-		public static int vpixel_bot => Module1.get_ss_variable_value(29);
+		public static int vpixel_bot => NativeMethods.get_ss_variable_value(29);
 
-		public static int vpixel_left => Module1.get_ss_variable_value(30);
+		public static int vpixel_left => NativeMethods.get_ss_variable_value(30);
 
-		public static int vpixel_right => Module1.get_ss_variable_value(31);
+		public static int vpixel_right => NativeMethods.get_ss_variable_value(31);
 
-		public static int vpixel_top => Module1.get_ss_variable_value(32);
+		public static int vpixel_top => NativeMethods.get_ss_variable_value(32);
 
-		public static int spixel_width => Module1.get_ss_variable_value(33);
+		public static int spixel_width => NativeMethods.get_ss_variable_value(33);
 
-		public static int spixel_height => Module1.get_ss_variable_value(34);
+		public static int spixel_height => NativeMethods.get_ss_variable_value(34);
 	}
 	//----------------------------------------------
 	// EVENTS

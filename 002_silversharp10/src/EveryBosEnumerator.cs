@@ -34,7 +34,7 @@ namespace SilverSharp
                 }
                 if (next == null)
                 {
-                    next = Module1.NextBosNode(block, node);
+                    next = NativeMethods.NextBosNode(block, node);
                 }
                 bos_now = next;
             }

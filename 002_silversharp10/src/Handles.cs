@@ -40,19 +40,19 @@ namespace SilverSharp
     public sealed unsafe class SS_FACET_HANDLE : SS_HANDLE
     {
         internal SS_FACET_HANDLE(void* handle) : base(handle) { }
-        internal override void Release(void* handle) { Module1.prim_facets_release(handle); }
+        internal override void Release(void* handle) { NativeMethods.prim_facets_release(handle); }
     }
 
     public sealed unsafe class SS_TRIANGLE_HANDLE : SS_HANDLE
     {
         internal SS_TRIANGLE_HANDLE(void* handle) : base(handle) { }
-        internal override void Release(void* handle) { Module1.prim_triangles_release(handle); }
+        internal override void Release(void* handle) { NativeMethods.prim_triangles_release(handle); }
     }
 
     public sealed unsafe class SS_IMAGE_HANDLE : SS_HANDLE
     {
         internal SS_IMAGE_HANDLE(void* handle) : base(handle) { }
-        internal override void Release(void* handle) { Module1.ss_image_destroy(handle); }
+        internal override void Release(void* handle) { NativeMethods.ss_image_destroy(handle); }
     }
 
     // A saved screen: screen_push hands it back to the engine, which frees it.

@@ -57,7 +57,7 @@ namespace SilverSharp
             {
                 for (int i = 0; i < points.Length; i++)
                 {
-                    Module1.tm_transform((sdc.XYZ*)(first + i), (sdc.XYZ*)(first + i), m_Matrix);
+                    NativeMethods.tm_transform((sdc.XYZ*)(first + i), (sdc.XYZ*)(first + i), m_Matrix);
                 }
             }
         }

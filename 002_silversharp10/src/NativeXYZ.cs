@@ -9,7 +9,7 @@ unsafe public class NativeXYZ : IDisposable
 
     public NativeXYZ()
     {
-        ptr = (sdc.XYZ*)Module1.@new((uint)sizeof(sdc.XYZ));
+        ptr = (sdc.XYZ*)NativeMethods.@new((uint)sizeof(sdc.XYZ));
         *ptr = default(sdc.XYZ);
     }
 
@@ -27,7 +27,7 @@ unsafe public class NativeXYZ : IDisposable
     {
         if (ptr != null)
         {
-            Module1.delete(ptr);
+            NativeMethods.delete(ptr);
             ptr = null;
         }
     }
@@ -39,7 +39,7 @@ unsafe public class NativeXYZ : IDisposable
         {
             if (ptr != null)
             {
-                Module1.delete(ptr);
+                NativeMethods.delete(ptr);
                 ptr = null;
             }
         }

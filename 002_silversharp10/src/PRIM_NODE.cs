@@ -22,7 +22,7 @@ namespace SilverSharp
             using (NativeString path = new NativeString(prim_path))
             {
                 sdc.sdc_OBJECT_NODE* parent;
-                prim = Module1.get_prim(path, &parent);
+                prim = NativeMethods.get_prim(path, &parent);
             }
         }
 
@@ -68,7 +68,7 @@ namespace SilverSharp
         {
             using (NativeString path = new NativeString(260u))
             {
-                Module1.make_path((sdc.sdc_BOS_NODE*)node->parent, path);
+                NativeMethods.make_path((sdc.sdc_BOS_NODE*)node->parent, path);
                 return string.Format(CultureInfo.InvariantCulture, "{0}.{1}", path, node->id);
             }
         }

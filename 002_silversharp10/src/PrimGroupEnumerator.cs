@@ -30,7 +30,7 @@ namespace SilverSharp
             using (NativeString path = new NativeString(260u))
             {
                 sdc.sdc_OBJECT_NODE* parent;
-                prim_now = (Module1.get_pgroup_item(++group_item, path) != 0) ? Module1.get_prim(path, &parent) : null;
+                prim_now = (NativeMethods.get_pgroup_item(++group_item, path) != 0) ? NativeMethods.get_prim(path, &parent) : null;
             }
             return prim_now != null;
         }

@@ -64,7 +64,7 @@ namespace SilverSharp
         {
             using (NativeString str = new NativeString(object_path))
             {
-                sdc.sdc_OBJECT_NODE* object_node = (sdc.sdc_OBJECT_NODE*)Module1.get_bos(str);
+                sdc.sdc_OBJECT_NODE* object_node = (sdc.sdc_OBJECT_NODE*)NativeMethods.get_bos(str);
 
                 if ((object_node == null) || ((*((int*)object_node) & (int)BosBits1.BITS_OBJECT) == 0))
                     object_node = null;

@@ -6,153 +6,153 @@ namespace SilverSharp {
 
 	public static void application_name(string name) {
 		using (NativeString name1 = new NativeString(name))
-		Module1.application_name(name1);
+		NativeMethods.application_name(name1);
 	}
 
 	public static int ask_multiple(string button_names, string message) {
 		using (NativeString button_names1 = new NativeString(button_names))
 		using (NativeString message1 = new NativeString(message))
-		return Module1.ask_multiple(button_names1, message1);
+		return NativeMethods.ask_multiple(button_names1, message1);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool ask_yn(string message) {
 		using (NativeString message1 = new NativeString(message))
-		return Module1.ask_yn(message1) != 0;
+		return NativeMethods.ask_yn(message1) != 0;
 	}
 
 	public static int attach_box_item(string the_name) {
 		using (NativeString the_name1 = new NativeString(the_name))
-		return Module1.attach_box_item(the_name1);
+		return NativeMethods.attach_box_item(the_name1);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool bos_on_screen(BOS_NODE bos) {
-		return Module1.bos_on_screen(BOS_NODE.ToPointer(bos)) != 0;
+		return NativeMethods.bos_on_screen(BOS_NODE.ToPointer(bos)) != 0;
 	}
 
 	public static int box_prompt_multiple(string message, int sort_flag) {
 		using (NativeString message1 = new NativeString(message))
-		return Module1.box_prompt_multiple(message1, sort_flag);
+		return NativeMethods.box_prompt_multiple(message1, sort_flag);
 	}
 
 	public static void c_to_w(SS_XYZ cspace_point, out SS_XYZ world_point) {
 		world_point = default(SS_XYZ);
 		fixed (SS_XYZ* world_point1 = &world_point)
-		Module1.c_to_w((sdc.XYZ*)&cspace_point, (sdc.XYZ*)world_point1);
+		NativeMethods.c_to_w((sdc.XYZ*)&cspace_point, (sdc.XYZ*)world_point1);
 	}
 
 	public static void clear_area(int top, int left, int bottom, int right, int color_index) {
-		Module1.clear_area(top, left, bottom, right, color_index);
+		NativeMethods.clear_area(top, left, bottom, right, color_index);
 	}
 
 	public static void clear_away_lines() {
-		Module1.clear_away_lines();
+		NativeMethods.clear_away_lines();
 	}
 
 	public static void clear_icons() {
-		Module1.clear_icons();
+		NativeMethods.clear_icons();
 	}
 
 	public static void clear_status() {
-		Module1.clear_status();
+		NativeMethods.clear_status();
 	}
 
 	public static void clear_window() {
-		Module1.clear_window();
+		NativeMethods.clear_window();
 	}
 
 	public static void cls() {
-		Module1.cls();
+		NativeMethods.cls();
 	}
 
 	public static int collect_generic(GenericTypes g_type, string aux_string) {
 		using (NativeString aux_string1 = new NativeString(aux_string))
-		return Module1.collect_generic((int)g_type, aux_string1);
+		return NativeMethods.collect_generic((int)g_type, aux_string1);
 	}
 
 	public static int color_of_edge(OBJECT_NODE obj, int edge_number) {
-		return Module1.color_of_edge(OBJECT_NODE.ToPointer(obj), edge_number);
+		return NativeMethods.color_of_edge(OBJECT_NODE.ToPointer(obj), edge_number);
 	}
 
 	public static CongruentStatus congruent(string solid_path1, string solid_path2) {
 		using (NativeString solid_path1_ = new NativeString(solid_path1))
 		using (NativeString solid_path2_ = new NativeString(solid_path2))
-		return (CongruentStatus)Module1.congruent(solid_path1_, solid_path2_);
+		return (CongruentStatus)NativeMethods.congruent(solid_path1_, solid_path2_);
 	}
 
 	public static int count_windows() {
-		return Module1.count_windows();
+		return NativeMethods.count_windows();
 	}
 
 	public static void cv_set(CV control_variable, int setting) {
-		Module1.cv_set((int)control_variable, setting);
+		NativeMethods.cv_set((int)control_variable, setting);
 	}
 
 	public static int cv_get(CV control_variable) {
-		return Module1.cv_get((int)control_variable);
+		return NativeMethods.cv_get((int)control_variable);
 	}
 
 	public static double dcos(double v) {
-		return Module1.dcos(v);
+		return NativeMethods.dcos(v);
 	}
 
 	public static void display_icon(string title, string name, int mask, int rows, int cols) {
 		using (NativeString title1 = new NativeString(title))
 		using (NativeString name1 = new NativeString(name))
-		Module1.display_icon(title1, name1, mask, rows, cols);
+		NativeMethods.display_icon(title1, name1, mask, rows, cols);
 	}
 
 	public static void draw_line(int x1, int y1, int x2, int y2, uint color_and_mode) {
-		Module1.draw_line(x1, y1, x2, y2, (int)color_and_mode);
+		NativeMethods.draw_line(x1, y1, x2, y2, (int)color_and_mode);
 	}
 
 	public static double dsin(double v) {
-		return Module1.dsin(v);
+		return NativeMethods.dsin(v);
 	}
 
 	public static double dtan(double v) {
-		return Module1.dtan(v);
+		return NativeMethods.dtan(v);
 	}
 
 	public static void delta_worldx(double delta) {
-		Module1.delta_worldx(delta);
+		NativeMethods.delta_worldx(delta);
 	}
 
 	public static void delta_worldy(double delta) {
-		Module1.delta_worldy(delta);
+		NativeMethods.delta_worldy(delta);
 	}
 
 	public static void delta_worldz(double delta) {
-		Module1.delta_worldz(delta);
+		NativeMethods.delta_worldz(delta);
 	}
 
 	public static void draw_polygon(ArrayXYZ point_array) {
 		if (point_array.Length > 0)
-		Module1.draw_polygon(point_array.Length, point_array);
+		NativeMethods.draw_polygon(point_array.Length, point_array);
 	}
 
 	public static void draw_quad(SS_XYZ pt1, SS_XYZ pt2, SS_XYZ pt3, SS_XYZ pt4) {
-		Module1.draw_quad((sdc.XYZ*)&pt1, (sdc.XYZ*)&pt2, (sdc.XYZ*)&pt3, (sdc.XYZ*)&pt4);
+		NativeMethods.draw_quad((sdc.XYZ*)&pt1, (sdc.XYZ*)&pt2, (sdc.XYZ*)&pt3, (sdc.XYZ*)&pt4);
 	}
 
 	public static void draw_rgb_line(int x1, int y1, int x2, int y2, SS_RGB rgb, int width) {
-		Module1.draw_rgb_line(x1, y1, x2, y2, (int)rgb.ToRGB(), width);
+		NativeMethods.draw_rgb_line(x1, y1, x2, y2, (int)rgb.ToRGB(), width);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool equal_double(double dbl1, double dbl2) {
-		return Module1.equal_double(dbl1, dbl2) != 0;
+		return NativeMethods.equal_double(dbl1, dbl2) != 0;
 	}
 
 	public static void error_message(string CommandString, params object[] varargs) {
 		using (NativeString CommandString1 = new NativeString(String.Format(CommandString, varargs)))
-		Module1.error_message(CommandString1);
+		NativeMethods.error_message(CommandString1);
 	}
 
 	public static double eval_expression(string expression) {
 		using (NativeString expression1 = new NativeString(expression))
-		return Module1.eval_expression(expression1);
+		return NativeMethods.eval_expression(expression1);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -160,285 +160,285 @@ namespace SilverSharp {
 		maximum = minimum = default(SS_XYZ);
 		using (NativeString bos_path1 = new NativeString(bos_path))
 		fixed (SS_XYZ* maximum1 = &maximum, minimum1 = &minimum)
-		return Module1.extents(bos_path1, (sdc.XYZ*)maximum1, (sdc.XYZ*)minimum1) != 0;
+		return NativeMethods.extents(bos_path1, (sdc.XYZ*)maximum1, (sdc.XYZ*)minimum1) != 0;
 	}
 
 	public static string format_double(double value, Notation notation, UnitsOfMeasure units) {
 		using (NativeString buffer = new NativeString(128u))
-		return new string(Module1.format_double(value, buffer, (int)units, (int)notation));
+		return new string(NativeMethods.format_double(value, buffer, (int)units, (int)notation));
 	}
 
 	public static int fence_pgroup(string message, PrimBits p_type) {
 		using (NativeString message1 = new NativeString(message))
-		return Module1.fence_pgroup(message1, (int)p_type);
+		return NativeMethods.fence_pgroup(message1, (int)p_type);
 	}
 
 	public static int fence_qgroup(string message, BosBits1 e_type) {
 		using (NativeString message1 = new NativeString(message))
-		return Module1.fence_qgroup(message1, (int)e_type);
+		return NativeMethods.fence_qgroup(message1, (int)e_type);
 	}
 
 	public static void flash_bos(BOS_NODE bos, int milliseconds) {
-		Module1.flash_bos(BOS_NODE.ToPointer(bos), milliseconds);
+		NativeMethods.flash_bos(BOS_NODE.ToPointer(bos), milliseconds);
 	}
 
 	public static void flash_prim(OBJECT_NODE obj, PRIM_NODE prim, int milliseconds) {
-		Module1.flash_prim(OBJECT_NODE.ToPointer(obj), PRIM_NODE.ToPointer(prim), milliseconds);
+		NativeMethods.flash_prim(OBJECT_NODE.ToPointer(obj), PRIM_NODE.ToPointer(prim), milliseconds);
 	}
 
 	public static SS_RGB get_ambient_light() {
-		return new SS_RGB(Module1.get_ambient_light());
+		return new SS_RGB(NativeMethods.get_ambient_light());
 	}
 
 	public static BOS_NODE get_bos(string bos_path) {
 		using (NativeString bos_path1 = new NativeString(bos_path))
 		unsafe {
-			sdc.sdc_BOS_NODE* rv = Module1.get_bos(bos_path1);
+			sdc.sdc_BOS_NODE* rv = NativeMethods.get_bos(bos_path1);
 			if (rv != null) return BOS_NODE.FromBos(rv);
 			else return null;
 		}
 	}
 
 	public static double get_epsilon() {
-		return Module1.get_epsilon();
+		return NativeMethods.get_epsilon();
 	}
 
 	public static int get_group_item(string group_name, int item, out string bos_path) {
 		using (NativeString group_name1 = new NativeString(group_name))
 		using (NativeString buffer = new NativeString(260u)) {
-			int rv = Module1.get_group_item(group_name1, item, buffer);
+			int rv = NativeMethods.get_group_item(group_name1, item, buffer);
 			bos_path = (rv != 0) ? buffer.ToString() : null;
 			return rv;
 		}
 	}
 
 	public static double get_snap_value() {
-		return Module1.get_snap_value();
+		return NativeMethods.get_snap_value();
 	}
 
 	public static int get_ss_variable_value(SSVarTypes select) {
-		return Module1.get_ss_variable_value((int)select);
+		return NativeMethods.get_ss_variable_value((int)select);
 	}
 
 	public static void get_view(out SS_VIEW view) {
 		view = default(SS_VIEW);
 		fixed (SS_VIEW* view1 = &view)
-		Module1.get_view((sdc.SS_VIEW*)view1);
+		NativeMethods.get_view((sdc.SS_VIEW*)view1);
 	}
 
 	public static Keys inchar() {
 		System.Windows.Interop.ComponentDispatcher.PushModal();
-		uint key = Module1.inchar();
+		uint key = NativeMethods.inchar();
 		System.Windows.Interop.ComponentDispatcher.PopModal();
 		return (Keys)key;
 	}
 
 	public static int interference(BOS_NODE bos1, BOS_NODE bos2) {
-		return Module1.interference(BOS_NODE.ToPointer(bos1), BOS_NODE.ToPointer(bos2));
+		return NativeMethods.interference(BOS_NODE.ToPointer(bos1), BOS_NODE.ToPointer(bos2));
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool intersect(out SS_XYZ intersection, SS_XYZ line1_pt1, SS_XYZ line1_pt2, SS_XYZ line2_pt1, SS_XYZ line2_pt2) {
 		intersection = default(SS_XYZ);
 		fixed (SS_XYZ* intersection1 = &intersection)
-		return Module1.intersect((sdc.XYZ*)intersection1, (sdc.XYZ*)&line1_pt1, (sdc.XYZ*)&line1_pt2, (sdc.XYZ*)&line2_pt1, (sdc.XYZ*)&line2_pt2) != 0;
+		return NativeMethods.intersect((sdc.XYZ*)intersection1, (sdc.XYZ*)&line1_pt1, (sdc.XYZ*)&line1_pt2, (sdc.XYZ*)&line2_pt1, (sdc.XYZ*)&line2_pt2) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool is_entity(string bos_path) {
 		using (NativeString bos_path1 = new NativeString(bos_path))
-		return Module1.is_entity(bos_path1) != 0;
+		return NativeMethods.is_entity(bos_path1) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool jump_menu() {
-		return Module1.jump_menu() != 0;
+		return NativeMethods.jump_menu() != 0;
 	}
 
 	public static void message_area_configure(int lines, int color_index) {
-		Module1.message_area_configure(lines, color_index);
+		NativeMethods.message_area_configure(lines, color_index);
 	}
 
 	public static void message_area_write(string text, int line, int color_index) {
 		using (NativeString text1 = new NativeString(text))
-		Module1.message_area_write(text1, line, color_index);
+		NativeMethods.message_area_write(text1, line, color_index);
 	}
 
 	public static int menu(string menu_name) {
 		using (NativeString menu_name1 = new NativeString(menu_name))
-		return Module1.menu(menu_name1);
+		return NativeMethods.menu(menu_name1);
 	}
 
 	public static int menu_persist(string menu_name) {
 		using (NativeString menu_name1 = new NativeString(menu_name))
-		return Module1.menu_persist(menu_name1);
+		return NativeMethods.menu_persist(menu_name1);
 	}
 
 	public static void menu_unload() {
-		Module1.menu_unload();
+		NativeMethods.menu_unload();
 	}
 
 	public static int menu_enable_item(int item, int enable) {
-		return Module1.menu_enable_item(item, enable);
+		return NativeMethods.menu_enable_item(item, enable);
 	}
 
 	public static int menu_check_item(int item, int check) {
-		return Module1.menu_check_item(item, check);
+		return NativeMethods.menu_check_item(item, check);
 	}
 
 	public static int near_primitive1(PrimBits p_type, int x, int y) {
-		return Module1.near_primitive1((int)p_type, x, y);
+		return NativeMethods.near_primitive1((int)p_type, x, y);
 	}
 
 	public static int near_primitive2(PrimBits p_type, int x, int y) {
-		return Module1.near_primitive2((int)p_type, x, y);
+		return NativeMethods.near_primitive2((int)p_type, x, y);
 	}
 
 	public static int near_entity1(BosBits1 e_type, int x, int y) {
-		return Module1.near_entity1((int)e_type, x, y);
+		return NativeMethods.near_entity1((int)e_type, x, y);
 	}
 
 	public static int near_entity2(BosBits1 e_type, int x, int y) {
-		return Module1.near_entity2((int)e_type, x, y);
+		return NativeMethods.near_entity2((int)e_type, x, y);
 	}
 
 	public static Keys nextkey() {
 		System.Windows.Interop.ComponentDispatcher.PushModal();
-		uint key = Module1.nextkey();
+		uint key = NativeMethods.nextkey();
 		System.Windows.Interop.ComponentDispatcher.PopModal();
 		return (Keys)key;
 	}
 
 	public static SilverStatus paint_entity(string bos_path, int color_index) {
 		using (NativeString bos_path1 = new NativeString(bos_path))
-		return (SilverStatus)Module1.paint_entity(bos_path1, color_index);
+		return (SilverStatus)NativeMethods.paint_entity(bos_path1, color_index);
 	}
 
 	public static SilverStatus paint_entity_rgb(string bos_path, SS_RGB rgb, PaintingBits mode) {
 		using (NativeString bos_path1 = new NativeString(bos_path))
-		return (SilverStatus)Module1.paint_entity_rgb(bos_path1, rgb.ToRGB(), (int)mode);
+		return (SilverStatus)NativeMethods.paint_entity_rgb(bos_path1, rgb.ToRGB(), (int)mode);
 	}
 
 	public static SilverStatus paint_primitive(string parent_path, int prim_id, int color_index) {
 		using (NativeString parent_path1 = new NativeString(parent_path))
-		return (SilverStatus)Module1.paint_primitive(parent_path1, prim_id, color_index);
+		return (SilverStatus)NativeMethods.paint_primitive(parent_path1, prim_id, color_index);
 	}
 
 	public static SilverStatus paint_primitive_rgb(string parent_path, int prim_id, SS_RGB rgb, PaintingBits mode) {
 		using (NativeString parent_path1 = new NativeString(parent_path))
-		return (SilverStatus)Module1.paint_primitive_rgb(parent_path1, prim_id, rgb.ToRGB(), (int)mode);
+		return (SilverStatus)NativeMethods.paint_primitive_rgb(parent_path1, prim_id, rgb.ToRGB(), (int)mode);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool p_to_w(out SS_XYZ world_point, int x, int y) {
 		world_point = default(SS_XYZ);
 		fixed (SS_XYZ* world_point1 = &world_point)
-		return Module1.p_to_w((sdc.XYZ*)world_point1, x, y) != 0;
+		return NativeMethods.p_to_w((sdc.XYZ*)world_point1, x, y) != 0;
 	}
 
 	public static int panel_icon(string title, string d_name, int rows, int cols, double how_high, double how_wide) {
 		using (NativeString title1 = new NativeString(title))
 		using (NativeString d_name1 = new NativeString(d_name))
-		return Module1.panel_icon(title1, d_name1, rows, cols, how_high, how_wide);
+		return NativeMethods.panel_icon(title1, d_name1, rows, cols, how_high, how_wide);
 	}
 
 	public static int panel_icon2(string title, string d_name, int who, int rows, int cols, double how_high, double how_wide) {
 		using (NativeString title1 = new NativeString(title))
 		using (NativeString d_name1 = new NativeString(d_name))
-		return Module1.panel_icon2(title1, d_name1, who, rows, cols, how_high, how_wide);
+		return NativeMethods.panel_icon2(title1, d_name1, who, rows, cols, how_high, how_wide);
 	}
 
 	public static void pixel_clear(int x1, int y1, int x2, int y2, int color_index) {
-		Module1.pixel_clear(x1, y1, x2, y2, color_index);
+		NativeMethods.pixel_clear(x1, y1, x2, y2, color_index);
 	}
 
 	public static void panel_message(string message) {
 		using (NativeString message1 = new NativeString(message))
-		Module1.panel_message(message1);
+		NativeMethods.panel_message(message1);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool pixel_in_primitive(PRIM_NODE prim, int x, int y) {
-		return Module1.pixel_in_primitive(PRIM_NODE.ToPointer(prim), x, y) != 0;
+		return NativeMethods.pixel_in_primitive(PRIM_NODE.ToPointer(prim), x, y) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool pgroup_append(OBJECT_NODE parent, PRIM_NODE prim) {
-		return Module1.pgroup_append(OBJECT_NODE.ToPointer(parent), PRIM_NODE.ToPointer(prim)) != 0;
+		return NativeMethods.pgroup_append(OBJECT_NODE.ToPointer(parent), PRIM_NODE.ToPointer(prim)) != 0;
 	}
 
 	public static void pgroup_remove(OBJECT_NODE parent, PRIM_NODE prim) {
-		Module1.pgroup_remove(OBJECT_NODE.ToPointer(parent), PRIM_NODE.ToPointer(prim));
+		NativeMethods.pgroup_remove(OBJECT_NODE.ToPointer(parent), PRIM_NODE.ToPointer(prim));
 	}
 
 	public static void pm_box(string prompt_text, string menu_text, ref NativeString default_selection) {
 		using (NativeString prompt_text1 = new NativeString(prompt_text))
 		using (NativeString menu_text1 = new NativeString(menu_text))
-		Module1.pm_box(prompt_text1, menu_text1, default_selection);
+		NativeMethods.pm_box(prompt_text1, menu_text1, default_selection);
 	}
 
 	public static void pm_box2(string prompt_text, string menu_text, [In, Out] int* zdata) {
 		using (NativeString prompt_text1 = new NativeString(prompt_text))
 		using (NativeString menu_text1 = new NativeString(menu_text))
-		Module1.pm_box2(prompt_text1, menu_text1, zdata);
+		NativeMethods.pm_box2(prompt_text1, menu_text1, zdata);
 	}
 
 	public static void pm_color(string prompt_text, [In, Out] uint* value) {
 		using (NativeString prompt_text1 = new NativeString(prompt_text))
-		Module1.pm_color(prompt_text1, value);
+		NativeMethods.pm_color(prompt_text1, value);
 	}
 
 	public static void pm_comment(string comment_text) {
 		using (NativeString comment_text1 = new NativeString(comment_text))
-		Module1.pm_comment(comment_text1);
+		NativeMethods.pm_comment(comment_text1);
 	}
 
 	public static void pm_displacement(string prompt_text, ref NativeXYZ delta, [MarshalAs(UnmanagedType.U1)] bool use_cspace) {
 		using (NativeString prompt_text1 = new NativeString(prompt_text))
-		Module1.pm_displacement(prompt_text1, delta, use_cspace ? 1 : 0);
+		NativeMethods.pm_displacement(prompt_text1, delta, use_cspace ? 1 : 0);
 	}
 
 	public static void pm_distance(string prompt_text, [Out] double* value) {
 		using (NativeString prompt_text1 = new NativeString(prompt_text))
-		Module1.pm_distance(prompt_text1, value);
+		NativeMethods.pm_distance(prompt_text1, value);
 	}
 
 	public static void pm_double(string prompt_text, [In, Out] double* value, [MarshalAs(UnmanagedType.U1)] bool mandatory) {
 		using (NativeString prompt_text1 = new NativeString(prompt_text))
-		Module1.pm_double(prompt_text1, value, mandatory ? 1 : 0);
+		NativeMethods.pm_double(prompt_text1, value, mandatory ? 1 : 0);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool pm_execute() {
-		return Module1.pm_execute() != 0;
+		return NativeMethods.pm_execute() != 0;
 	}
 
 	public static void pm_font(string prompt_text, ref NativeString font_script) {
 		using (NativeString prompt_text1 = new NativeString(prompt_text))
-		unsafe { Module1.pm_font(prompt_text1, font_script); }
+		unsafe { NativeMethods.pm_font(prompt_text1, font_script); }
 	}
 
 	public static void pm_formatted(string prompt_text, [In, Out] double* value, [MarshalAs(UnmanagedType.U1)] bool mandatory, UnitsOfMeasure units, Notation notation) {
 		using (NativeString prompt_text1 = new NativeString(prompt_text))
-		Module1.pm_formatted(prompt_text1, value, mandatory ? 1 : 0, (int)units, (int)notation);
+		NativeMethods.pm_formatted(prompt_text1, value, mandatory ? 1 : 0, (int)units, (int)notation);
 	}
 
 	public static void pm_generic(string prompt_text, ref NativeString data, GenericTypes gn_type, string extra_text) {
 		unsafe {
 			using (NativeString prompt_text1 = new NativeString(prompt_text))
 			using (NativeString extra_text1 = new NativeString(extra_text))
-			Module1.pm_generic(prompt_text1, data, (int)gn_type, extra_text1);
+			NativeMethods.pm_generic(prompt_text1, data, (int)gn_type, extra_text1);
 		}
 	}
 
 	public static void pm_help_line(string text) {
 		using (NativeString text1 = new NativeString(text))
-		Module1.pm_help_line(text1);
+		NativeMethods.pm_help_line(text1);
 	}
 
 	public static void pm_help_file(string file_path) {
 		using (NativeString file_path1 = new NativeString(file_path))
-		Module1.pm_help_file(file_path1);
+		NativeMethods.pm_help_file(file_path1);
 	}
 
 	public static void pm_icon(string prompt_text, ref NativeString data, string title, string d_name, int rows, int cols, double how_high, double how_wide) {
@@ -446,7 +446,7 @@ namespace SilverSharp {
 			using (NativeString prompt_text1 = new NativeString(prompt_text))
 			using (NativeString title1 = new NativeString(title))
 			using (NativeString d_name1 = new NativeString(d_name))
-			Module1.pm_icon(prompt_text1, data, title1, d_name1, rows, cols, how_high, how_wide);
+			NativeMethods.pm_icon(prompt_text1, data, title1, d_name1, rows, cols, how_high, how_wide);
 		}
 	}
 
@@ -455,75 +455,75 @@ namespace SilverSharp {
 			using (NativeString prompt_text1 = new NativeString(prompt_text))
 			using (NativeString title1 = new NativeString(title))
 			using (NativeString d_name1 = new NativeString(d_name))
-			Module1.pm_icon2(prompt_text1, data, title1, d_name1, who, rows, cols, how_high, how_wide);
+			NativeMethods.pm_icon2(prompt_text1, data, title1, d_name1, who, rows, cols, how_high, how_wide);
 		}
 	}
 
 	public static void pm_integer(string prompt_text, [In, Out] int* value, [MarshalAs(UnmanagedType.U1)] bool mandatory) {
 		using (NativeString prompt_text1 = new NativeString(prompt_text))
-		Module1.pm_integer(prompt_text1, value, mandatory ? 1 : 0);
+		NativeMethods.pm_integer(prompt_text1, value, mandatory ? 1 : 0);
 	}
 
 	public static void pm_line_width(string prompt_text, [In, Out] int* value) {
 		using (NativeString prompt_text1 = new NativeString(prompt_text))
-		Module1.pm_line_width(prompt_text1, value);
+		NativeMethods.pm_line_width(prompt_text1, value);
 	}
 
 	public static void pm_menu(string prompt_text, string choices, [In, Out] int* current) {
 		using (NativeString prompt_text1 = new NativeString(prompt_text))
 		using (NativeString choices1 = new NativeString(choices))
-		Module1.pm_menu(prompt_text1, choices1, current);
+		NativeMethods.pm_menu(prompt_text1, choices1, current);
 	}
 
 	public static void pm_rgb(string prompt_text, ref NativeString data) {
 		using (NativeString prompt_text1 = new NativeString(prompt_text))
-		unsafe { Module1.pm_rgb(prompt_text1, data); }
+		unsafe { NativeMethods.pm_rgb(prompt_text1, data); }
 	}
 
 	public static void pm_tab_begin(string tab_name) {
 		using (NativeString tab_name1 = new NativeString(tab_name))
-		Module1.pm_tab_begin(tab_name1);
+		NativeMethods.pm_tab_begin(tab_name1);
 	}
 
 	public static void pm_tab_initialize(string dialog_title) {
 		using (NativeString dialog_title1 = new NativeString(dialog_title))
-		Module1.pm_tab_initialize(dialog_title1);
+		NativeMethods.pm_tab_initialize(dialog_title1);
 	}
 
 	public static void pm_text(string prompt_text, ref NativeString text_buffer, [MarshalAs(UnmanagedType.U1)] bool mandatory, int length) {
 		using (NativeString prompt_text1 = new NativeString(prompt_text))
-		unsafe { Module1.pm_text(prompt_text1, text_buffer, mandatory ? 1 : 0, length); }
+		unsafe { NativeMethods.pm_text(prompt_text1, text_buffer, mandatory ? 1 : 0, length); }
 	}
 
 	public static void pm_xyz(string prompt_text, ref NativeXYZ pt) {
 		using (NativeString prompt_text1 = new NativeString(prompt_text))
-		Module1.pm_xyz(prompt_text1, pt);
+		NativeMethods.pm_xyz(prompt_text1, pt);
 	}
 
 	public static void pointer_char_locate(int line, int pos) {
-		Module1.pointer_char_locate(line, pos);
+		NativeMethods.pointer_char_locate(line, pos);
 	}
 
 	public static void pointer_locate(int x, int y) {
-		Module1.pointer_locate(x, y);
+		NativeMethods.pointer_locate(x, y);
 	}
 
 	public static void pointer_mode(int new_mode) {
-		Module1.pointer_mode(new_mode);
+		NativeMethods.pointer_mode(new_mode);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool prim_facets_build_cache(OBJECT_NODE obj, uint options) {
-		return Module1.prim_facets_build_cache(OBJECT_NODE.ToPointer(obj), options) != 0;
+		return NativeMethods.prim_facets_build_cache(OBJECT_NODE.ToPointer(obj), options) != 0;
 	}
 
 	public static void prim_facets_free_cache() {
-		Module1.prim_facets_free_cache();
+		NativeMethods.prim_facets_free_cache();
 	}
 
 	public static SS_FACET_HANDLE prim_facets_collect(OBJECT_NODE obj, PRIM_NODE prim) {
 		unsafe {
-			void* rv = Module1.prim_facets_collect(OBJECT_NODE.ToPointer(obj), PRIM_NODE.ToPointer(prim));
+			void* rv = NativeMethods.prim_facets_collect(OBJECT_NODE.ToPointer(obj), PRIM_NODE.ToPointer(prim));
 			if (rv != null) return new SS_FACET_HANDLE(rv);
 			else return null;
 		}
@@ -537,23 +537,23 @@ namespace SilverSharp {
 	public static uint prim_facets_count(SS_FACET_HANDLE fh) {
 		unsafe {
 			void* fh_ = SS_FACET_HANDLE.ToPointer(fh);
-			if (fh_ != null) return Module1.prim_facets_count(fh_);
+			if (fh_ != null) return NativeMethods.prim_facets_count(fh_);
 			else return 0;
 		}
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool prim_triangles_build_cache(OBJECT_NODE obj, uint options) {
-		return Module1.prim_triangles_build_cache(OBJECT_NODE.ToPointer(obj), options) != 0;
+		return NativeMethods.prim_triangles_build_cache(OBJECT_NODE.ToPointer(obj), options) != 0;
 	}
 
 	public static void prim_triangles_free_cache() {
-		Module1.prim_triangles_free_cache();
+		NativeMethods.prim_triangles_free_cache();
 	}
 
 	public static SS_TRIANGLE_HANDLE prim_triangles_collect(OBJECT_NODE obj, PRIM_NODE prim) {
 		unsafe {
-			void* rv = Module1.prim_triangles_collect(OBJECT_NODE.ToPointer(obj), PRIM_NODE.ToPointer(prim), 0u);
+			void* rv = NativeMethods.prim_triangles_collect(OBJECT_NODE.ToPointer(obj), PRIM_NODE.ToPointer(prim), 0u);
 			if (rv != null) return new SS_TRIANGLE_HANDLE(rv);
 			else return null;
 		}
@@ -567,44 +567,44 @@ namespace SilverSharp {
 	public static uint prim_triangles_count(SS_TRIANGLE_HANDLE th) {
 		unsafe {
 			void* th_ = SS_TRIANGLE_HANDLE.ToPointer(th);
-			if (th_ != null) return Module1.prim_triangles_count(th_);
+			if (th_ != null) return NativeMethods.prim_triangles_count(th_);
 			else return 0;
 		}
 	}
 
 	public static SilverStatus primitive_plane(string primitive_path, uint id, ref SS_COEF plane) {
 		using (NativeString primitive_path1 = new NativeString(primitive_path))
-		unsafe { return (SilverStatus)Module1.primitive_plane(primitive_path1, (int)id, plane); }
+		unsafe { return (SilverStatus)NativeMethods.primitive_plane(primitive_path1, (int)id, plane); }
 	}
 
 	public static SilverStatus primitive_plane2(PRIM_NODE prim, SS_COEF plane) {
-		unsafe { return (SilverStatus)Module1.primitive_plane2(PRIM_NODE.ToPointer(prim), plane); }
+		unsafe { return (SilverStatus)NativeMethods.primitive_plane2(PRIM_NODE.ToPointer(prim), plane); }
 	}
 
 	public static int print_text_file(string filename) {
 		using (NativeString filename1 = new NativeString(filename))
-		return Module1.print_text_file(filename1);
+		return NativeMethods.print_text_file(filename1);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool print_load_settings(string filepath) {
 		using (NativeString filepath1 = new NativeString(filepath))
-		return Module1.print_load_settings(filepath1) != 0;
+		return NativeMethods.print_load_settings(filepath1) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool print_save_settings(string filepath) {
 		using (NativeString filepath1 = new NativeString(filepath))
-		return Module1.print_save_settings(filepath1) != 0;
+		return NativeMethods.print_save_settings(filepath1) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool printer_get_name(out string name) {
-		int len = Module1.printer_get_name_s(null, 0);
+		int len = NativeMethods.printer_get_name_s(null, 0);
 		if (len > 0) {
 			using (NativeString buff = new NativeString((uint)len)) {
 				unsafe {
-					if (Module1.printer_get_name_s(buff, (int)buff.Capacity) > 0) {
+					if (NativeMethods.printer_get_name_s(buff, (int)buff.Capacity) > 0) {
 						sbyte* rv = buff;
 						name = (rv == null) ? null : new string(rv);
 						return true;
@@ -619,90 +619,90 @@ namespace SilverSharp {
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool printer_set_name(string newname) {
 		using (NativeString newname1 = new NativeString(newname))
-		return Module1.printer_set_name(newname1) != 0;
+		return NativeMethods.printer_set_name(newname1) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool prompt_pgroup(string message, PrimBits p_type) {
 		using (NativeString message1 = new NativeString(message))
-		return Module1.prompt_pgroup(message1, (int)p_type) != 0;
+		return NativeMethods.prompt_pgroup(message1, (int)p_type) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool prompt_point(string message) {
 		using (NativeString message1 = new NativeString(message))
-		return Module1.prompt_point(message1) != 0;
+		return NativeMethods.prompt_point(message1) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool prompt_qgroup(string message, BosBits1 e_type) {
 		using (NativeString message1 = new NativeString(message))
-		return Module1.prompt_qgroup(message1, (int)e_type) != 0;
+		return NativeMethods.prompt_qgroup(message1, (int)e_type) != 0;
 	}
 
 	public static void quick_menu() {
-		Module1.quick_menu();
+		NativeMethods.quick_menu();
 	}
 
 	public static void qmessage(string message, int fg_index, int bg_index) {
 		using (NativeString message1 = new NativeString(message))
-		Module1.qmessage(message1, fg_index, bg_index);
+		NativeMethods.qmessage(message1, fg_index, bg_index);
 	}
 
 	public static void record_visibility(string bos_path) {
 		using (NativeString bos_path1 = new NativeString(bos_path))
-		Module1.record_visibility(bos_path1);
+		NativeMethods.record_visibility(bos_path1);
 	}
 
 	public static void refresh_lines() {
-		Module1.refresh_lines();
+		NativeMethods.refresh_lines();
 	}
 
 	public static void relative_entry([MarshalAs(UnmanagedType.U1)] bool enable) {
-		Module1.relative_entry(enable ? 1 : 0);
+		NativeMethods.relative_entry(enable ? 1 : 0);
 	}
 
 	public static void reset_visibility(string path) {
 		using (NativeString path1 = new NativeString(path))
-		Module1.reset_visibility(path1);
+		NativeMethods.reset_visibility(path1);
 	}
 
 	public static void resize_window(int left, int top, int right, int bottom, [MarshalAs(UnmanagedType.U1)] bool character_coordinates) {
-		Module1.resize_window(left, top, right, bottom, character_coordinates ? 1 : 0);
+		NativeMethods.resize_window(left, top, right, bottom, character_coordinates ? 1 : 0);
 	}
 
 	public static void resize_screen(int left, int right, int top, int bottom, [MarshalAs(UnmanagedType.U1)] bool maintain_view) {
-		Module1.resize_screen(left, right, top, bottom, maintain_view ? 1 : 0);
+		NativeMethods.resize_screen(left, right, top, bottom, maintain_view ? 1 : 0);
 	}
 
 	public static void screen_discard() {
-		Module1.screen_discard();
+		NativeMethods.screen_discard();
 	}
 
 	public static SS_SCREEN_HANDLE screen_pop() {
 		unsafe {
-			void* rv = Module1.screen_pop();
+			void* rv = NativeMethods.screen_pop();
 			if (rv != null) return new SS_SCREEN_HANDLE(rv);
 			else return null;
 		}
 	}
 
 	public static void screen_push(SS_SCREEN_HANDLE screen) {
-		unsafe { Module1.screen_push(SS_SCREEN_HANDLE.ToPointer(screen)); }
+		unsafe { NativeMethods.screen_push(SS_SCREEN_HANDLE.ToPointer(screen)); }
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool screen_restore() {
-		return Module1.screen_restore() != 0;
+		return NativeMethods.screen_restore() != 0;
 	}
 
 	public static void screen_save(int top, int left, int bottom, int right) {
-		Module1.screen_save(top, left, bottom, right);
+		NativeMethods.screen_save(top, left, bottom, right);
 	}
 
 	public static SS_IMAGE_HANDLE ss_image_capture(int left, int right, int top, int bottom) {
 		unsafe {
-			void* rv = Module1.ss_image_capture(left, right, top, bottom);
+			void* rv = NativeMethods.ss_image_capture(left, right, top, bottom);
 			if (rv != null) return new SS_IMAGE_HANDLE(rv);
 			else return null;
 		}
@@ -711,7 +711,7 @@ namespace SilverSharp {
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool ss_image_display(SS_IMAGE_HANDLE scr) {
 		if (scr != null)
-		unsafe { return Module1.ss_image_display(SS_IMAGE_HANDLE.ToPointer(scr)) != 0;	}
+		unsafe { return NativeMethods.ss_image_display(SS_IMAGE_HANDLE.ToPointer(scr)) != 0;	}
 		return false;
 	}
 
@@ -721,100 +721,100 @@ namespace SilverSharp {
 
 	public static int ss_command(string CommandString, params object[] varargs) {
 		using (NativeString CommandString1 = new NativeString(String.Format(System.Globalization.CultureInfo.InvariantCulture, CommandString, varargs)))
-		return Module1.ss_command(CommandString1);
+		return NativeMethods.ss_command(CommandString1);
 	}
 
 	public static void status_off() {
-		Module1.status_off();
+		NativeMethods.status_off();
 	}
 
 	public static void status_on() {
-		Module1.status_on();
+		NativeMethods.status_on();
 	}
 
 	public static void sys_screen(out string screen_name) {
 		using (NativeString buffer = new NativeString(260u)) {
-			Module1.sys_screen(buffer);
+			NativeMethods.sys_screen(buffer);
 			screen_name = buffer.ToString();
 		}
 	}
 
 	public static int sys_window() {
-		return Module1.sys_window();
+		return NativeMethods.sys_window();
 	}
 
 	public static int system1(string command) {
 		using (NativeString command1 = new NativeString(command))
-		return Module1.system1(command1);
+		return NativeMethods.system1(command1);
 	}
 
 	public static int system2(string command) {
 		using (NativeString command1 = new NativeString(command))
-		return Module1.system2(command1);
+		return NativeMethods.system2(command1);
 	}
 
 	public static int system3(string command) {
 		using (NativeString command1 = new NativeString(command))
-		return Module1.system3(command1);
+		return NativeMethods.system3(command1);
 	}
 
 	public static void text_mode_begin() {
-		Module1.text_mode_begin();
+		NativeMethods.text_mode_begin();
 	}
 
 	public static void text_mode_end() {
-		Module1.text_mode_end();
+		NativeMethods.text_mode_end();
 	}
 
 	public static void text_mode_locate(int line, int col) {
-		Module1.text_mode_locate(line, col);
+		NativeMethods.text_mode_locate(line, col);
 	}
 
 	public static void text_mode_cursor(int mode) {
-		Module1.text_mode_cursor(mode);
+		NativeMethods.text_mode_cursor(mode);
 	}
 
 	public static int text_window_open(string name, int lpix, int tpix, int wchar, int hchar, [MarshalAs(UnmanagedType.U1)] bool resize) {
 		using (NativeString name1 = new NativeString(name))
-		return Module1.text_window_open(name1, lpix, tpix, wchar, hchar, resize ? 1 : 0);
+		return NativeMethods.text_window_open(name1, lpix, tpix, wchar, hchar, resize ? 1 : 0);
 	}
 
 	public static void text_window_close() {
-		Module1.text_window_close();
+		NativeMethods.text_window_close();
 	}
 
 	public static void tfile_close() {
-		Module1.tfile_close();
+		NativeMethods.tfile_close();
 	}
 
 	public static int tfile_make(string input_file, string output_file) {
 		using (NativeString input_file1 = new NativeString(input_file))
 		using (NativeString output_file1 = new NativeString(output_file))
-		return Module1.tfile_make(input_file1, output_file1);
+		return NativeMethods.tfile_make(input_file1, output_file1);
 	}
 
 	public static int tfile_open(string file_name) {
 		using (NativeString file_name1 = new NativeString(file_name))
-		return Module1.tfile_open(file_name1);
+		return NativeMethods.tfile_open(file_name1);
 	}
 
 	public static void tm_clear(ref MATRIX tm) {
-		unsafe { Module1.tm_clear(tm); }
+		unsafe { NativeMethods.tm_clear(tm); }
 	}
 
 	public static void tm_copy(MATRIX tm_from, ref MATRIX tm_to) {
 		if (!Object.ReferenceEquals(tm_from, tm_to))
-		unsafe { Module1.tm_copy(MATRIX.ToMATRIX(tm_from), tm_to); }
+		unsafe { NativeMethods.tm_copy(MATRIX.ToMATRIX(tm_from), tm_to); }
 	}
 
 	public static void tm_cspace(ref MATRIX tm) {
-		unsafe { Module1.tm_cspace(tm); }
+		unsafe { NativeMethods.tm_cspace(tm); }
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool tm_espace(string path, ref MATRIX tm) {
 		using (NativeString path1 = new NativeString(path))
-		unsafe { return Module1.tm_espace(path1, tm) != 0; }
+		unsafe { return NativeMethods.tm_espace(path1, tm) != 0; }
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
@@ -822,54 +822,54 @@ namespace SilverSharp {
 		maximum = minimum = default(SS_XYZ);
 		using (NativeString bos_path1 = new NativeString(bos_path))
 		fixed (SS_XYZ* maximum1 = &maximum, minimum1 = &minimum)
-		return Module1.tm_extents(bos_path1, (sdc.XYZ*)maximum1, (sdc.XYZ*)minimum1, MATRIX.ToMATRIX(tm)) != 0;
+		return NativeMethods.tm_extents(bos_path1, (sdc.XYZ*)maximum1, (sdc.XYZ*)minimum1, MATRIX.ToMATRIX(tm)) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool tm_inverse(MATRIX tm, ref MATRIX inverted_tm) {
-		unsafe { return Module1.tm_inverse(MATRIX.ToMATRIX(tm), inverted_tm) != 0; }
+		unsafe { return NativeMethods.tm_inverse(MATRIX.ToMATRIX(tm), inverted_tm) != 0; }
 	}
 
 	public static void tm_multiply(MATRIX lhs, MATRIX rhs, ref MATRIX product) {
-		unsafe { Module1.tm_multiply(MATRIX.ToMATRIX(lhs), MATRIX.ToMATRIX(rhs), product); }
+		unsafe { NativeMethods.tm_multiply(MATRIX.ToMATRIX(lhs), MATRIX.ToMATRIX(rhs), product); }
 	}
 
 	public static void tm_rotate_x(double degrees, ref MATRIX tm) {
-		unsafe { Module1.tm_rotate_x(degrees, tm); }
+		unsafe { NativeMethods.tm_rotate_x(degrees, tm); }
 	}
 
 	public static void tm_rotate_y(double degrees, ref MATRIX tm) {
-		unsafe { Module1.tm_rotate_y(degrees, tm); }
+		unsafe { NativeMethods.tm_rotate_y(degrees, tm); }
 	}
 
 	public static void tm_rotate_z(double degrees, ref MATRIX tm) {
-		unsafe { Module1.tm_rotate_z(degrees, tm); }
+		unsafe { NativeMethods.tm_rotate_z(degrees, tm); }
 	}
 
 	public static void tm_scale_x(double factor, ref MATRIX tm) {
-		unsafe { Module1.tm_scale_x(factor, tm); }
+		unsafe { NativeMethods.tm_scale_x(factor, tm); }
 	}
 
 	public static void tm_scale_y(double factor, ref MATRIX tm) {
-		unsafe { Module1.tm_scale_y(factor, tm); }
+		unsafe { NativeMethods.tm_scale_y(factor, tm); }
 	}
 
 	public static void tm_scale_z(double factor, ref MATRIX tm) {
-		unsafe { Module1.tm_scale_z(factor, tm); }
+		unsafe { NativeMethods.tm_scale_z(factor, tm); }
 	}
 
 	public static void tm_transform_bos(BOS_NODE bos, MATRIX tm) {
-		unsafe { Module1.tm_transform_bos(bos, MATRIX.ToMATRIX(tm)); }
+		unsafe { NativeMethods.tm_transform_bos(bos, MATRIX.ToMATRIX(tm)); }
 	}
 
 	public static void tm_transform(SS_XYZ point, out SS_XYZ transformed_point, MATRIX tm) {
 		transformed_point = default(SS_XYZ);
 		fixed (SS_XYZ* transformed_point1 = &transformed_point)
-		Module1.tm_transform((sdc.XYZ*)&point, (sdc.XYZ*)transformed_point1, MATRIX.ToMATRIX(tm));
+		NativeMethods.tm_transform((sdc.XYZ*)&point, (sdc.XYZ*)transformed_point1, MATRIX.ToMATRIX(tm));
 	}
 
 	public static void tm_translate(SS_XYZ delta, ref MATRIX tm) {
-		Module1.tm_translate((sdc.XYZ*)&delta, tm);
+		NativeMethods.tm_translate((sdc.XYZ*)&delta, tm);
 	}
 
 	public static int vertex1_of_edge(OBJECT_NODE obj, uint edge_number) {
@@ -878,7 +878,7 @@ namespace SilverSharp {
 				string funcname = "SilverSharp::SC::vertex1_of_edge";
 				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, obj_->n_edges, funcname));
 			}
-			return Module1.vertex1_of_edge(obj_, (int)edge_number);
+			return NativeMethods.vertex1_of_edge(obj_, (int)edge_number);
 		}
 	}
 
@@ -888,49 +888,49 @@ namespace SilverSharp {
 				string funcname = "SilverSharp::SC::vertex2_of_edge";
 				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, obj_->n_edges, funcname));
 			}
-			return Module1.vertex2_of_edge(obj_, (int)edge_number);
+			return NativeMethods.vertex2_of_edge(obj_, (int)edge_number);
 		}
 	}
 
 	public static void view_file(string file_name, string title) {
 		using (NativeString file_name1 = new NativeString(file_name))
 		using (NativeString title1 = new NativeString(title))
-		Module1.view_file(file_name1, title1);
+		NativeMethods.view_file(file_name1, title1);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool w_to_p(SS_XYZ world_point, out int x, out int y) {
 		x = y = 0;
 		fixed (int* x1 = &x, y1 = &y)
-		return Module1.w_to_p((sdc.XYZ*)&world_point, x1, y1) != 0;
+		return NativeMethods.w_to_p((sdc.XYZ*)&world_point, x1, y1) != 0;
 	}
 
 	public static void wchar(byte ch, int line, int pos, int fg_color_index, int bg_color_index) {
-		Module1.wchar((sbyte)ch, line, pos, fg_color_index, bg_color_index);
+		NativeMethods.wchar((sbyte)ch, line, pos, fg_color_index, bg_color_index);
 	}
 
 	public static int wcolor(string txt, int line, int pos, int fg_color_index, int bg_color_index) {
 		using (NativeString txt1 = new NativeString(txt))
-		return Module1.wcolor(txt1, line, pos, fg_color_index, bg_color_index);
+		return NativeMethods.wcolor(txt1, line, pos, fg_color_index, bg_color_index);
 	}
 
 	public static int wcolorc(string txt, int line, int pos, int fg_color_index, int bg_color_index) {
 		using (NativeString txt1 = new NativeString(txt))
-		return Module1.wcolorc(txt1, line, pos, fg_color_index, bg_color_index);
+		return NativeMethods.wcolorc(txt1, line, pos, fg_color_index, bg_color_index);
 	}
 
 	public static int window() {
-		return Module1.window();
+		return NativeMethods.window();
 	}
 
 	public static int wstring(string txt, int line, int pos) {
 		using (NativeString txt1 = new NativeString(txt))
-		return Module1.wstring(txt1, line, pos);
+		return NativeMethods.wstring(txt1, line, pos);
 	}
 
 	public static int wstringc(string txt, int line, int pos) {
 		using (NativeString txt1 = new NativeString(txt))
-		return Module1.wstringc(txt1, line, pos);
+		return NativeMethods.wstringc(txt1, line, pos);
 	}
 
 	public static void xyz_clear(out SS_XYZ pt) {
@@ -953,7 +953,7 @@ namespace SilverSharp {
 				string funcname = "SilverSharp::SC::xyz_of_vertex";
 				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", vertex_number, 1, obj_->n_vertices, funcname));
 			}
-			return new SS_XYZ(Module1.xyz_of_vertex(obj_, (int)vertex_number));
+			return new SS_XYZ(NativeMethods.xyz_of_vertex(obj_, (int)vertex_number));
 		}
 	}
 
@@ -963,7 +963,7 @@ namespace SilverSharp {
 				string funcname = "SilverSharp::SC::xyz1_of_edge";
 				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, obj_->n_edges, funcname));
 			}
-			return new SS_XYZ(Module1.xyz1_of_edge(obj_, (int)edge_number));
+			return new SS_XYZ(NativeMethods.xyz1_of_edge(obj_, (int)edge_number));
 		}
 	}
 
@@ -973,7 +973,7 @@ namespace SilverSharp {
 				string funcname = "SilverSharp::SC::xyz2_of_edge";
 				throw new System.ArgumentOutOfRangeException(String.Format("The value {0} is outside the range [{1}-{2}] in function {3}", edge_number, 1, obj_->n_edges, funcname));
 			}
-			return new SS_XYZ(Module1.xyz2_of_edge(obj_, (int)edge_number));
+			return new SS_XYZ(NativeMethods.xyz2_of_edge(obj_, (int)edge_number));
 		}
 	}
 
@@ -983,7 +983,7 @@ namespace SilverSharp {
 
 	[return: MarshalAs(UnmanagedType.U1)]
 	public static bool zero_double(double is_zero) {
-		return Module1.zero_double(is_zero) != 0;
+		return NativeMethods.zero_double(is_zero) != 0;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]

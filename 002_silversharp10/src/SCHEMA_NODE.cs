@@ -145,7 +145,7 @@ namespace SilverSharp
             using (NativeString ns = new NativeString(bos_path))
             {
 
-                sdc.sdc_BOS_NODE* bos = Module1.get_bos(ns);
+                sdc.sdc_BOS_NODE* bos = NativeMethods.get_bos(ns);
                 if (bos != null)
                 {
                     uint bos_type = bos->hdr;

@@ -9,7 +9,7 @@ unsafe public class SS_COEF : IDisposable
 
     public SS_COEF()
     {
-        ptr = (sdc.PLANE_COEF*)Module1.@new((uint)sizeof(sdc.PLANE_COEF));
+        ptr = (sdc.PLANE_COEF*)NativeMethods.@new((uint)sizeof(sdc.PLANE_COEF));
         *ptr = default(sdc.PLANE_COEF);
     }
 
@@ -27,7 +27,7 @@ unsafe public class SS_COEF : IDisposable
     {
         if (ptr != null)
         {
-            Module1.delete(ptr);
+            NativeMethods.delete(ptr);
             ptr = null;
         }
     }
@@ -39,7 +39,7 @@ unsafe public class SS_COEF : IDisposable
         {
             if (ptr != null)
             {
-                Module1.delete(ptr);
+                NativeMethods.delete(ptr);
                 ptr = null;
             }
         }

@@ -83,7 +83,7 @@ namespace SilverSharp
             return true;
         }
         s_LastError = null;
-        s_EIS = (sdc.EngineInitStruct*)Module1.@new((uint)sizeof(sdc.EngineInitStruct));
+        s_EIS = (sdc.EngineInitStruct*)NativeMethods.@new((uint)sizeof(sdc.EngineInitStruct));
         *s_EIS = default(sdc.EngineInitStruct);
         byte[] path = System.Text.Encoding.Default.GetBytes(System.IO.Path.Combine(ModuleFolder, env_file));
         for (int i = 0; i < path.Length && i < 259; i++)
@@ -91,42 +91,42 @@ namespace SilverSharp
             s_EIS->env_file[i] = (sbyte)path[i];
         }
         s_EIS->allow_demo_mode = s_AllowDemoMode ? 1 : 0;
-        s_QMessageDelegate = new MyQMessageDelegate(Module1.OnQMessage);
-        s_ErrorDelegate = new MyErrorDelegate(Module1.OnStartUpError); //while starting, an error is the reason the start fails
-        s_LocationChangeDelegate = new MyLocationChangeDelegate(Module1.OnLocationChange);
-        s_StatusChangeDelegate = new MyStatusChangeDelegate(Module1.OnStatusChange);
-        s_MessageAreaConfigureDelegate = new MyMessageAreaConfigureDelegate(Module1.OnMessageAreaConfigure);
-        s_MessageAreaWriteDelegate = new MyMessageAreaWriteDelegate(Module1.OnMessageAreaWrite);
-        s_TempfileCreateDelegate = new MyTempfileCreateDelegate(Module1.OnTempfileCreate);
-        s_TempfileCloseDelegate = new MyTempfileCloseDelegate(Module1.OnTempfileClose);
-        Module1.set_qmessage_handler(s_QMessageDelegate);
-        Module1.set_show_error_handler(s_ErrorDelegate);
-        Module1.set_location_change_handler(s_LocationChangeDelegate);
-        Module1.set_status_change_handler(s_StatusChangeDelegate);
-        Module1.set_message_area_configure_handler(s_MessageAreaConfigureDelegate);
-        Module1.set_message_area_write_handler(s_MessageAreaWriteDelegate);
-        Module1.set_tempfile_create_handler(s_TempfileCreateDelegate);
-        Module1.set_tempfile_close_handler(s_TempfileCloseDelegate);
-        if (Module1.engine_initialize(s_EIS) == 0)
+        s_QMessageDelegate = new MyQMessageDelegate(NativeMethods.OnQMessage);
+        s_ErrorDelegate = new MyErrorDelegate(NativeMethods.OnStartUpError); //while starting, an error is the reason the start fails
+        s_LocationChangeDelegate = new MyLocationChangeDelegate(NativeMethods.OnLocationChange);
+        s_StatusChangeDelegate = new MyStatusChangeDelegate(NativeMethods.OnStatusChange);
+        s_MessageAreaConfigureDelegate = new MyMessageAreaConfigureDelegate(NativeMethods.OnMessageAreaConfigure);
+        s_MessageAreaWriteDelegate = new MyMessageAreaWriteDelegate(NativeMethods.OnMessageAreaWrite);
+        s_TempfileCreateDelegate = new MyTempfileCreateDelegate(NativeMethods.OnTempfileCreate);
+        s_TempfileCloseDelegate = new MyTempfileCloseDelegate(NativeMethods.OnTempfileClose);
+        NativeMethods.set_qmessage_handler(s_QMessageDelegate);
+        NativeMethods.set_show_error_handler(s_ErrorDelegate);
+        NativeMethods.set_location_change_handler(s_LocationChangeDelegate);
+        NativeMethods.set_status_change_handler(s_StatusChangeDelegate);
+        NativeMethods.set_message_area_configure_handler(s_MessageAreaConfigureDelegate);
+        NativeMethods.set_message_area_write_handler(s_MessageAreaWriteDelegate);
+        NativeMethods.set_tempfile_create_handler(s_TempfileCreateDelegate);
+        NativeMethods.set_tempfile_close_handler(s_TempfileCloseDelegate);
+        if (NativeMethods.engine_initialize(s_EIS) == 0)
         {
-            Module1.delete(s_EIS);
+            NativeMethods.delete(s_EIS);
             s_EIS = null;
             return false;
         }
-        s_ErrorDelegate = new MyErrorDelegate(Module1.OnShowError); //once started, errors go to Events.ShowError
-        Module1.set_show_error_handler(s_ErrorDelegate);
+        s_ErrorDelegate = new MyErrorDelegate(NativeMethods.OnShowError); //once started, errors go to Events.ShowError
+        NativeMethods.set_show_error_handler(s_ErrorDelegate);
         return true;
     }
     public static unsafe void Exit()
     {
-        Module1.set_qmessage_handler(null); //remove handler so we won't be called after .NET objects are unloaded
-        Module1.set_location_change_handler(null); //remove handler so we won't be called after .NET objects are unloaded
-        Module1.set_message_area_configure_handler(null); //remove handler so we won't be called after .NET objects are unloaded
-        Module1.set_message_area_write_handler(null); //remove handler so we won't be called after .NET objects are unloaded
-        Module1.set_show_error_handler(null); //remove handler so we won't be called after .NET objects are unloaded
-        Module1.set_status_change_handler(null); //remove handler so we won't be called after .NET objects are unloaded
-        Module1.set_tempfile_create_handler(null); //remove handler so we won't be called after .NET objects are unloaded
-        Module1.set_tempfile_close_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        NativeMethods.set_qmessage_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        NativeMethods.set_location_change_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        NativeMethods.set_message_area_configure_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        NativeMethods.set_message_area_write_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        NativeMethods.set_show_error_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        NativeMethods.set_status_change_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        NativeMethods.set_tempfile_create_handler(null); //remove handler so we won't be called after .NET objects are unloaded
+        NativeMethods.set_tempfile_close_handler(null); //remove handler so we won't be called after .NET objects are unloaded
         s_QMessageDelegate = null;
         s_ErrorDelegate = null;
         s_LocationChangeDelegate = null;
@@ -135,12 +135,12 @@ namespace SilverSharp
         s_MessageAreaWriteDelegate = null;
         s_TempfileCreateDelegate = null;
         s_TempfileCloseDelegate = null;
-        Module1.engine_set_frame_window(null);
+        NativeMethods.engine_set_frame_window(null);
         if (s_EIS != null)
         {
-            Module1.engine_quit();
-            Module1.PostQuitMessage(0);
-            Module1.delete(s_EIS);
+            NativeMethods.engine_quit();
+            NativeMethods.PostQuitMessage(0);
+            NativeMethods.delete(s_EIS);
         }
         s_EIS = null;
     }
@@ -184,10 +184,10 @@ public partial class EngineControl : UserControl
     unsafe void LoadEngine(object sender, EventArgs e)
     {
         m_hWnd = (HWND__*)this.Handle;
-        m_SDCHandle = Module1.sdc_open(m_hWnd);
+        m_SDCHandle = NativeMethods.sdc_open(m_hWnd);
         if (this.TopLevelControl != null) //the form the engine's own dialogs belong to (EngineHost sets it in WPF)
         {
-            Module1.engine_set_frame_window((HWND__*)this.TopLevelControl.Handle);
+            NativeMethods.engine_set_frame_window((HWND__*)this.TopLevelControl.Handle);
         }
     }
     void ReleaseEngine()
@@ -198,8 +198,8 @@ public partial class EngineControl : UserControl
         this.components = null;
         if (m_SDCHandle != 0)
         {
-            Module1.cv_set(12, 0); //hide site links
-            Module1.sdc_close(m_SDCHandle);
+            NativeMethods.cv_set(12, 0); //hide site links
+            NativeMethods.sdc_close(m_SDCHandle);
             m_SDCHandle = 0;
         }
     }
@@ -240,16 +240,16 @@ public partial class EngineControl : UserControl
     protected unsafe void CourtesyZoom()
     {
         NativeString nszcommand = null;
-        if (Module1.sys_window() > 0 && this.IsHandleCreated 
+        if (NativeMethods.sys_window() > 0 && this.IsHandleCreated 
                     && !string.IsNullOrEmpty(m_AutoZoomCommand))
         {
             nszcommand = new NativeString(m_AutoZoomCommand);
             try
             {
-                int focus_save = Module1.cv_get(12);
-                Module1.cv_set(12, 0); //no site links
-                Module1.ss_command(nszcommand);
-                Module1.cv_set(12, focus_save);
+                int focus_save = NativeMethods.cv_get(12);
+                NativeMethods.cv_set(12, 0); //no site links
+                NativeMethods.ss_command(nszcommand);
+                NativeMethods.cv_set(12, focus_save);
                 if (focus_save == 0)
                 {
                     this.Invalidate();
@@ -274,7 +274,7 @@ public partial class EngineControl : UserControl
         bool activated = false;
         if (m_hWnd != null)
         {
-            if (m_SDCHandle != 0 && Module1.sdc_goto(m_SDCHandle) != 0)
+            if (m_SDCHandle != 0 && NativeMethods.sdc_goto(m_SDCHandle) != 0)
             {
                 this.CourtesyZoom();
                 activated = true;

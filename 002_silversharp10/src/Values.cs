@@ -64,7 +64,7 @@ namespace SilverSharp
         public static unsafe SS_RGB FromColorIndex(int color_index)
         {
             int r, g, b;
-            Module1.color_to_rgb(color_index, &r, &g, &b);
+            NativeMethods.color_to_rgb(color_index, &r, &g, &b);
             return new SS_RGB((uint)(r | (g << 8) | (b << 16)));
         }
 

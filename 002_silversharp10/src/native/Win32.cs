@@ -1,4 +1,4 @@
-// Win32 and C++/CLI runtime types that Module1's declarations and its start-up code use.
+// Win32 and C++/CLI runtime types that NativeMethods' declarations and its start-up code use.
 using System;
 using System.Runtime.InteropServices;
 

@@ -121,7 +121,7 @@ namespace sdc
         [FieldOffset(348)] public XYZ ht_base;
     }
 
-    // A block of edges: a 12-byte header, then `count` 16-byte EDGE_NODEs (Module1.GetEdge).
+    // A block of edges: a 12-byte header, then `count` 16-byte EDGE_NODEs (NativeMethods.GetEdge).
     [StructLayout(LayoutKind.Explicit, Size = 12)]
     public unsafe struct sdc_EDGE_BLOCK
     {

@@ -1,4 +1,4 @@
-internal partial class Module1 {
+internal partial class NativeMethods {
     [System.Runtime.CompilerServices.FixedAddressValueType]
     internal static int __module_uninitializing;
 

@@ -1,6 +1,6 @@
-// The state and helpers that Module1's C++/CLI start-up and atexit code (RegisterAppExitCallback, IsSafeForManagedCode…ResolveMethod, _atexit_helper) uses.
+// The state and helpers that NativeMethods' C++/CLI start-up and atexit code (RegisterAppExitCallback, IsSafeForManagedCode…ResolveMethod, _atexit_helper) uses.
 // The binding never runs that code: it is kept as it came out of the C++/CLI build.
-internal partial class Module1 {
+internal partial class NativeMethods {
     internal static uint __native_dllmain_reason = uint.MaxValue;
     internal static uint __native_vcclrit_reason = uint.MaxValue;
     internal static __enative_startup_state __native_startup_state;

@@ -1,8 +1,8 @@
-// The engine entry points and exported variables that the binding uses and Module1.cs does not declare.
+// The engine entry points and exported variables that the binding uses and NativeMethods.cs does not declare.
 using System;
 using System.Runtime.InteropServices;
 
-internal partial class Module1 {
+internal partial class NativeMethods {
     [DllImport("silver", SetLastError = true, CallingConvention = CallingConvention.StdCall)]
     internal static extern unsafe int ss_command(sbyte* p0);
 
