@@ -64,7 +64,7 @@ namespace SilverSharp
 
                 if (b_point != null)
                 {
-                    sdc.XYZ* _xyz = NativeMethods.xyz_of_vertex(b_point->first_child, b_point->vertex);
+                    sdc.XYZ* _xyz = NativeMethods.xyz_of_vertex(b_point->parent, b_point->vertex);
                     if (_xyz != null)
                     {
                         xyz = new SS_XYZ(_xyz);

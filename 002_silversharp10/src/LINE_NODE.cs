@@ -23,7 +23,7 @@ namespace SilverSharp
                     constructed = true;
                     return;
                 }
-                this.edge_node = new EDGE_NODE(((sdc.LINE_NODE*)line_prim)->e_line_n, ((sdc.LINE_NODE*)line_prim)->edge);
+                this.edge_node = new EDGE_NODE(((sdc.LINE_NODE*)line_prim)->parent, ((sdc.LINE_NODE*)line_prim)->edge);
                 constructed = true;
             }
             finally

@@ -50,9 +50,9 @@ namespace SilverSharp
 
         //==========================================================================================================================
         // OBJECT PROPERTIES
-        public unsafe int vertex_count  { get { return PointerOrBust(this)->vertex_count;}}
+        public unsafe int vertex_count  { get { return PointerOrBust(this)->n_vertices;}}
         public unsafe  VertexList Vertices     { get { var p = PointerOrBust(this); return p != null ? new VertexList(p) : new VertexList(null); }}
-        public unsafe int edge_count    { get { return PointerOrBust(this)->edge_count;}}
+        public unsafe int edge_count    { get { return PointerOrBust(this)->n_edges;}}
         public unsafe SS_XYZ      t_horz        { get { var  p = PointerOrBust(this);return new SS_XYZ(&p->ht_horz);}}
         public unsafe SS_XYZ      t_vert        { get { var  p = PointerOrBust(this);return new SS_XYZ(&p->ht_vert);}}
         public unsafe SS_XYZ      t_base        { get { var  p = PointerOrBust(this);return new SS_XYZ(&p->ht_base);}}
@@ -97,11 +97,11 @@ namespace SilverSharp
             if ((bits & BOS_NOT_OBJECT_BITS)!=0 || pResult == null)
             {throw new ApplicationException (String.Format ("OBJECT_NODE {0} is invalid", pObj.ToString()));}
 
-            var vc = pResult->vertex_count;
+            var vc = pResult->n_vertices;
             if(vc < 0)
             { throw new ApplicationException (String.Format ("OBJECT_NODE {0} has an invalid vertex count {1}", pObj.ToString(), vc));}
 
-            var ec = pResult->edge_count;
+            var ec = pResult->n_edges;
             if(ec < 0)
             {throw new ApplicationException (String.Format ("OBJECT_NODE {0} has an invalid edge count {1}", pObj.ToString(), ec));}
             return pResult;

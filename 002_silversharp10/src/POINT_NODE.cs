@@ -61,7 +61,7 @@ namespace SilverSharp
 
                 if (point != null)
                 {
-                    sdc.XYZ* _xyz = NativeMethods.xyz_of_vertex(point->first_child, point->vertex);
+                    sdc.XYZ* _xyz = NativeMethods.xyz_of_vertex(point->parent, point->vertex);
                     if (_xyz != null)
                     {
                         xyz = new SS_XYZ(_xyz);

@@ -30,7 +30,7 @@ namespace SilverSharp
         {
             this.prim_next = null;
             this.prim_now = null;
-            this.first_prim = (pObject == null) ? null : pObject->first_child;
+            this.first_prim = (pObject == null) ? null : pObject->first_node;
         }
 
         /// <summary>

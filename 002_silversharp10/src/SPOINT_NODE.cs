@@ -51,7 +51,7 @@ namespace SilverSharp
 
                 if (s_point != null)
                 {
-                    sdc.XYZ* _xyz = NativeMethods.xyz_of_vertex(s_point->first_child, s_point->vertex);
+                    sdc.XYZ* _xyz = NativeMethods.xyz_of_vertex(s_point->parent, s_point->vertex);
                     if (_xyz != null)
                     {
                         xyz = new SS_XYZ(_xyz);

@@ -2498,7 +2498,7 @@ internal partial class NativeMethods {
     }
 
     internal static unsafe sdc.EDGE_NODE* GetEdge(sdc.sdc_OBJECT_NODE* obj, int e) {
-        if (e >= 1 && e <= obj->total_edges) {
+        if (e >= 1 && e <= obj->n_edges) {
             sdc.sdc_EDGE_BLOCK* work_block = obj->edges;
 
             while (work_block != null) {

@@ -103,7 +103,6 @@ namespace sdc
     public unsafe struct sdc_OBJECT_NODE
     {
         [FieldOffset(0)] public uint hdr;
-        [FieldOffset(256)] public sdc_PRIM_NODE* first_child;
         [FieldOffset(256)] public sdc_PRIM_NODE* first_node;
         [FieldOffset(264)] public uint schem_first;
         [FieldOffset(268)] public sdc_PRIM_NODE* last_node;
@@ -111,10 +110,7 @@ namespace sdc
         [FieldOffset(276)] public uint pattern_rgb;
         [FieldOffset(280)] public double pattern_scale;
         [FieldOffset(288)] public int n_edges;
-        [FieldOffset(288)] public int edge_count;
-        [FieldOffset(288)] public int total_edges;
         [FieldOffset(292)] public int n_vertices;
-        [FieldOffset(292)] public int vertex_count;
         [FieldOffset(296)] public sdc_EDGE_BLOCK* edges;
         [FieldOffset(300)] public XYZ ht_horz;
         [FieldOffset(324)] public XYZ ht_vert;
@@ -155,14 +151,14 @@ namespace sdc
     [StructLayout(LayoutKind.Explicit)]
     public unsafe struct LINE_NODE
     {
-        [FieldOffset(28)] public sdc_OBJECT_NODE* e_line_n;
+        [FieldOffset(28)] public sdc_OBJECT_NODE* parent;
         [FieldOffset(32)] public ushort edge;
     }
 
     [StructLayout(LayoutKind.Explicit)]
     public unsafe struct POINT_NODE
     {
-        [FieldOffset(28)] public sdc_OBJECT_NODE* first_child;
+        [FieldOffset(28)] public sdc_OBJECT_NODE* parent;
         [FieldOffset(32)] public ushort vertex;
         [FieldOffset(36)] public int point_type;
         [FieldOffset(40)] public uint point_width_style;
@@ -173,7 +169,7 @@ namespace sdc
     [StructLayout(LayoutKind.Explicit)]
     public unsafe struct BPOINT_NODE
     {
-        [FieldOffset(28)] public sdc_OBJECT_NODE* first_child;
+        [FieldOffset(28)] public sdc_OBJECT_NODE* parent;
         [FieldOffset(32)] public ushort vertex;
         [FieldOffset(36)] public XYZ forward;
         [FieldOffset(60)] public XYZ backward;
@@ -182,7 +178,7 @@ namespace sdc
     [StructLayout(LayoutKind.Explicit)]
     public unsafe struct SPOINT_NODE
     {
-        [FieldOffset(28)] public sdc_OBJECT_NODE* first_child;
+        [FieldOffset(28)] public sdc_OBJECT_NODE* parent;
         [FieldOffset(32)] public ushort vertex;
         [FieldOffset(36)] public int knots;
     }
