@@ -2608,7 +2608,7 @@ internal partial class NativeMethods {
     [return:
          System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)]
     internal static bool IsSafeForManagedCode() {
-        if (__native_dllmain_reason == uint.MaxValue) {
+        if (!HasDllMainReason()) {
             return true;
         }
 
