@@ -2958,7 +2958,7 @@ internal partial class NativeMethods {
                             *__pexit_list_size = currentSize + extraSize;
                         } catch (System.OutOfMemoryException) {
                             System.IntPtr grown = System.Runtime.InteropServices.Marshal.ReAllocHGlobal(
-                                new System.IntPtr((void*)begin), new System.IntPtr((int)(*__pexit_list_size * 4 + 8)));
+                                new System.IntPtr((void*)begin), new System.IntPtr((int)(*__pexit_list_size * 4 + 16)));
                             end = (delegate*<void>*)((byte*)grown.ToPointer() + usedBytes);
                             begin = (delegate*<void>*)grown.ToPointer();
                             *__pexit_list_size = *__pexit_list_size + 4;
