@@ -382,6 +382,8 @@ namespace Garage
       {
          Events.ShowError -= new ShowErrorEventHandler (MyShowError);
          Events.QMessage -= new QMessageEventHandler (EngineMessage);
+         if (engineHost == null)
+            return;
          engineHost.EngineMouseLeftButtonDown -= viewbox1_EngineMouseLeftButtonDown;
          engineHost.EngineMouseMove -= viewbox1_EngineMouseMove;
          engineHost.EngineMouseLeftButtonUp -= viewbox1_EngineMouseLeftButtonUp;
@@ -2158,7 +2160,7 @@ namespace Garage
             if (str == "2x4")
                Pending_WallThickness = 3.5;
             else if (str == "2x6")
-               Pending_WallThickness = 5.25;
+               Pending_WallThickness = 5.5;
          }
          HandleNavigationContext();
       }
@@ -2835,7 +2837,7 @@ namespace Garage
          temp.z = GarageDepth;
          p3 = temp;
          PutPoint (temp);
-         temp.y += (RafterWidth - GableWidth) * SC.dcos (Pitch);
+         temp.y += (RafterWidth - GableWidth) / SC.dcos (Pitch);
          p1 = temp;
          PutPoint (temp);
          temp.x += GarageWidth/2;
